@@ -1,0 +1,10 @@
+namespace Pelranix.Components.Sheet
+{
+	/// <summary>
+	/// Converts a raw data value before the sheet uses it.
+	/// </summary>
+	public interface IDataConverter
+	{
+		object ConvertData(object data);
+	}
+}

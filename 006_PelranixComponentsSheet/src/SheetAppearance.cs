@@ -1,0 +1,11 @@
+namespace Pelranix.Components.Sheet {
+    /// <summary>
+    /// NotSpecified is the zero value, so a default OutputSettings carries it.
+    /// </summary>
+    public enum SheetAppearance {
+        NotSpecified,
+        Grid,
+        Cards,
+        Appointments
+    }
+}

@@ -1,0 +1,9 @@
+namespace Pelranix.Components.Sheet {
+    /// <summary>
+    /// Ascending is the zero value and so the default.
+    /// </summary>
+    public enum SortDirection {
+        Ascending,
+        Descending
+    }
+}

@@ -1,0 +1,9 @@
+namespace Pelranix.Applications.Tobit2Exchange.MigrationInterfaces
+{
+	public interface IBase
+	{
+		void Save();
+		void Undo();
+		void DeleteComplete();
+	}
+}

@@ -1,0 +1,71 @@
+using System.Collections.Generic;
+using Pelranix.Components.Tobit.TobitConnector;
+using Pelranix.Components.MapiInterface;
+
+namespace Pelranix.Components.Tobit.TobitConnector
+{
+    public class TobitConnector
+    {
+        public static IApplicationClass ConnectToTobit
+          ( 
+            bool developerTestMode,
+            bool tryToUseTobit66,
+            bool tryToUseTobit8,
+            MapiNoConnectionException tobitException,
+            bool createNoConnectionAppOnError,
+            bool tobit66LibaryDebugOutputEnabled,
+            string  tobit66LogFileName
+              
+          )
+        {
+           IApplicationClass tobit=null;
+
+            try
+            {
+                // Test mode skips both real libraries.
+                if (developerTestMode)
+                {
+                    tobit = new Tobit.Test.ApplicationClass();
+                }
+                else
+                {
+                    try
+                    {
+                        if (tryToUseTobit8)
+                        {
+                            
+                                tobit = new Tobit.Tobit8.ApplicationClass();
+                        }
+                    }
+                    catch (WrongVersionException)
+                    {
+                        // The older library is tried only after the newer one reported a wrong
+                        // version, never on its own when the newer flag is false.
+                        if (tryToUseTobit66)
+                        {
+                            tobit = new Tobit.Tobit66.ApplicationClass(tobit66LibaryDebugOutputEnabled, tobit66LogFileName);
+                        }
+
+                    }
+                }
+
+            }
+            catch (MapiNoConnectionException ex)
+            {
+
+                // Details are appended to the caller's exception, so it must not be null.
+                tobitException.DetailList.AddRange(ex.DetailList);
+            }
+
+            if (tobit == null)
+            {
+                // Reached when every attempt failed or none was enabled, for example with both
+                // flags false: the caller always gets a usable object carrying the collected
+                // details instead of null.
+                tobit = new NoConnectionApplication(tobitException);
+            }
+
+            return tobit;
+        }
+    }
+}
