@@ -1,4 +1,3 @@
-using Pelranix.DataTypes;
 using Pelranix.GlobalInterfaces;
 using System;
 using System.Collections.Generic;
@@ -486,7 +485,7 @@ namespace Pelranix.Diagnostics
                 }
             } catch (Exception ex)
             {
-                Debug.WriteLine (ex.Message);
+                System.Diagnostics.Debug.WriteLine (ex.Message);
             }
         }
 

@@ -72,7 +72,9 @@ public class TreeViewEx : TreeView
 
     static TreeViewEx()
     {
-        InitCommonControls();
+        // comctl32.dll exists on Windows only (not under Mono).
+        if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            InitCommonControls();
     }
 
     public TreeViewEx()
