@@ -12,7 +12,6 @@ using System.Reflection;
 using System.Text;
 using Pelranix.Components.Extensions.Exceptions;
 using Pelranix.Components.Extensions.Extensions;
-using Pelranix.Components.Extensions.Tracing.BaseLog;
 using Settings = Pelranix.Components.Extensions.Settings;
 
 namespace Pelranix.Components.Extensions.Tracing
@@ -1070,7 +1069,7 @@ namespace Pelranix.Components.Extensions.Tracing
         /// <summary>
         /// Sendet eine Trace-E-Mail.
         /// </summary>
-        public static void SendTraceEmail(TraceXLevel level, string message, string category, string argument, Exception exp)
+        public static void SendTraceEmail(TraceXLevel level, string message, string category, string argument = "", Exception exp = null)
         {
             try
             {
@@ -1366,7 +1365,7 @@ namespace Pelranix.Components.Extensions.Tracing
         }
 
         /// <summary>
-        /// Builds one line with the fields in this order: timestamp, level, category, message,
+        /// Writes one line to the trace listeners, with the fields in this order: timestamp, level, category, message,
         /// argument, exception details, stack trace and, when OutputSender is set, sender. Each
         /// field ends with the separator, so empty fields still keep the column count.
         /// </summary>
@@ -1446,6 +1445,7 @@ namespace Pelranix.Components.Extensions.Tracing
 
                 sb.Append(s_SeperatorChar);
             }
+            Trace.WriteLine(sb.ToString());
             return sb;
         }
 

@@ -1,0 +1,19 @@
+using System.Runtime.InteropServices;
+
+namespace Pelranix.Components.Extensions.Pinvokes
+{
+    /// <summary>
+    /// Native calls of the library (user32). Off Windows the call throws DllNotFoundException,
+    /// which its caller catches and traces.
+    /// </summary>
+    public static class Pinvoke
+    {
+        public enum SystemMetric
+        {
+            SM_SHUTTINGDOWN = 0x2000,
+        }
+
+        [DllImport("user32.dll")]
+        public static extern int GetSystemMetrics(SystemMetric smIndex);
+    }
+}
