@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 namespace Pelranix.Components.Extensions.Pinvokes
 {
     /// <summary>
-    /// Native calls of the library (user32). Off Windows the call throws DllNotFoundException,
+    /// Native calls of the library (user32). Under Mono on Linux the call throws EntryPointNotFoundException,
     /// which its caller catches and traces.
     /// </summary>
     public static class Pinvoke
