@@ -96,10 +96,22 @@ namespace DevComponents.DotNetBar
         /// <summary>Visible as set, whatever the parent's state.</summary>
         internal bool Wanted { get; private set; } = true;
 
+        /// <summary>The Left last given from outside the panel's packing: it orders the bars.</summary>
+        internal int Order { get; private set; }
+
+        internal bool Packing { get; set; }
+
         protected override void SetVisibleCore(bool value)
         {
             Wanted = value;
             base.SetVisibleCore(value);
+        }
+
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            if (!Packing && (specified & BoundsSpecified.X) != 0)
+                Order = x;
+            base.SetBoundsCore(x, y, width, height, specified);
         }
 
         /// <summary>The width that shows all items and the title.</summary>
@@ -289,10 +301,12 @@ namespace DevComponents.DotNetBar
                 return;
             m_Arranging = true;
             int x = 3;
-            foreach (RibbonBar bar in Controls.OfType<RibbonBar>().Where(b => b.Wanted).OrderBy(b => b.Left).ToArray())
+            foreach (RibbonBar bar in Controls.OfType<RibbonBar>().Where(b => b.Wanted).OrderBy(b => b.Order).ToArray())
             {
                 int width = bar.FitWidth();
+                bar.Packing = true;
                 bar.SetBounds(x, 2, width, Math.Max(0, ClientSize.Height - 4));
+                bar.Packing = false;
                 x += width + 2;
             }
             m_Arranging = false;

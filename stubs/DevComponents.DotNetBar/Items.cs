@@ -88,10 +88,10 @@ namespace DevComponents.DotNetBar
             {
                 if (m_Checked == value)
                     return;
+                m_Checked = value;
                 if (value)
                     foreach (ButtonItem other in Siblings())
                         other.Checked = false;
-                m_Checked = value;
                 UpdateView();
                 OnCheckedChanged();
             }
@@ -270,6 +270,12 @@ namespace DevComponents.DotNetBar
         public Image Image { get; set; }
         public StringAlignment TextAlignment { get; set; }
 
+        internal override void AddMenuItems(ToolStripItemCollection target)
+        {
+            AddSeparator(target);
+            target.Add(new ToolStripLabel(Text ?? "", Image) { Available = Visible, Enabled = Enabled, Font = Font ?? new Font(SystemFonts.MenuFont, FontStyle.Bold) });
+        }
+
         protected override void UpdateView()
         {
             base.UpdateView();
@@ -304,11 +310,11 @@ namespace DevComponents.DotNetBar
             {
                 if (m_Checked == value)
                     return;
+                m_Checked = value;
                 if (value && CheckBoxStyle == eCheckBoxStyle.RadioButton && Collection != null)
                     foreach (CheckBoxItem other in Collection.OfType<CheckBoxItem>())
                         if (other != this && other.CheckBoxStyle == eCheckBoxStyle.RadioButton)
                             other.Checked = false;
-                m_Checked = value;
                 UpdateView();
                 if (CheckedChanged != null)
                     CheckedChanged(this, new CheckBoxChangeEventArgs());
