@@ -12,7 +12,7 @@ namespace DevComponents.DotNetBar
 {
     public class BaseItem : Component
     {
-        private static readonly ToolTip s_ToolTip = new ToolTip();
+        private static readonly ToolTip s_ToolTip = new ToolTip { ShowAlways = true };
         private bool m_Enabled = true;
         private bool m_Visible = true;
         private string m_Text;

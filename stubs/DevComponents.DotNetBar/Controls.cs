@@ -131,7 +131,7 @@ namespace DevComponents.DotNetBar
     /// <summary>Shows SuperTooltipInfos as tooltips of controls and items.</summary>
     public class SuperTooltip : Component
     {
-        private readonly ToolTip m_ToolTip = new ToolTip { AutoPopDelay = 15000 };
+        private readonly ToolTip m_ToolTip = new ToolTip { AutoPopDelay = 15000, ShowAlways = true };
         private readonly Dictionary<Control, SuperTooltipInfo> m_Infos = new Dictionary<Control, SuperTooltipInfo>();
 
         public SuperTooltip()
