@@ -23,6 +23,8 @@ namespace Pelranix.Components.MapiInterface
         /// <summary>
         /// Online in einer speziell für diese Anwendung erzeugten Session.
         /// </summary>
-        OnlineInTemporarySession
+        OnlineInTemporarySession,
+        // Names used by the data set and the folder tree
+        olOffline = Offline, olCachedOffline = Offline, olCachedExchange = Unkown, Online = OnlineInStandardSession, Cached = OnlineInTemporarySession
     }
 }

@@ -33,7 +33,9 @@ namespace Pelranix.Components.MapiInterface
         /// <summary>
         /// Pst-Datenbank-Store.
         /// </summary>
-        t2exPersonalFolder = 1001
+        t2exPersonalFolder = 1001,
+        olExchangeUnknownMailbox = unkown,
+        olHierarchyExchangeMailbox = t2exExchangeAdditionalMailbox
     }
 
 }

@@ -152,7 +152,11 @@ namespace Pelranix.Applications.Tobit2Exchange.MigrationInterfaces
         /// <summary>
         /// Exception occured during folder migration
         /// </summary>
-        FolderErrorException=7
+        FolderErrorException=7,
+
+        // Names used by the converter and the element sheet
+        NotSet = Unkown, UNKNOWN = Unkown, Sucess = Success, SUCCESS = Success, CompleteError = ItemErrorComplete, PartialSucess2 = ItemErrorPartOnly,
+        MissingLicenseError = SkippedNoLicense, SKIPPED = SkippedNoLicense, AllComplete = FolderErrorComplete, PartialSucess = FolderErrorPartOnly, Fails = FolderErrorException
 
     }
 }

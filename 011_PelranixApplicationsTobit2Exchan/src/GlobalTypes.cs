@@ -5,7 +5,9 @@ namespace Pelranix.Applications.Tobit2Exchange.MigrationInterfaces
 	public enum GroupwareType
 	{
 		Tobit,
-		Mapi
+		Mapi,
+		Exchange = Mapi,
+		MigratedFolders
 	}
 
 	/// <summary>
@@ -21,7 +23,9 @@ namespace Pelranix.Applications.Tobit2Exchange.MigrationInterfaces
 		UserNotFound,
 		AddPstStoreReturnsNull,
 		NoFullAccess,
-		Exception
+		Exception,
+		Successful = Success, Succeed = Success, AlreadyExisting = PstStoreExist, PstFileExists = PstStoreExist, MailboxExists = MailboxStoreExist,
+		MailboxNotFound = UserNotFound, DelegateMailboxStoreReturnedNull = UserNotFound, MapiStoreAddOrCreateReturnedNull = AddPstStoreReturnsNull, HaveNoFullMailboxAccess = NoFullAccess
 	}
 	/// <summary>
 	/// Kodiert ob das Hinzufügen eines Eikommenspostunterverzeichnis in Ms-Exchange erfolgreich war.
@@ -31,5 +35,6 @@ namespace Pelranix.Applications.Tobit2Exchange.MigrationInterfaces
 		Success,
 		FolderExist,
 		Exception,
+		Succeed = Success, NameSpaceExists = FolderExist
 	}
 }

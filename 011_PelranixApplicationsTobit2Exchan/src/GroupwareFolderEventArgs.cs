@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 
-using Pelranix.CmdLine;
 
 namespace Pelranix.Applications.Tobit2Exchange.MigrationInterfaces
 {

@@ -3,7 +3,6 @@ using System.Runtime.Serialization;
 using System.Diagnostics;
 using System.Reflection;
 using System.Text;
-using Pelranix.CmdLine;
 
 using Pelranix.Diagnostics;
 

@@ -496,13 +496,13 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             private global::System.Data.DataColumn columnSFACollectionID;
 
-            private MigrationExecutionRowChangeEventHandler MigrationExecutionRowChanging;
+            public event MigrationExecutionRowChangeEventHandler MigrationExecutionRowChanging;
 
-            private MigrationExecutionRowChangeEventHandler MigrationExecutionRowChanged;
+            public event MigrationExecutionRowChangeEventHandler MigrationExecutionRowChanged;
 
-            private MigrationExecutionRowChangeEventHandler MigrationExecutionRowDeleting;
+            public event MigrationExecutionRowChangeEventHandler MigrationExecutionRowDeleting;
 
-            private MigrationExecutionRowChangeEventHandler MigrationExecutionRowDeleted;
+            public event MigrationExecutionRowChangeEventHandler MigrationExecutionRowDeleted;
 
             [global::System.Diagnostics.DebuggerNonUserCode()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
