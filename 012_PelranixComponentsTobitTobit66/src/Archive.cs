@@ -91,11 +91,11 @@ namespace Pelranix.Components.Tobit.Tobit66
 			{
 				// ReleaseComObject is called until the runtime wrapper's count reaches 0, so no
 				// RCW reference stays behind.
-				while ((addressBook != null) && (System.Runtime.InteropServices.Marshal.ReleaseComObject(addressBook) > 0)) { ;}
+				while ((addressBook != null) && (Pelranix.Diagnostics.ComRelease.Release(addressBook) > 0)) { ;}
 				addressBook = null;
-				while ((item != null) && (System.Runtime.InteropServices.Marshal.ReleaseComObject(item) > 0)) { ;}
+				while ((item != null) && (Pelranix.Diagnostics.ComRelease.Release(item) > 0)) { ;}
 				item = null;
-				while ((messageItems != null) && (System.Runtime.InteropServices.Marshal.ReleaseComObject(messageItems) > 0)) { ;}
+				while ((messageItems != null) && (Pelranix.Diagnostics.ComRelease.Release(messageItems) > 0)) { ;}
 				messageItems = null;
 			}
               
@@ -108,7 +108,7 @@ namespace Pelranix.Components.Tobit.Tobit66
             // Sub-archives are disposed before this archive's COM object is released.
             if (m_SubArchives != null) m_SubArchives.Dispose();
             Tobit66Libary.Archive.DisposeCurrentArchive();
-			while ((m_Archive != null) && (System.Runtime.InteropServices.Marshal.ReleaseComObject(m_Archive) > 0)) { ;}
+			while ((m_Archive != null) && (Pelranix.Diagnostics.ComRelease.Release(m_Archive) > 0)) { ;}
             m_Archive = null;
         }
         #endregion
@@ -158,7 +158,7 @@ namespace Pelranix.Components.Tobit.Tobit66
 					}
 					finally
 					{
-						while ((archives != null) && (System.Runtime.InteropServices.Marshal.ReleaseComObject(archives) > 0)) { ;}
+						while ((archives != null) && (Pelranix.Diagnostics.ComRelease.Release(archives) > 0)) { ;}
 						archives = null;
 					}
                 }

@@ -89,13 +89,13 @@ namespace Pelranix.Components.Tobit.Tobit66
                 item = new ErrorItem(temTyp, index, id, subject, ex.ToString());
 				// The address item is released only on failure, because only then is it not owned
 				// by an item.
-				while ((dvAddressItem != null) && (System.Runtime.InteropServices.Marshal.ReleaseComObject(dvAddressItem) > 0)) { ;}
+				while ((dvAddressItem != null) && (Pelranix.Diagnostics.ComRelease.Release(dvAddressItem) > 0)) { ;}
 				dvAddressItem = null;
             }
             finally
             {
                 // The Address is always released, whether the entry succeeded or failed.
-                while ((address != null) && (System.Runtime.InteropServices.Marshal.ReleaseComObject(address) > 0)) { ;}
+                while ((address != null) && (Pelranix.Diagnostics.ComRelease.Release(address) > 0)) { ;}
                 address = null;
             }
 
@@ -146,9 +146,9 @@ namespace Pelranix.Components.Tobit.Tobit66
         #region Dispose
         public void Dispose()
         {
-            while ((m_MessageItems != null) && (System.Runtime.InteropServices.Marshal.ReleaseComObject(m_MessageItems) > 0)) { ;}
+            while ((m_MessageItems != null) && (Pelranix.Diagnostics.ComRelease.Release(m_MessageItems) > 0)) { ;}
             m_MessageItems = null;
-            while ((m_AdressBook != null) && (System.Runtime.InteropServices.Marshal.ReleaseComObject(m_AdressBook) > 0)) { ;}
+            while ((m_AdressBook != null) && (Pelranix.Diagnostics.ComRelease.Release(m_AdressBook) > 0)) { ;}
             m_AdressBook = null;
         }
         #endregion

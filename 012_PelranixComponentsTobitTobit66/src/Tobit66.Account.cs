@@ -48,7 +48,7 @@ namespace Pelranix.Components.Tobit.Tobit66
         /// </summary>
         public void Dispose()
         {
-            while (m_Account != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(m_Account) > 0) ;
+            while (m_Account != null && Pelranix.Diagnostics.ComRelease.Release(m_Account) > 0) ;
             m_Account = null;
         }
 
@@ -99,17 +99,17 @@ namespace Pelranix.Components.Tobit.Tobit66
             }
             finally
             {
-                while (outbox != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(outbox) > 0) ;
+                while (outbox != null && Pelranix.Diagnostics.ComRelease.Release(outbox) > 0) ;
                 outbox = null;
-                while (mail != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(mail) > 0) ;
+                while (mail != null && Pelranix.Diagnostics.ComRelease.Release(mail) > 0) ;
                 mail = null;
-                while (mailRecipients != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(mailRecipients) > 0) ;
+                while (mailRecipients != null && Pelranix.Diagnostics.ComRelease.Release(mailRecipients) > 0) ;
                 mailRecipients = null;
-                while (mailBodyText != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(mailBodyText) > 0) ;
+                while (mailBodyText != null && Pelranix.Diagnostics.ComRelease.Release(mailBodyText) > 0) ;
                 mailBodyText = null;
-                while (mailAttachments != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(mailAttachments) > 0) ;
+                while (mailAttachments != null && Pelranix.Diagnostics.ComRelease.Release(mailAttachments) > 0) ;
                 mailAttachments = null;
-                while (mailMessageOptions != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(mailMessageOptions) > 0) ;
+                while (mailMessageOptions != null && Pelranix.Diagnostics.ComRelease.Release(mailMessageOptions) > 0) ;
                 mailMessageOptions = null;
             }
         }
@@ -228,7 +228,7 @@ namespace Pelranix.Components.Tobit.Tobit66
                                         // it.
                                         if (ret == null)
                                         {
-                                            while (archiveFromRoot != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(archiveFromRoot) > 0) ;
+                                            while (archiveFromRoot != null && Pelranix.Diagnostics.ComRelease.Release(archiveFromRoot) > 0) ;
                                             archiveFromRoot = null;
                                         }
                                     }
@@ -245,9 +245,9 @@ namespace Pelranix.Components.Tobit.Tobit66
                         }
                         finally
                         {
-                            while (root != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(root) > 0) ;
+                            while (root != null && Pelranix.Diagnostics.ComRelease.Release(root) > 0) ;
                             root = null;
-                            while (rootArchives != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(rootArchives) > 0) ;
+                            while (rootArchives != null && Pelranix.Diagnostics.ComRelease.Release(rootArchives) > 0) ;
                             rootArchives = null;
                         }
                         break;

@@ -127,7 +127,7 @@ namespace Pelranix.Components.Tobit.Tobit66
             {
                 var standardFolder = m_InternalTobitAccount.GetSpecialArchive(folderType);
                 standardName = standardFolder.DisplayName;
-                while (standardFolder != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(standardFolder) > 0);
+                while (standardFolder != null && Pelranix.Diagnostics.ComRelease.Release(standardFolder) > 0);
                 standardFolder = null;
             }
             catch
@@ -204,7 +204,7 @@ namespace Pelranix.Components.Tobit.Tobit66
 
         public void Dispose()
         {
-            while (m_DavidApi != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(m_DavidApi) > 0) ;
+            while (m_DavidApi != null && Pelranix.Diagnostics.ComRelease.Release(m_DavidApi) > 0) ;
             m_DavidApi = null;
         }
 

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Pelranix.Diagnostics;
-using TC = Pelranix.Components.Tobit.Tobit8.Item;
+using TC = Pelranix.Components.Tobit.Tobit8;
 using DV = DvApi32;
 namespace Pelranix.Components.Tobit.Tobit8
 {
@@ -48,7 +48,7 @@ namespace Pelranix.Components.Tobit.Tobit8
 				m_ParentApplication.m_DavidApi.MinorVersion,
 				dvSi.Company
 				);
-			while ( Marshal.ReleaseComObject( dvSi ) > 0 )
+			while ( Pelranix.Diagnostics.ComRelease.Release( dvSi ) > 0 )
 			{
 			}
 			dvSi = null;
@@ -112,28 +112,28 @@ namespace Pelranix.Components.Tobit.Tobit8
 			{
 				if (dvarc!=null)
 				{
-					while ( Marshal.ReleaseComObject( dvarc ) > 0 )
+					while ( Pelranix.Diagnostics.ComRelease.Release( dvarc ) > 0 )
 					{
 					}
 					dvarc = null;
 				}
-				while ( dvmi != null && Marshal.ReleaseComObject( dvmi ) > 0 )
+				while ( dvmi != null && Pelranix.Diagnostics.ComRelease.Release( dvmi ) > 0 )
 				{
 				}
 				dvmi = null;
-				while ( dvaddrs != null && Marshal.ReleaseComObject( dvaddrs ) > 0 )
+				while ( dvaddrs != null && Pelranix.Diagnostics.ComRelease.Release( dvaddrs ) > 0 )
 				{
 				}
 				dvaddrs = null;
-				while ( dvtext != null && Marshal.ReleaseComObject( dvtext ) > 0 )
+				while ( dvtext != null && Pelranix.Diagnostics.ComRelease.Release( dvtext ) > 0 )
 				{
 				}
 				dvtext = null;
-				while ( dvanhaenge != null && Marshal.ReleaseComObject( dvanhaenge ) > 0 )
+				while ( dvanhaenge != null && Pelranix.Diagnostics.ComRelease.Release( dvanhaenge ) > 0 )
 				{
 				}
 				dvanhaenge = null;
-				while ( dvops != null && Marshal.ReleaseComObject( dvops ) > 0 )
+				while ( dvops != null && Pelranix.Diagnostics.ComRelease.Release( dvops ) > 0 )
 				{
 				}
 				dvops = null;
@@ -158,7 +158,7 @@ namespace Pelranix.Components.Tobit.Tobit8
 			// This sentinel id returns a placeholder archive instead of asking the server.
 			if ( archiveId == "KEINE VERBINDUNG ZUM TOBITSERVER" )
 			{
-				return new TC.NoConnectionArchive();
+				return new Pelranix.Components.Tobit.NoConnectionArchive();
 			}
 			// The id is upper-cased before lookup. A null archiveId throws here.
 			return new TC.Archive( m_Account.ArchiveFromID( archiveId.ToUpper() ) );
@@ -261,7 +261,7 @@ namespace Pelranix.Components.Tobit.Tobit8
 									// stay alive.
 									if ( ret == null )
 									{
-										while ( dvArchive != null && Marshal.ReleaseComObject( dvArchive ) > 0 )
+										while ( dvArchive != null && Pelranix.Diagnostics.ComRelease.Release( dvArchive ) > 0 )
 										{
 										}
 										dvArchive = null;
@@ -280,11 +280,11 @@ namespace Pelranix.Components.Tobit.Tobit8
 					}
 					finally
 					{
-						while ( dvRootArchive != null && Marshal.ReleaseComObject( dvRootArchive ) > 0 )
+						while ( dvRootArchive != null && Pelranix.Diagnostics.ComRelease.Release( dvRootArchive ) > 0 )
 						{
 						}
 						dvRootArchive = null;
-						while ( dvRootArchives != null && Marshal.ReleaseComObject( dvRootArchives ) > 0 )
+						while ( dvRootArchives != null && Pelranix.Diagnostics.ComRelease.Release( dvRootArchives ) > 0 )
 						{
 						}
 						dvRootArchives = null;
@@ -336,7 +336,7 @@ namespace Pelranix.Components.Tobit.Tobit8
 		public void Dispose()
 		{
 			// Released until its count reaches zero. Logoff is not called here.
-			while ( m_Account != null && Marshal.ReleaseComObject( m_Account ) > 0 )
+			while ( m_Account != null && Pelranix.Diagnostics.ComRelease.Release( m_Account ) > 0 )
 			{
 			}
 			m_Account = null;

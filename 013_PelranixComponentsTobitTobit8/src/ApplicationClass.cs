@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Pelranix.Components.Tools.UserBreak;
+using static Pelranix.Components.Tools.UserBreak;
 using Pelranix.Diagnostics;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
@@ -142,7 +142,7 @@ namespace Pelranix.Components.Tobit.Tobit8
             {
                 DvApi32.Archive archive = this.m_InternalTobitAccount.GetSpecialArchive(folderType);
                 archiveName = archive.DisplayName;
-                while ((archive != null) && (Marshal.ReleaseComObject(archive) > 0)) { };
+                while ((archive != null) && (Pelranix.Diagnostics.ComRelease.Release(archive) > 0)) { };
                 archive = null;
             }
             catch { }
@@ -211,7 +211,7 @@ namespace Pelranix.Components.Tobit.Tobit8
         /// </summary>
         public void Dispose()
         {
-            while ((m_DavidApi != null) && (Marshal.ReleaseComObject(m_DavidApi) > 0)) { };
+            while ((m_DavidApi != null) && (Pelranix.Diagnostics.ComRelease.Release(m_DavidApi) > 0)) { };
             m_DavidApi = null;
         }
 

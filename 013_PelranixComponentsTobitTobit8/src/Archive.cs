@@ -111,13 +111,13 @@ namespace Pelranix.Components.Tobit.Tobit8
             }
             finally
             {
-                while ((contact != null) && (Marshal.ReleaseComObject(contact) > 0)) { };
+                while ((contact != null) && (Pelranix.Diagnostics.ComRelease.Release(contact) > 0)) { };
                 contact = null;
 
-                while ((mailItem != null) && (Marshal.ReleaseComObject(mailItem) > 0)) { };
+                while ((mailItem != null) && (Pelranix.Diagnostics.ComRelease.Release(mailItem) > 0)) { };
                 mailItem = null;
 
-                while ((mailItems != null) && (Marshal.ReleaseComObject(mailItems) > 0)) { };
+                while ((mailItems != null) && (Pelranix.Diagnostics.ComRelease.Release(mailItems) > 0)) { };
                 mailItems = null;
             }
             
@@ -131,7 +131,7 @@ namespace Pelranix.Components.Tobit.Tobit8
             {
                 ((IDisposable)this.m_SubArchives).Dispose();
             }
-            while ((this.m_Archive != null) && (Marshal.ReleaseComObject(this.m_Archive) > 0)) { };
+            while ((this.m_Archive != null) && (Pelranix.Diagnostics.ComRelease.Release(this.m_Archive) > 0)) { };
             this.m_Archive = null;
         }
 
@@ -192,7 +192,7 @@ namespace Pelranix.Components.Tobit.Tobit8
                     }
                     finally 
                     {
-                        while ((archives != null) && (Marshal.ReleaseComObject(archives) > 0)) { };
+                        while ((archives != null) && (Pelranix.Diagnostics.ComRelease.Release(archives) > 0)) { };
                         archives = null;
                     }
                 }
@@ -214,9 +214,10 @@ namespace Pelranix.Components.Tobit.Tobit8
         {
             get
             {
-                if (this.m_ParentArchive == null)
+                if (this.m_ParentArchive == null && this.m_Archive.Parent != null)
                 {
-                    // Creates and caches a wrapper for the parent. It is not released by Dispose.
+                    // Creates and caches a wrapper for the parent (the root has none). It is not
+                    // released by Dispose.
                     this.m_ParentArchive = new Archive((DvApi32.Archive)this.m_Archive.Parent);
                 }
                 return this.m_ParentArchive;
@@ -244,6 +245,11 @@ namespace Pelranix.Components.Tobit.Tobit8
         public object OriginalComArchive
         {
             get { return this.m_Archive; }
+        }
+
+        public Pelranix.Components.Tobit.Item.IMailItem NewMailItem()
+        {
+            return null;
         }
 
         public DvArchiveDisplayTypes DisplayType

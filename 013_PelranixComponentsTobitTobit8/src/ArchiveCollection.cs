@@ -7,8 +7,7 @@ namespace Pelranix.Components.Tobit.Tobit8
 {
     /// <summary>
     /// This collection is its own enumerator, so only one enumeration can be active at a time.
-    /// Reset is never called automatically, so a second foreach yields nothing until Reset is
-    /// called.
+    /// GetEnumerator resets it, so every foreach starts at the first archive.
     /// </summary>
     public class ArchiveCollection : IArchiveCollection, IEnumerable<IArchive>, IEnumerator<IArchive>
     {
@@ -33,7 +32,7 @@ namespace Pelranix.Components.Tobit.Tobit8
 
         public void Dispose()
         {
-            while ((this.m_Archives != null) && (Marshal.ReleaseComObject(this.m_Archives) > 0)) { };
+            while ((this.m_Archives != null) && (Pelranix.Diagnostics.ComRelease.Release(this.m_Archives) > 0)) { };
             this.m_Archives = null;
         }
 
@@ -59,6 +58,7 @@ namespace Pelranix.Components.Tobit.Tobit8
 
         public IEnumerator<IArchive> GetEnumerator()
         {
+            Reset();
             return this;
         }
 

@@ -80,7 +80,7 @@ namespace Pelranix.Components.Tobit.Tobit8.Item
 			{
 				// The wrapper is released until its count reaches zero, then the field is nulled
 				// so that a repeated Dispose does nothing.
-				while ( Marshal.ReleaseComObject( m_TobitAddressItem ) > 0 )
+				while ( Pelranix.Diagnostics.ComRelease.Release( m_TobitAddressItem ) > 0 )
 				{
 				}
 				m_TobitAddressItem = null;

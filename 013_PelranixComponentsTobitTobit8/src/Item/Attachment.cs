@@ -90,7 +90,7 @@ namespace Pelranix.Components.Tobit.Tobit8.Item
 			{
 				// The loop drops every runtime callable wrapper reference, not just one. Other
 				// holders of the same COM object lose it too.
-				while ( Marshal.ReleaseComObject( m_DvAttachment ) > 0 )
+				while ( Pelranix.Diagnostics.ComRelease.Release( m_DvAttachment ) > 0 )
 				{
 				}
 				m_DvAttachment = null;

@@ -1,5 +1,5 @@
 using Pelranix.Components.Tobit.Item;
-using Pelranix.Components.Tools.UserBreak;
+using static Pelranix.Components.Tools.UserBreak;
 using System;
 
 namespace Pelranix.Components.Tobit.Tobit8.Item
@@ -93,7 +93,7 @@ namespace Pelranix.Components.Tobit.Tobit8.Item
         {
             if (m_TobitCalendarItem != null)
             {
-                while (System.Runtime.InteropServices.Marshal.ReleaseComObject(m_TobitCalendarItem) > 0) ;
+                while (Pelranix.Diagnostics.ComRelease.Release(m_TobitCalendarItem) > 0) ;
             }
 
             m_TobitCalendarItem = null;

@@ -4,7 +4,7 @@ using DV = DvApi32;
 namespace Pelranix.Components.Tobit.Tobit8.Item
 {
 	/// <summary>
-	/// wird nur von TaskItem.BodyText benutzt - schlimm genug...
+	/// Text der Mail-, Termin- und Aufgabenelemente: HTML, wenn ein HTML-Text vorhanden ist, sonst Text.
 	/// </summary>
 	public class FormattedText: SimpleFormattedText
 	{
@@ -13,9 +13,9 @@ namespace Pelranix.Components.Tobit.Tobit8.Item
 		/// released for good. The caller must not use the passed object afterwards.
 		/// </summary>
 		internal FormattedText( DV.FormattedText dvFormattedText )
-			:base( DvTextTypes.tmUnknown, dvFormattedText.HTMLText, dvFormattedText.PlainText )
+			:base( string.IsNullOrEmpty( dvFormattedText.HTMLText ) ? DvTextTypes.Plain : DvTextTypes.Html, dvFormattedText.HTMLText, dvFormattedText.PlainText )
 		{
-			while ( Marshal.ReleaseComObject( dvFormattedText ) > 0 )
+			while ( Pelranix.Diagnostics.ComRelease.Release( dvFormattedText ) > 0 )
 			{
 			}
 			dvFormattedText = null;

@@ -65,7 +65,7 @@ namespace Pelranix.Components.Tobit.Tobit8.Item
 			{
 				// Released until its count reaches zero, then nulled so that a second Dispose does
 				// nothing.
-				while ( Marshal.ReleaseComObject( m_TobitLinkItem ) > 0 )
+				while ( Pelranix.Diagnostics.ComRelease.Release( m_TobitLinkItem ) > 0 )
 				{
 				}
 				m_TobitLinkItem = null;

@@ -48,7 +48,7 @@ namespace Pelranix.Components.Tobit.Tobit8.Item
 
         void IDisposable.Dispose()
         {
-            while ((m_TobitMailItem != null) && (Marshal.ReleaseComObject(m_TobitMailItem) > 0)) { }; ;
+            while ((m_TobitMailItem != null) && (Pelranix.Diagnostics.ComRelease.Release(m_TobitMailItem) > 0)) { }; ;
             m_TobitMailItem = null;
         }
 
@@ -339,7 +339,7 @@ namespace Pelranix.Components.Tobit.Tobit8.Item
             {
                 try
                 {
-                    return new Tobit8.FormattedText(m_TobitMailItem.BodyText);
+                    return new Tobit8.Item.FormattedText(m_TobitMailItem.BodyText);
                 }
                 catch (Pelranix.Components.Tools.UserBreak.UserBreakException exb)
                 {

@@ -63,7 +63,7 @@ namespace Pelranix.Components.Tobit.Tobit8.Item
 			{
 				// Released until its count reaches zero, then nulled so that a second Dispose does
 				// nothing.
-				while ( Marshal.ReleaseComObject( m_TobitTaskItem ) > 0 )
+				while ( Pelranix.Diagnostics.ComRelease.Release( m_TobitTaskItem ) > 0 )
 				{
 				}
 				m_TobitTaskItem = null;
@@ -130,7 +130,7 @@ namespace Pelranix.Components.Tobit.Tobit8.Item
 				}
 				finally
 				{
-					while ( dvopts != null && Marshal.ReleaseComObject( dvopts ) > 0 )
+					while ( dvopts != null && Pelranix.Diagnostics.ComRelease.Release( dvopts ) > 0 )
 					{
 					}
 					dvopts = null;
