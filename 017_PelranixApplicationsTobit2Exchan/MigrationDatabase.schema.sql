@@ -53,7 +53,6 @@ CREATE TABLE TobitFolder (ID INTEGER PRIMARY KEY AUTOINCREMENT,                -
   IsPublicFolder BIT NOT NULL DEFAULT 0, IsUserRoot BIT NOT NULL DEFAULT 0,    -- [I] set by the inventory
   IsAllUsersRoot BIT NOT NULL DEFAULT 0, IsTrashFolder BIT NOT NULL DEFAULT 0, -- [I]
   IsSentObjectsFolder BIT NOT NULL DEFAULT 0,                                  -- ConverterClass
-  InternalOutlookDefaultFolderType INT NOT NULL DEFAULT -1,                    -- <-> OutlookDefaultFolderType
   CreateDate DATETIME, ChangeDate DATETIME);                                   -- [G]
 
 CREATE TABLE SFACollection (ID INTEGER PRIMARY KEY AUTOINCREMENT,              -- [D]

@@ -2423,8 +2423,6 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             private global::System.Data.DataColumn columnIsSentObjectsFolder;
 
-            private global::System.Data.DataColumn columnInternalOutlookDefaultFolderType;
-
             private global::System.Data.DataColumn columnCreateDate;
 
             private global::System.Data.DataColumn columnChangeDate;
@@ -2498,8 +2496,6 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.Data.DataColumn IsSentObjectsFolderColumn { get { return this.columnIsSentObjectsFolder; } }
 
-            public global::System.Data.DataColumn InternalOutlookDefaultFolderTypeColumn { get { return this.columnInternalOutlookDefaultFolderType; } }
-
             public global::System.Data.DataColumn CreateDateColumn { get { return this.columnCreateDate; } }
 
             public global::System.Data.DataColumn ChangeDateColumn { get { return this.columnChangeDate; } }
@@ -2544,7 +2540,6 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
                 this.columnIsAllUsersRoot = base.Columns["IsAllUsersRoot"];
                 this.columnIsTrashFolder = base.Columns["IsTrashFolder"];
                 this.columnIsSentObjectsFolder = base.Columns["IsSentObjectsFolder"];
-                this.columnInternalOutlookDefaultFolderType = base.Columns["InternalOutlookDefaultFolderType"];
                 this.columnCreateDate = base.Columns["CreateDate"];
                 this.columnChangeDate = base.Columns["ChangeDate"];
             }
@@ -2584,8 +2579,6 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
                 base.Columns.Add(this.columnIsTrashFolder);
                 this.columnIsSentObjectsFolder = new global::System.Data.DataColumn("IsSentObjectsFolder", typeof(bool), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnIsSentObjectsFolder);
-                this.columnInternalOutlookDefaultFolderType = new global::System.Data.DataColumn("InternalOutlookDefaultFolderType", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnInternalOutlookDefaultFolderType);
                 this.columnCreateDate = new global::System.Data.DataColumn("CreateDate", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnCreateDate);
                 this.columnChangeDate = new global::System.Data.DataColumn("ChangeDate", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
@@ -2614,8 +2607,6 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
                 this.columnIsTrashFolder.DefaultValue = ((bool)(false));
                 this.columnIsSentObjectsFolder.AllowDBNull = false;
                 this.columnIsSentObjectsFolder.DefaultValue = ((bool)(false));
-                this.columnInternalOutlookDefaultFolderType.AllowDBNull = false;
-                this.columnInternalOutlookDefaultFolderType.DefaultValue = ((int)(-1));
             }
 
             public TobitFolderRow NewTobitFolderRow() { return ((TobitFolderRow)(this.NewRow())); }
@@ -3008,7 +2999,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.DateTime CreateDate {
                 get {
-                    try { return ((DateTime)(this[this.tableClientMachine.CreateDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableClientMachine.CreateDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"CreateDate\" in Tabelle \"ClientMachine\" ist DBNull.", e);
                     }
@@ -3018,7 +3009,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.DateTime LastAccessDate {
                 get {
-                    try { return ((DateTime)(this[this.tableClientMachine.LastAccessDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableClientMachine.LastAccessDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"LastAccessDate\" in Tabelle \"ClientMachine\" ist DBNull.", e);
                     }
@@ -3064,7 +3055,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public int Version { get { return ((int)(this[this.tableDatabaseVersion.VersionColumn])); } set { this[this.tableDatabaseVersion.VersionColumn] = value; } }
 
-            public global::System.DateTime CreateDate { get { return ((DateTime)(this[this.tableDatabaseVersion.CreateDateColumn])); } set { this[this.tableDatabaseVersion.CreateDateColumn] = value; } }
+            public global::System.DateTime CreateDate { get { return ((global::System.DateTime)(this[this.tableDatabaseVersion.CreateDateColumn])); } set { this[this.tableDatabaseVersion.CreateDateColumn] = value; } }
         }
 
         public partial class ExchangeFolderRow : global::System.Data.DataRow {
@@ -3154,7 +3145,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.DateTime CreateDate {
                 get {
-                    try { return ((DateTime)(this[this.tableExchangeFolder.CreateDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableExchangeFolder.CreateDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"CreateDate\" in Tabelle \"ExchangeFolder\" ist DBNull.", e);
                     }
@@ -3164,7 +3155,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.DateTime ChangeDate {
                 get {
-                    try { return ((DateTime)(this[this.tableExchangeFolder.ChangeDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableExchangeFolder.ChangeDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"ChangeDate\" in Tabelle \"ExchangeFolder\" ist DBNull.", e);
                     }
@@ -3294,7 +3285,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.DateTime CreateDate {
                 get {
-                    try { return ((DateTime)(this[this.tableExchangeStore.CreateDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableExchangeStore.CreateDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"CreateDate\" in Tabelle \"ExchangeStore\" ist DBNull.", e);
                     }
@@ -3502,7 +3493,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.DateTime CreateDate {
                 get {
-                    try { return ((DateTime)(this[this.tableMigratedElement.CreateDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableMigratedElement.CreateDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"CreateDate\" in Tabelle \"MigratedElement\" ist DBNull.", e);
                     }
@@ -3630,7 +3621,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.DateTime CreateDate {
                 get {
-                    try { return ((DateTime)(this[this.tableMigrationExecution.CreateDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableMigrationExecution.CreateDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"CreateDate\" in Tabelle \"MigrationExecution\" ist DBNull.", e);
                     }
@@ -3640,7 +3631,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.DateTime ChangeDate {
                 get {
-                    try { return ((DateTime)(this[this.tableMigrationExecution.ChangeDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableMigrationExecution.ChangeDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"ChangeDate\" in Tabelle \"MigrationExecution\" ist DBNull.", e);
                     }
@@ -3813,7 +3804,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.DateTime CreateDate {
                 get {
-                    try { return ((DateTime)(this[this.tableMigrationOptions.CreateDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableMigrationOptions.CreateDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"CreateDate\" in Tabelle \"MigrationOptions\" ist DBNull.", e);
                     }
@@ -3823,7 +3814,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.DateTime ChangeDate {
                 get {
-                    try { return ((DateTime)(this[this.tableMigrationOptions.ChangeDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableMigrationOptions.ChangeDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"ChangeDate\" in Tabelle \"MigrationOptions\" ist DBNull.", e);
                     }
@@ -3879,7 +3870,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.DateTime MailFilter_StartDate {
                 get {
-                    try { return ((DateTime)(this[this.tableMigrationOptions.MailFilter_StartDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableMigrationOptions.MailFilter_StartDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"MailFilter_StartDate\" in Tabelle \"MigrationOptions\" ist DBNull.", e);
                     }
@@ -3889,7 +3880,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.DateTime MailFilter_EndDate {
                 get {
-                    try { return ((DateTime)(this[this.tableMigrationOptions.MailFilter_EndDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableMigrationOptions.MailFilter_EndDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"MailFilter_EndDate\" in Tabelle \"MigrationOptions\" ist DBNull.", e);
                     }
@@ -3994,7 +3985,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.DateTime CreateDate {
                 get {
-                    try { return ((DateTime)(this[this.tableMigrationSequence.CreateDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableMigrationSequence.CreateDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"CreateDate\" in Tabelle \"MigrationSequence\" ist DBNull.", e);
                     }
@@ -4004,7 +3995,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.DateTime ChangeDate {
                 get {
-                    try { return ((DateTime)(this[this.tableMigrationSequence.ChangeDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableMigrationSequence.ChangeDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"ChangeDate\" in Tabelle \"MigrationSequence\" ist DBNull.", e);
                     }
@@ -4148,7 +4139,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.DateTime CreateDate {
                 get {
-                    try { return ((DateTime)(this[this.tableMigrationTask.CreateDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableMigrationTask.CreateDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"CreateDate\" in Tabelle \"MigrationTask\" ist DBNull.", e);
                     }
@@ -4158,7 +4149,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.DateTime ChangeDate {
                 get {
-                    try { return ((DateTime)(this[this.tableMigrationTask.ChangeDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableMigrationTask.ChangeDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"ChangeDate\" in Tabelle \"MigrationTask\" ist DBNull.", e);
                     }
@@ -4251,7 +4242,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.DateTime CreateDate {
                 get {
-                    try { return ((DateTime)(this[this.tableSFACollection.CreateDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableSFACollection.CreateDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"CreateDate\" in Tabelle \"SFACollection\" ist DBNull.", e);
                     }
@@ -4261,7 +4252,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.DateTime ChangeDate {
                 get {
-                    try { return ((DateTime)(this[this.tableSFACollection.ChangeDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableSFACollection.ChangeDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"ChangeDate\" in Tabelle \"SFACollection\" ist DBNull.", e);
                     }
@@ -4343,7 +4334,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.DateTime CreateDate {
                 get {
-                    try { return ((DateTime)(this[this.tableStandardFolderAssignment.CreateDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableStandardFolderAssignment.CreateDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"CreateDate\" in Tabelle \"StandardFolderAssignment\" ist DBNull.", e);
                     }
@@ -4353,7 +4344,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.DateTime ChangeDate {
                 get {
-                    try { return ((DateTime)(this[this.tableStandardFolderAssignment.ChangeDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableStandardFolderAssignment.ChangeDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"ChangeDate\" in Tabelle \"StandardFolderAssignment\" ist DBNull.", e);
                     }
@@ -4503,11 +4494,9 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public bool IsSentObjectsFolder { get { return ((bool)(this[this.tableTobitFolder.IsSentObjectsFolderColumn])); } set { this[this.tableTobitFolder.IsSentObjectsFolderColumn] = value; } }
 
-            public int InternalOutlookDefaultFolderType { get { return ((int)(this[this.tableTobitFolder.InternalOutlookDefaultFolderTypeColumn])); } set { this[this.tableTobitFolder.InternalOutlookDefaultFolderTypeColumn] = value; } }
-
             public global::System.DateTime CreateDate {
                 get {
-                    try { return ((DateTime)(this[this.tableTobitFolder.CreateDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableTobitFolder.CreateDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"CreateDate\" in Tabelle \"TobitFolder\" ist DBNull.", e);
                     }
@@ -4517,7 +4506,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.DateTime ChangeDate {
                 get {
-                    try { return ((DateTime)(this[this.tableTobitFolder.ChangeDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableTobitFolder.ChangeDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"ChangeDate\" in Tabelle \"TobitFolder\" ist DBNull.", e);
                     }
@@ -4651,7 +4640,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.DateTime InventoryStartDate {
                 get {
-                    try { return ((DateTime)(this[this.tableTobitFolderInventoryUpdates.InventoryStartDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableTobitFolderInventoryUpdates.InventoryStartDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"InventoryStartDate\" in Tabelle \"TobitFolderInventoryUpdates\" ist DBNull.", e);
                     }
@@ -4661,7 +4650,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.DateTime InventoryEndDate {
                 get {
-                    try { return ((DateTime)(this[this.tableTobitFolderInventoryUpdates.InventoryEndDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableTobitFolderInventoryUpdates.InventoryEndDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"InventoryEndDate\" in Tabelle \"TobitFolderInventoryUpdates\" ist DBNull.", e);
                     }
@@ -4779,7 +4768,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.DateTime CreateDate {
                 get {
-                    try { return ((DateTime)(this[this.tableTobitServer.CreateDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableTobitServer.CreateDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"CreateDate\" in Tabelle \"TobitServer\" ist DBNull.", e);
                     }
@@ -4789,7 +4778,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             public global::System.DateTime ChangeDate {
                 get {
-                    try { return ((DateTime)(this[this.tableTobitServer.ChangeDateColumn])); }
+                    try { return ((global::System.DateTime)(this[this.tableTobitServer.ChangeDateColumn])); }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert für Spalte \"ChangeDate\" in Tabelle \"TobitServer\" ist DBNull.", e);
                     }

@@ -1453,7 +1453,6 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.MigrationDataSetTableAda
             tableMapping.ColumnMappings.Add("IsAllUsersRoot", "IsAllUsersRoot");
             tableMapping.ColumnMappings.Add("IsTrashFolder", "IsTrashFolder");
             tableMapping.ColumnMappings.Add("IsSentObjectsFolder", "IsSentObjectsFolder");
-            tableMapping.ColumnMappings.Add("InternalOutlookDefaultFolderType", "InternalOutlookDefaultFolderType");
             tableMapping.ColumnMappings.Add("CreateDate", "CreateDate");
             tableMapping.ColumnMappings.Add("ChangeDate", "ChangeDate");
             this._adapter.TableMappings.Add(tableMapping);
@@ -1461,7 +1460,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.MigrationDataSetTableAda
             this._adapter.DeleteCommand.CommandText = "DELETE FROM `TobitFolder` WHERE (`ID` = ?)";
             JetProvider.AddParameter(this._adapter.DeleteCommand, "ID", global::System.Data.DbType.Int32, global::System.Data.DataRowVersion.Original);
             this._adapter.InsertCommand = this.Connection.CreateCommand();
-            this._adapter.InsertCommand.CommandText = "INSERT INTO `TobitFolder` (`ParentId`, `TobitFolderInventoryUpdatesID`, `TobitServerID`, `DisplayName`, `TobitId`, `TobitPath`, `ItemCount`, `SubFolderCount`, `DisplayType`, `IsSystem`, `IsDeleted`, `IsPublicFolder`, `IsUserRoot`, `IsAllUsersRoot`, `IsTrashFolder`, `IsSentObjectsFolder`, `InternalOutlookDefaultFolderType`, `CreateDate`, `ChangeDate`) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
+            this._adapter.InsertCommand.CommandText = "INSERT INTO `TobitFolder` (`ParentId`, `TobitFolderInventoryUpdatesID`, `TobitServerID`, `DisplayName`, `TobitId`, `TobitPath`, `ItemCount`, `SubFolderCount`, `DisplayType`, `IsSystem`, `IsDeleted`, `IsPublicFolder`, `IsUserRoot`, `IsAllUsersRoot`, `IsTrashFolder`, `IsSentObjectsFolder`, `CreateDate`, `ChangeDate`) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
             JetProvider.AddParameter(this._adapter.InsertCommand, "ParentId", global::System.Data.DbType.Int32, global::System.Data.DataRowVersion.Current);
             JetProvider.AddParameter(this._adapter.InsertCommand, "TobitFolderInventoryUpdatesID", global::System.Data.DbType.Int32, global::System.Data.DataRowVersion.Current);
             JetProvider.AddParameter(this._adapter.InsertCommand, "TobitServerID", global::System.Data.DbType.Int32, global::System.Data.DataRowVersion.Current);
@@ -1478,11 +1477,10 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.MigrationDataSetTableAda
             JetProvider.AddParameter(this._adapter.InsertCommand, "IsAllUsersRoot", global::System.Data.DbType.Boolean, global::System.Data.DataRowVersion.Current);
             JetProvider.AddParameter(this._adapter.InsertCommand, "IsTrashFolder", global::System.Data.DbType.Boolean, global::System.Data.DataRowVersion.Current);
             JetProvider.AddParameter(this._adapter.InsertCommand, "IsSentObjectsFolder", global::System.Data.DbType.Boolean, global::System.Data.DataRowVersion.Current);
-            JetProvider.AddParameter(this._adapter.InsertCommand, "InternalOutlookDefaultFolderType", global::System.Data.DbType.Int32, global::System.Data.DataRowVersion.Current);
             JetProvider.AddParameter(this._adapter.InsertCommand, "CreateDate", global::System.Data.DbType.DateTime, global::System.Data.DataRowVersion.Current);
             JetProvider.AddParameter(this._adapter.InsertCommand, "ChangeDate", global::System.Data.DbType.DateTime, global::System.Data.DataRowVersion.Current);
             this._adapter.UpdateCommand = this.Connection.CreateCommand();
-            this._adapter.UpdateCommand.CommandText = "UPDATE `TobitFolder` SET `ParentId` = ?, `TobitFolderInventoryUpdatesID` = ?, `TobitServerID` = ?, `DisplayName` = ?, `TobitId` = ?, `TobitPath` = ?, `ItemCount` = ?, `SubFolderCount` = ?, `DisplayType` = ?, `IsSystem` = ?, `IsDeleted` = ?, `IsPublicFolder` = ?, `IsUserRoot` = ?, `IsAllUsersRoot` = ?, `IsTrashFolder` = ?, `IsSentObjectsFolder` = ?, `InternalOutlookDefaultFolderType` = ?, `CreateDate` = ?, `ChangeDate` = ? WHERE (`ID` = ?)";
+            this._adapter.UpdateCommand.CommandText = "UPDATE `TobitFolder` SET `ParentId` = ?, `TobitFolderInventoryUpdatesID` = ?, `TobitServerID` = ?, `DisplayName` = ?, `TobitId` = ?, `TobitPath` = ?, `ItemCount` = ?, `SubFolderCount` = ?, `DisplayType` = ?, `IsSystem` = ?, `IsDeleted` = ?, `IsPublicFolder` = ?, `IsUserRoot` = ?, `IsAllUsersRoot` = ?, `IsTrashFolder` = ?, `IsSentObjectsFolder` = ?, `CreateDate` = ?, `ChangeDate` = ? WHERE (`ID` = ?)";
             JetProvider.AddParameter(this._adapter.UpdateCommand, "ParentId", global::System.Data.DbType.Int32, global::System.Data.DataRowVersion.Current);
             JetProvider.AddParameter(this._adapter.UpdateCommand, "TobitFolderInventoryUpdatesID", global::System.Data.DbType.Int32, global::System.Data.DataRowVersion.Current);
             JetProvider.AddParameter(this._adapter.UpdateCommand, "TobitServerID", global::System.Data.DbType.Int32, global::System.Data.DataRowVersion.Current);
@@ -1499,7 +1497,6 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.MigrationDataSetTableAda
             JetProvider.AddParameter(this._adapter.UpdateCommand, "IsAllUsersRoot", global::System.Data.DbType.Boolean, global::System.Data.DataRowVersion.Current);
             JetProvider.AddParameter(this._adapter.UpdateCommand, "IsTrashFolder", global::System.Data.DbType.Boolean, global::System.Data.DataRowVersion.Current);
             JetProvider.AddParameter(this._adapter.UpdateCommand, "IsSentObjectsFolder", global::System.Data.DbType.Boolean, global::System.Data.DataRowVersion.Current);
-            JetProvider.AddParameter(this._adapter.UpdateCommand, "InternalOutlookDefaultFolderType", global::System.Data.DbType.Int32, global::System.Data.DataRowVersion.Current);
             JetProvider.AddParameter(this._adapter.UpdateCommand, "CreateDate", global::System.Data.DbType.DateTime, global::System.Data.DataRowVersion.Current);
             JetProvider.AddParameter(this._adapter.UpdateCommand, "ChangeDate", global::System.Data.DbType.DateTime, global::System.Data.DataRowVersion.Current);
             JetProvider.AddParameter(this._adapter.UpdateCommand, "ID", global::System.Data.DbType.Int32, global::System.Data.DataRowVersion.Original);
@@ -1513,7 +1510,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.MigrationDataSetTableAda
         private void InitCommandCollection() {
             this._commandCollection = new global::System.Data.Common.DbCommand[1];
             this._commandCollection[0] = this.Connection.CreateCommand();
-            this._commandCollection[0].CommandText = "SELECT `ID`, `ParentId`, `TobitFolderInventoryUpdatesID`, `TobitServerID`, `DisplayName`, `TobitId`, `TobitPath`, `ItemCount`, `SubFolderCount`, `DisplayType`, `IsSystem`, `IsDeleted`, `IsPublicFolder`, `IsUserRoot`, `IsAllUsersRoot`, `IsTrashFolder`, `IsSentObjectsFolder`, `InternalOutlookDefaultFolderType`, `CreateDate`, `ChangeDate` FROM `TobitFolder`";
+            this._commandCollection[0].CommandText = "SELECT `ID`, `ParentId`, `TobitFolderInventoryUpdatesID`, `TobitServerID`, `DisplayName`, `TobitId`, `TobitPath`, `ItemCount`, `SubFolderCount`, `DisplayType`, `IsSystem`, `IsDeleted`, `IsPublicFolder`, `IsUserRoot`, `IsAllUsersRoot`, `IsTrashFolder`, `IsSentObjectsFolder`, `CreateDate`, `ChangeDate` FROM `TobitFolder`";
         }
 
         public virtual int Fill(MigrationDataSet.TobitFolderDataTable dataTable) {
