@@ -16,7 +16,7 @@ CREATE TABLE ClientMachine (ID INTEGER PRIMARY KEY AUTOINCREMENT,              -
 
 CREATE TABLE TobitServer (ID INTEGER PRIMARY KEY AUTOINCREMENT,                -- [D]
   Servername TEXT(255), SiteID TEXT(255), VersionString TEXT(255), Company TEXT(255),   -- [U]
-  LicensingStream LONGBINARY,                                                  -- [C] BinaryFormatter(License)
+  LicensingStream IMAGE,                                                       -- [C] BinaryFormatter(License)
   CreateDate DATETIME, ChangeDate DATETIME);                                   -- [G]
 
 CREATE TABLE ExchangeStore (ID INTEGER PRIMARY KEY AUTOINCREMENT,              -- [D]
