@@ -247,53 +247,30 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
             this.relationExchangeFolderMigratedElement = this.Relations["ExchangeFolderMigratedElement"];
             this.relationTobitFolderMigratedElement = this.Relations["TobitFolderMigratedElement"];
         }
-
         public delegate void ClientMachineRowChangeEventHandler(object sender, ClientMachineRowChangeEvent e);
-
         public delegate void DatabaseVersionRowChangeEventHandler(object sender, DatabaseVersionRowChangeEvent e);
-
         public delegate void ExchangeFolderRowChangeEventHandler(object sender, ExchangeFolderRowChangeEvent e);
-
         public delegate void ExchangeStoreRowChangeEventHandler(object sender, ExchangeStoreRowChangeEvent e);
-
         public delegate void MigratedElementRowChangeEventHandler(object sender, MigratedElementRowChangeEvent e);
-
         public delegate void MigrationExecutionRowChangeEventHandler(object sender, MigrationExecutionRowChangeEvent e);
-
         public delegate void MigrationOptionsRowChangeEventHandler(object sender, MigrationOptionsRowChangeEvent e);
-
         public delegate void MigrationSequenceRowChangeEventHandler(object sender, MigrationSequenceRowChangeEvent e);
-
         public delegate void MigrationTaskRowChangeEventHandler(object sender, MigrationTaskRowChangeEvent e);
-
         public delegate void SFACollectionRowChangeEventHandler(object sender, SFACollectionRowChangeEvent e);
-
         public delegate void StandardFolderAssignmentRowChangeEventHandler(object sender, StandardFolderAssignmentRowChangeEvent e);
-
         public delegate void TobitFolderRowChangeEventHandler(object sender, TobitFolderRowChangeEvent e);
-
         public delegate void TobitFolderInventoryUpdatesRowChangeEventHandler(object sender, TobitFolderInventoryUpdatesRowChangeEvent e);
-
         public delegate void TobitServerRowChangeEventHandler(object sender, TobitServerRowChangeEvent e);
 
         public partial class ClientMachineDataTable : global::System.Data.TypedTableBase<ClientMachineRow> {
-
             private global::System.Data.DataColumn columnID;
-
             private global::System.Data.DataColumn columnClientName;
-
             private global::System.Data.DataColumn columnUniqueIdentifier;
-
             private global::System.Data.DataColumn columnCreateDate;
-
             private global::System.Data.DataColumn columnLastAccessDate;
-
             public event ClientMachineRowChangeEventHandler ClientMachineRowChanging;
-
             public event ClientMachineRowChangeEventHandler ClientMachineRowChanged;
-
             public event ClientMachineRowChangeEventHandler ClientMachineRowDeleting;
-
             public event ClientMachineRowChangeEventHandler ClientMachineRowDeleted;
 
             public ClientMachineDataTable() {
@@ -322,15 +299,10 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
                     base(info, context) {
                 this.InitVars();
             }
-
             public global::System.Data.DataColumn IDColumn { get { return this.columnID; } }
-
             public global::System.Data.DataColumn ClientNameColumn { get { return this.columnClientName; } }
-
             public global::System.Data.DataColumn UniqueIdentifierColumn { get { return this.columnUniqueIdentifier; } }
-
             public global::System.Data.DataColumn CreateDateColumn { get { return this.columnCreateDate; } }
-
             public global::System.Data.DataColumn LastAccessDateColumn { get { return this.columnLastAccessDate; } }
 
             [global::System.ComponentModel.Browsable(false)]
@@ -392,30 +364,22 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.ClientMachineRowChanged != null)) {
-                    this.ClientMachineRowChanged(this, new ClientMachineRowChangeEvent(((ClientMachineRow)(e.Row)), e.Action));
-                }
+                if ((this.ClientMachineRowChanged != null)) this.ClientMachineRowChanged(this, new ClientMachineRowChangeEvent(((ClientMachineRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.ClientMachineRowChanging != null)) {
-                    this.ClientMachineRowChanging(this, new ClientMachineRowChangeEvent(((ClientMachineRow)(e.Row)), e.Action));
-                }
+                if ((this.ClientMachineRowChanging != null)) this.ClientMachineRowChanging(this, new ClientMachineRowChangeEvent(((ClientMachineRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.ClientMachineRowDeleted != null)) {
-                    this.ClientMachineRowDeleted(this, new ClientMachineRowChangeEvent(((ClientMachineRow)(e.Row)), e.Action));
-                }
+                if ((this.ClientMachineRowDeleted != null)) this.ClientMachineRowDeleted(this, new ClientMachineRowChangeEvent(((ClientMachineRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.ClientMachineRowDeleting != null)) {
-                    this.ClientMachineRowDeleting(this, new ClientMachineRowChangeEvent(((ClientMachineRow)(e.Row)), e.Action));
-                }
+                if ((this.ClientMachineRowDeleting != null)) this.ClientMachineRowDeleting(this, new ClientMachineRowChangeEvent(((ClientMachineRow)(e.Row)), e.Action));
             }
 
             public void RemoveClientMachineRow(ClientMachineRow row) {
@@ -424,19 +388,12 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class DatabaseVersionDataTable : global::System.Data.TypedTableBase<DatabaseVersionRow> {
-
             private global::System.Data.DataColumn columnID;
-
             private global::System.Data.DataColumn columnVersion;
-
             private global::System.Data.DataColumn columnCreateDate;
-
             public event DatabaseVersionRowChangeEventHandler DatabaseVersionRowChanging;
-
             public event DatabaseVersionRowChangeEventHandler DatabaseVersionRowChanged;
-
             public event DatabaseVersionRowChangeEventHandler DatabaseVersionRowDeleting;
-
             public event DatabaseVersionRowChangeEventHandler DatabaseVersionRowDeleted;
 
             public DatabaseVersionDataTable() {
@@ -465,11 +422,8 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
                     base(info, context) {
                 this.InitVars();
             }
-
             public global::System.Data.DataColumn IDColumn { get { return this.columnID; } }
-
             public global::System.Data.DataColumn VersionColumn { get { return this.columnVersion; } }
-
             public global::System.Data.DataColumn CreateDateColumn { get { return this.columnCreateDate; } }
 
             [global::System.ComponentModel.Browsable(false)]
@@ -527,30 +481,22 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.DatabaseVersionRowChanged != null)) {
-                    this.DatabaseVersionRowChanged(this, new DatabaseVersionRowChangeEvent(((DatabaseVersionRow)(e.Row)), e.Action));
-                }
+                if ((this.DatabaseVersionRowChanged != null)) this.DatabaseVersionRowChanged(this, new DatabaseVersionRowChangeEvent(((DatabaseVersionRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.DatabaseVersionRowChanging != null)) {
-                    this.DatabaseVersionRowChanging(this, new DatabaseVersionRowChangeEvent(((DatabaseVersionRow)(e.Row)), e.Action));
-                }
+                if ((this.DatabaseVersionRowChanging != null)) this.DatabaseVersionRowChanging(this, new DatabaseVersionRowChangeEvent(((DatabaseVersionRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.DatabaseVersionRowDeleted != null)) {
-                    this.DatabaseVersionRowDeleted(this, new DatabaseVersionRowChangeEvent(((DatabaseVersionRow)(e.Row)), e.Action));
-                }
+                if ((this.DatabaseVersionRowDeleted != null)) this.DatabaseVersionRowDeleted(this, new DatabaseVersionRowChangeEvent(((DatabaseVersionRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.DatabaseVersionRowDeleting != null)) {
-                    this.DatabaseVersionRowDeleting(this, new DatabaseVersionRowChangeEvent(((DatabaseVersionRow)(e.Row)), e.Action));
-                }
+                if ((this.DatabaseVersionRowDeleting != null)) this.DatabaseVersionRowDeleting(this, new DatabaseVersionRowChangeEvent(((DatabaseVersionRow)(e.Row)), e.Action));
             }
 
             public void RemoveDatabaseVersionRow(DatabaseVersionRow row) {
@@ -559,37 +505,21 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class ExchangeFolderDataTable : global::System.Data.TypedTableBase<ExchangeFolderRow> {
-
             private global::System.Data.DataColumn columnID;
-
             private global::System.Data.DataColumn columnExchangeStoreId;
-
             private global::System.Data.DataColumn columnParentID;
-
             private global::System.Data.DataColumn columnGroupwareInventoryID;
-
             private global::System.Data.DataColumn columnDisplayName;
-
             private global::System.Data.DataColumn columnFullFolderPath;
-
             private global::System.Data.DataColumn columnEntryID;
-
             private global::System.Data.DataColumn columnDefaultItemType;
-
             private global::System.Data.DataColumn columnItemCount;
-
             private global::System.Data.DataColumn columnSubFolderCount;
-
             private global::System.Data.DataColumn columnCreateDate;
-
             private global::System.Data.DataColumn columnChangeDate;
-
             public event ExchangeFolderRowChangeEventHandler ExchangeFolderRowChanging;
-
             public event ExchangeFolderRowChangeEventHandler ExchangeFolderRowChanged;
-
             public event ExchangeFolderRowChangeEventHandler ExchangeFolderRowDeleting;
-
             public event ExchangeFolderRowChangeEventHandler ExchangeFolderRowDeleted;
 
             public ExchangeFolderDataTable() {
@@ -618,29 +548,17 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
                     base(info, context) {
                 this.InitVars();
             }
-
             public global::System.Data.DataColumn IDColumn { get { return this.columnID; } }
-
             public global::System.Data.DataColumn ExchangeStoreIdColumn { get { return this.columnExchangeStoreId; } }
-
             public global::System.Data.DataColumn ParentIDColumn { get { return this.columnParentID; } }
-
             public global::System.Data.DataColumn GroupwareInventoryIDColumn { get { return this.columnGroupwareInventoryID; } }
-
             public global::System.Data.DataColumn DisplayNameColumn { get { return this.columnDisplayName; } }
-
             public global::System.Data.DataColumn FullFolderPathColumn { get { return this.columnFullFolderPath; } }
-
             public global::System.Data.DataColumn EntryIDColumn { get { return this.columnEntryID; } }
-
             public global::System.Data.DataColumn DefaultItemTypeColumn { get { return this.columnDefaultItemType; } }
-
             public global::System.Data.DataColumn ItemCountColumn { get { return this.columnItemCount; } }
-
             public global::System.Data.DataColumn SubFolderCountColumn { get { return this.columnSubFolderCount; } }
-
             public global::System.Data.DataColumn CreateDateColumn { get { return this.columnCreateDate; } }
-
             public global::System.Data.DataColumn ChangeDateColumn { get { return this.columnChangeDate; } }
 
             [global::System.ComponentModel.Browsable(false)]
@@ -725,30 +643,22 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.ExchangeFolderRowChanged != null)) {
-                    this.ExchangeFolderRowChanged(this, new ExchangeFolderRowChangeEvent(((ExchangeFolderRow)(e.Row)), e.Action));
-                }
+                if ((this.ExchangeFolderRowChanged != null)) this.ExchangeFolderRowChanged(this, new ExchangeFolderRowChangeEvent(((ExchangeFolderRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.ExchangeFolderRowChanging != null)) {
-                    this.ExchangeFolderRowChanging(this, new ExchangeFolderRowChangeEvent(((ExchangeFolderRow)(e.Row)), e.Action));
-                }
+                if ((this.ExchangeFolderRowChanging != null)) this.ExchangeFolderRowChanging(this, new ExchangeFolderRowChangeEvent(((ExchangeFolderRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.ExchangeFolderRowDeleted != null)) {
-                    this.ExchangeFolderRowDeleted(this, new ExchangeFolderRowChangeEvent(((ExchangeFolderRow)(e.Row)), e.Action));
-                }
+                if ((this.ExchangeFolderRowDeleted != null)) this.ExchangeFolderRowDeleted(this, new ExchangeFolderRowChangeEvent(((ExchangeFolderRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.ExchangeFolderRowDeleting != null)) {
-                    this.ExchangeFolderRowDeleting(this, new ExchangeFolderRowChangeEvent(((ExchangeFolderRow)(e.Row)), e.Action));
-                }
+                if ((this.ExchangeFolderRowDeleting != null)) this.ExchangeFolderRowDeleting(this, new ExchangeFolderRowChangeEvent(((ExchangeFolderRow)(e.Row)), e.Action));
             }
 
             public void RemoveExchangeFolderRow(ExchangeFolderRow row) {
@@ -757,37 +667,21 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class ExchangeStoreDataTable : global::System.Data.TypedTableBase<ExchangeStoreRow> {
-
             private global::System.Data.DataColumn columnID;
-
             private global::System.Data.DataColumn columnStoreId;
-
             private global::System.Data.DataColumn columnDisplayName;
-
             private global::System.Data.DataColumn columnCreateDate;
-
             private global::System.Data.DataColumn columnExchangeStoreType;
-
             private global::System.Data.DataColumn columnOnlineMode;
-
             private global::System.Data.DataColumn columnFilePath;
-
             private global::System.Data.DataColumn columnLegacyExchangeDN;
-
             private global::System.Data.DataColumn columnExchangeServerName;
-
             private global::System.Data.DataColumn columnLegacyUserNameExchange;
-
             private global::System.Data.DataColumn columnSmtpAddress;
-
             private global::System.Data.DataColumn columnRootFolderID;
-
             public event ExchangeStoreRowChangeEventHandler ExchangeStoreRowChanging;
-
             public event ExchangeStoreRowChangeEventHandler ExchangeStoreRowChanged;
-
             public event ExchangeStoreRowChangeEventHandler ExchangeStoreRowDeleting;
-
             public event ExchangeStoreRowChangeEventHandler ExchangeStoreRowDeleted;
 
             public ExchangeStoreDataTable() {
@@ -816,29 +710,17 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
                     base(info, context) {
                 this.InitVars();
             }
-
             public global::System.Data.DataColumn IDColumn { get { return this.columnID; } }
-
             public global::System.Data.DataColumn StoreIdColumn { get { return this.columnStoreId; } }
-
             public global::System.Data.DataColumn DisplayNameColumn { get { return this.columnDisplayName; } }
-
             public global::System.Data.DataColumn CreateDateColumn { get { return this.columnCreateDate; } }
-
             public global::System.Data.DataColumn ExchangeStoreTypeColumn { get { return this.columnExchangeStoreType; } }
-
             public global::System.Data.DataColumn OnlineModeColumn { get { return this.columnOnlineMode; } }
-
             public global::System.Data.DataColumn FilePathColumn { get { return this.columnFilePath; } }
-
             public global::System.Data.DataColumn LegacyExchangeDNColumn { get { return this.columnLegacyExchangeDN; } }
-
             public global::System.Data.DataColumn ExchangeServerNameColumn { get { return this.columnExchangeServerName; } }
-
             public global::System.Data.DataColumn LegacyUserNameExchangeColumn { get { return this.columnLegacyUserNameExchange; } }
-
             public global::System.Data.DataColumn SmtpAddressColumn { get { return this.columnSmtpAddress; } }
-
             public global::System.Data.DataColumn RootFolderIDColumn { get { return this.columnRootFolderID; } }
 
             [global::System.ComponentModel.Browsable(false)]
@@ -923,30 +805,22 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.ExchangeStoreRowChanged != null)) {
-                    this.ExchangeStoreRowChanged(this, new ExchangeStoreRowChangeEvent(((ExchangeStoreRow)(e.Row)), e.Action));
-                }
+                if ((this.ExchangeStoreRowChanged != null)) this.ExchangeStoreRowChanged(this, new ExchangeStoreRowChangeEvent(((ExchangeStoreRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.ExchangeStoreRowChanging != null)) {
-                    this.ExchangeStoreRowChanging(this, new ExchangeStoreRowChangeEvent(((ExchangeStoreRow)(e.Row)), e.Action));
-                }
+                if ((this.ExchangeStoreRowChanging != null)) this.ExchangeStoreRowChanging(this, new ExchangeStoreRowChangeEvent(((ExchangeStoreRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.ExchangeStoreRowDeleted != null)) {
-                    this.ExchangeStoreRowDeleted(this, new ExchangeStoreRowChangeEvent(((ExchangeStoreRow)(e.Row)), e.Action));
-                }
+                if ((this.ExchangeStoreRowDeleted != null)) this.ExchangeStoreRowDeleted(this, new ExchangeStoreRowChangeEvent(((ExchangeStoreRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.ExchangeStoreRowDeleting != null)) {
-                    this.ExchangeStoreRowDeleting(this, new ExchangeStoreRowChangeEvent(((ExchangeStoreRow)(e.Row)), e.Action));
-                }
+                if ((this.ExchangeStoreRowDeleting != null)) this.ExchangeStoreRowDeleting(this, new ExchangeStoreRowChangeEvent(((ExchangeStoreRow)(e.Row)), e.Action));
             }
 
             public void RemoveExchangeStoreRow(ExchangeStoreRow row) {
@@ -955,41 +829,23 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class MigratedElementDataTable : global::System.Data.TypedTableBase<MigratedElementRow> {
-
             private global::System.Data.DataColumn columnID;
-
             private global::System.Data.DataColumn columnMigrationExecutionID;
-
             private global::System.Data.DataColumn columnTobitFolderID;
-
             private global::System.Data.DataColumn columnExchangeFolderID;
-
             private global::System.Data.DataColumn columnTobitElementID;
-
             private global::System.Data.DataColumn columnSubject;
-
             private global::System.Data.DataColumn columnInternalElementType;
-
             private global::System.Data.DataColumn columnInternalErrorText;
-
             private global::System.Data.DataColumn columnInternalMigrationSuccessState;
-
             private global::System.Data.DataColumn columnCreateDate;
-
             private global::System.Data.DataColumn columnTobitElementSize;
-
             private global::System.Data.DataColumn columnPartialErrorCounter;
-
             private global::System.Data.DataColumn columnCompleteErrorItemCounter;
-
             private global::System.Data.DataColumn columnPartialErrorItemCounter;
-
             public event MigratedElementRowChangeEventHandler MigratedElementRowChanging;
-
             public event MigratedElementRowChangeEventHandler MigratedElementRowChanged;
-
             public event MigratedElementRowChangeEventHandler MigratedElementRowDeleting;
-
             public event MigratedElementRowChangeEventHandler MigratedElementRowDeleted;
 
             public MigratedElementDataTable() {
@@ -1018,33 +874,19 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
                     base(info, context) {
                 this.InitVars();
             }
-
             public global::System.Data.DataColumn IDColumn { get { return this.columnID; } }
-
             public global::System.Data.DataColumn MigrationExecutionIDColumn { get { return this.columnMigrationExecutionID; } }
-
             public global::System.Data.DataColumn TobitFolderIDColumn { get { return this.columnTobitFolderID; } }
-
             public global::System.Data.DataColumn ExchangeFolderIDColumn { get { return this.columnExchangeFolderID; } }
-
             public global::System.Data.DataColumn TobitElementIDColumn { get { return this.columnTobitElementID; } }
-
             public global::System.Data.DataColumn SubjectColumn { get { return this.columnSubject; } }
-
             public global::System.Data.DataColumn InternalElementTypeColumn { get { return this.columnInternalElementType; } }
-
             public global::System.Data.DataColumn InternalErrorTextColumn { get { return this.columnInternalErrorText; } }
-
             public global::System.Data.DataColumn InternalMigrationSuccessStateColumn { get { return this.columnInternalMigrationSuccessState; } }
-
             public global::System.Data.DataColumn CreateDateColumn { get { return this.columnCreateDate; } }
-
             public global::System.Data.DataColumn TobitElementSizeColumn { get { return this.columnTobitElementSize; } }
-
             public global::System.Data.DataColumn PartialErrorCounterColumn { get { return this.columnPartialErrorCounter; } }
-
             public global::System.Data.DataColumn CompleteErrorItemCounterColumn { get { return this.columnCompleteErrorItemCounter; } }
-
             public global::System.Data.DataColumn PartialErrorItemCounterColumn { get { return this.columnPartialErrorItemCounter; } }
 
             [global::System.ComponentModel.Browsable(false)]
@@ -1141,30 +983,22 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.MigratedElementRowChanged != null)) {
-                    this.MigratedElementRowChanged(this, new MigratedElementRowChangeEvent(((MigratedElementRow)(e.Row)), e.Action));
-                }
+                if ((this.MigratedElementRowChanged != null)) this.MigratedElementRowChanged(this, new MigratedElementRowChangeEvent(((MigratedElementRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.MigratedElementRowChanging != null)) {
-                    this.MigratedElementRowChanging(this, new MigratedElementRowChangeEvent(((MigratedElementRow)(e.Row)), e.Action));
-                }
+                if ((this.MigratedElementRowChanging != null)) this.MigratedElementRowChanging(this, new MigratedElementRowChangeEvent(((MigratedElementRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.MigratedElementRowDeleted != null)) {
-                    this.MigratedElementRowDeleted(this, new MigratedElementRowChangeEvent(((MigratedElementRow)(e.Row)), e.Action));
-                }
+                if ((this.MigratedElementRowDeleted != null)) this.MigratedElementRowDeleted(this, new MigratedElementRowChangeEvent(((MigratedElementRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.MigratedElementRowDeleting != null)) {
-                    this.MigratedElementRowDeleting(this, new MigratedElementRowChangeEvent(((MigratedElementRow)(e.Row)), e.Action));
-                }
+                if ((this.MigratedElementRowDeleting != null)) this.MigratedElementRowDeleting(this, new MigratedElementRowChangeEvent(((MigratedElementRow)(e.Row)), e.Action));
             }
 
             public void RemoveMigratedElementRow(MigratedElementRow row) {
@@ -1173,11 +1007,8 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class MigrationExecutionDataTable : global::System.Data.TypedTableBase<MigrationExecutionRow> {
-
             public global::System.Data.DataColumn InternalMigratedBytesLowColumn { get { return this.columnInternalMigratedBytesLow; } }
-
             public global::System.Data.DataColumn MigrationFinishedColumn { get { return this.columnMigrationFinished; } }
-
             public global::System.Data.DataColumn SFACollectionIDColumn { get { return this.columnSFACollectionID; } }
 
             [global::System.ComponentModel.Browsable(false)]
@@ -1300,30 +1131,22 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.MigrationExecutionRowChanged != null)) {
-                    this.MigrationExecutionRowChanged(this, new MigrationExecutionRowChangeEvent(((MigrationExecutionRow)(e.Row)), e.Action));
-                }
+                if ((this.MigrationExecutionRowChanged != null)) this.MigrationExecutionRowChanged(this, new MigrationExecutionRowChangeEvent(((MigrationExecutionRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.MigrationExecutionRowChanging != null)) {
-                    this.MigrationExecutionRowChanging(this, new MigrationExecutionRowChangeEvent(((MigrationExecutionRow)(e.Row)), e.Action));
-                }
+                if ((this.MigrationExecutionRowChanging != null)) this.MigrationExecutionRowChanging(this, new MigrationExecutionRowChangeEvent(((MigrationExecutionRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.MigrationExecutionRowDeleted != null)) {
-                    this.MigrationExecutionRowDeleted(this, new MigrationExecutionRowChangeEvent(((MigrationExecutionRow)(e.Row)), e.Action));
-                }
+                if ((this.MigrationExecutionRowDeleted != null)) this.MigrationExecutionRowDeleted(this, new MigrationExecutionRowChangeEvent(((MigrationExecutionRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.MigrationExecutionRowDeleting != null)) {
-                    this.MigrationExecutionRowDeleting(this, new MigrationExecutionRowChangeEvent(((MigrationExecutionRow)(e.Row)), e.Action));
-                }
+                if ((this.MigrationExecutionRowDeleting != null)) this.MigrationExecutionRowDeleting(this, new MigrationExecutionRowChangeEvent(((MigrationExecutionRow)(e.Row)), e.Action));
             }
 
             public void RemoveMigrationExecutionRow(MigrationExecutionRow row) {
@@ -1332,73 +1155,39 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class MigrationOptionsDataTable : global::System.Data.TypedTableBase<MigrationOptionsRow> {
-
             private global::System.Data.DataColumn columnID;
-
             private global::System.Data.DataColumn columnOwnerIsMigrationSequence;
-
             private global::System.Data.DataColumn columnCreateDate;
-
             private global::System.Data.DataColumn columnChangeDate;
-
             private global::System.Data.DataColumn columnContactsSalutationBeforeTitle;
-
             private global::System.Data.DataColumn columnContactReplacePlusFromPhoneNumbers;
-
             private global::System.Data.DataColumn columnConvertAudio;
-
             private global::System.Data.DataColumn columnConvertCalendar;
-
             private global::System.Data.DataColumn columnConvertContact;
-
             private global::System.Data.DataColumn columnConvertFax;
-
             private global::System.Data.DataColumn columnConvertLink;
-
             private global::System.Data.DataColumn columnConvertMail;
-
             private global::System.Data.DataColumn columnConvertSms;
-
             private global::System.Data.DataColumn columnConvertTask;
-
             private global::System.Data.DataColumn columnConvertTMail;
-
             private global::System.Data.DataColumn columnConvertTvProgram;
-
             private global::System.Data.DataColumn columnConvertVideo;
-
             private global::System.Data.DataColumn columnConvertVoice;
-
             private global::System.Data.DataColumn columnCreateEmptyFolders;
-
             private global::System.Data.DataColumn columnDeleteTargetFolderBefore;
-
             private global::System.Data.DataColumn columnIncrementalMigration;
-
             private global::System.Data.DataColumn columnLimitEmailReceipients;
-
             private global::System.Data.DataColumn columnLimitEmailsReceipientsCount;
-
             private global::System.Data.DataColumn columnMigrateSystemArchives;
-
             private global::System.Data.DataColumn columnMigrateTrashFolder;
-
             private global::System.Data.DataColumn columnMigrateSentObjectsFolder;
-
             private global::System.Data.DataColumn columnCheckMailFilter;
-
             private global::System.Data.DataColumn columnMailFilter_StartDate;
-
             private global::System.Data.DataColumn columnMailFilter_EndDate;
-
             private global::System.Data.DataColumn columnMigrateAllCalItemsToStandardCal;
-
             public event MigrationOptionsRowChangeEventHandler MigrationOptionsRowChanging;
-
             public event MigrationOptionsRowChangeEventHandler MigrationOptionsRowChanged;
-
             public event MigrationOptionsRowChangeEventHandler MigrationOptionsRowDeleting;
-
             public event MigrationOptionsRowChangeEventHandler MigrationOptionsRowDeleted;
 
             public MigrationOptionsDataTable() {
@@ -1427,65 +1216,35 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
                     base(info, context) {
                 this.InitVars();
             }
-
             public global::System.Data.DataColumn IDColumn { get { return this.columnID; } }
-
             public global::System.Data.DataColumn OwnerIsMigrationSequenceColumn { get { return this.columnOwnerIsMigrationSequence; } }
-
             public global::System.Data.DataColumn CreateDateColumn { get { return this.columnCreateDate; } }
-
             public global::System.Data.DataColumn ChangeDateColumn { get { return this.columnChangeDate; } }
-
             public global::System.Data.DataColumn ContactsSalutationBeforeTitleColumn { get { return this.columnContactsSalutationBeforeTitle; } }
-
             public global::System.Data.DataColumn ContactReplacePlusFromPhoneNumbersColumn { get { return this.columnContactReplacePlusFromPhoneNumbers; } }
-
             public global::System.Data.DataColumn ConvertAudioColumn { get { return this.columnConvertAudio; } }
-
             public global::System.Data.DataColumn ConvertCalendarColumn { get { return this.columnConvertCalendar; } }
-
             public global::System.Data.DataColumn ConvertContactColumn { get { return this.columnConvertContact; } }
-
             public global::System.Data.DataColumn ConvertFaxColumn { get { return this.columnConvertFax; } }
-
             public global::System.Data.DataColumn ConvertLinkColumn { get { return this.columnConvertLink; } }
-
             public global::System.Data.DataColumn ConvertMailColumn { get { return this.columnConvertMail; } }
-
             public global::System.Data.DataColumn ConvertSmsColumn { get { return this.columnConvertSms; } }
-
             public global::System.Data.DataColumn ConvertTaskColumn { get { return this.columnConvertTask; } }
-
             public global::System.Data.DataColumn ConvertTMailColumn { get { return this.columnConvertTMail; } }
-
             public global::System.Data.DataColumn ConvertTvProgramColumn { get { return this.columnConvertTvProgram; } }
-
             public global::System.Data.DataColumn ConvertVideoColumn { get { return this.columnConvertVideo; } }
-
             public global::System.Data.DataColumn ConvertVoiceColumn { get { return this.columnConvertVoice; } }
-
             public global::System.Data.DataColumn CreateEmptyFoldersColumn { get { return this.columnCreateEmptyFolders; } }
-
             public global::System.Data.DataColumn DeleteTargetFolderBeforeColumn { get { return this.columnDeleteTargetFolderBefore; } }
-
             public global::System.Data.DataColumn IncrementalMigrationColumn { get { return this.columnIncrementalMigration; } }
-
             public global::System.Data.DataColumn LimitEmailReceipientsColumn { get { return this.columnLimitEmailReceipients; } }
-
             public global::System.Data.DataColumn LimitEmailsReceipientsCountColumn { get { return this.columnLimitEmailsReceipientsCount; } }
-
             public global::System.Data.DataColumn MigrateSystemArchivesColumn { get { return this.columnMigrateSystemArchives; } }
-
             public global::System.Data.DataColumn MigrateTrashFolderColumn { get { return this.columnMigrateTrashFolder; } }
-
             public global::System.Data.DataColumn MigrateSentObjectsFolderColumn { get { return this.columnMigrateSentObjectsFolder; } }
-
             public global::System.Data.DataColumn CheckMailFilterColumn { get { return this.columnCheckMailFilter; } }
-
             public global::System.Data.DataColumn MailFilter_StartDateColumn { get { return this.columnMailFilter_StartDate; } }
-
             public global::System.Data.DataColumn MailFilter_EndDateColumn { get { return this.columnMailFilter_EndDate; } }
-
             public global::System.Data.DataColumn MigrateAllCalItemsToStandardCalColumn { get { return this.columnMigrateAllCalItemsToStandardCal; } }
 
             [global::System.ComponentModel.Browsable(false)]
@@ -1672,30 +1431,22 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.MigrationOptionsRowChanged != null)) {
-                    this.MigrationOptionsRowChanged(this, new MigrationOptionsRowChangeEvent(((MigrationOptionsRow)(e.Row)), e.Action));
-                }
+                if ((this.MigrationOptionsRowChanged != null)) this.MigrationOptionsRowChanged(this, new MigrationOptionsRowChangeEvent(((MigrationOptionsRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.MigrationOptionsRowChanging != null)) {
-                    this.MigrationOptionsRowChanging(this, new MigrationOptionsRowChangeEvent(((MigrationOptionsRow)(e.Row)), e.Action));
-                }
+                if ((this.MigrationOptionsRowChanging != null)) this.MigrationOptionsRowChanging(this, new MigrationOptionsRowChangeEvent(((MigrationOptionsRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.MigrationOptionsRowDeleted != null)) {
-                    this.MigrationOptionsRowDeleted(this, new MigrationOptionsRowChangeEvent(((MigrationOptionsRow)(e.Row)), e.Action));
-                }
+                if ((this.MigrationOptionsRowDeleted != null)) this.MigrationOptionsRowDeleted(this, new MigrationOptionsRowChangeEvent(((MigrationOptionsRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.MigrationOptionsRowDeleting != null)) {
-                    this.MigrationOptionsRowDeleting(this, new MigrationOptionsRowChangeEvent(((MigrationOptionsRow)(e.Row)), e.Action));
-                }
+                if ((this.MigrationOptionsRowDeleting != null)) this.MigrationOptionsRowDeleting(this, new MigrationOptionsRowChangeEvent(((MigrationOptionsRow)(e.Row)), e.Action));
             }
 
             public void RemoveMigrationOptionsRow(MigrationOptionsRow row) {
@@ -1704,31 +1455,18 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class MigrationSequenceDataTable : global::System.Data.TypedTableBase<MigrationSequenceRow> {
-
             private global::System.Data.DataColumn columnID;
-
             private global::System.Data.DataColumn columnTobitServerID;
-
             private global::System.Data.DataColumn columnSFACollectionID;
-
             private global::System.Data.DataColumn columnMigrationOptionsID;
-
             private global::System.Data.DataColumn columnNameOfSequence;
-
             private global::System.Data.DataColumn columnDeleted;
-
             private global::System.Data.DataColumn columnOptionCloseAfterMigration;
-
             private global::System.Data.DataColumn columnCreateDate;
-
             private global::System.Data.DataColumn columnChangeDate;
-
             public event MigrationSequenceRowChangeEventHandler MigrationSequenceRowChanging;
-
             public event MigrationSequenceRowChangeEventHandler MigrationSequenceRowChanged;
-
             public event MigrationSequenceRowChangeEventHandler MigrationSequenceRowDeleting;
-
             public event MigrationSequenceRowChangeEventHandler MigrationSequenceRowDeleted;
 
             public MigrationSequenceDataTable() {
@@ -1757,23 +1495,14 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
                     base(info, context) {
                 this.InitVars();
             }
-
             public global::System.Data.DataColumn IDColumn { get { return this.columnID; } }
-
             public global::System.Data.DataColumn TobitServerIDColumn { get { return this.columnTobitServerID; } }
-
             public global::System.Data.DataColumn SFACollectionIDColumn { get { return this.columnSFACollectionID; } }
-
             public global::System.Data.DataColumn MigrationOptionsIDColumn { get { return this.columnMigrationOptionsID; } }
-
             public global::System.Data.DataColumn NameOfSequenceColumn { get { return this.columnNameOfSequence; } }
-
             public global::System.Data.DataColumn DeletedColumn { get { return this.columnDeleted; } }
-
             public global::System.Data.DataColumn OptionCloseAfterMigrationColumn { get { return this.columnOptionCloseAfterMigration; } }
-
             public global::System.Data.DataColumn CreateDateColumn { get { return this.columnCreateDate; } }
-
             public global::System.Data.DataColumn ChangeDateColumn { get { return this.columnChangeDate; } }
 
             [global::System.ComponentModel.Browsable(false)]
@@ -1851,30 +1580,22 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.MigrationSequenceRowChanged != null)) {
-                    this.MigrationSequenceRowChanged(this, new MigrationSequenceRowChangeEvent(((MigrationSequenceRow)(e.Row)), e.Action));
-                }
+                if ((this.MigrationSequenceRowChanged != null)) this.MigrationSequenceRowChanged(this, new MigrationSequenceRowChangeEvent(((MigrationSequenceRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.MigrationSequenceRowChanging != null)) {
-                    this.MigrationSequenceRowChanging(this, new MigrationSequenceRowChangeEvent(((MigrationSequenceRow)(e.Row)), e.Action));
-                }
+                if ((this.MigrationSequenceRowChanging != null)) this.MigrationSequenceRowChanging(this, new MigrationSequenceRowChangeEvent(((MigrationSequenceRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.MigrationSequenceRowDeleted != null)) {
-                    this.MigrationSequenceRowDeleted(this, new MigrationSequenceRowChangeEvent(((MigrationSequenceRow)(e.Row)), e.Action));
-                }
+                if ((this.MigrationSequenceRowDeleted != null)) this.MigrationSequenceRowDeleted(this, new MigrationSequenceRowChangeEvent(((MigrationSequenceRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.MigrationSequenceRowDeleting != null)) {
-                    this.MigrationSequenceRowDeleting(this, new MigrationSequenceRowChangeEvent(((MigrationSequenceRow)(e.Row)), e.Action));
-                }
+                if ((this.MigrationSequenceRowDeleting != null)) this.MigrationSequenceRowDeleting(this, new MigrationSequenceRowChangeEvent(((MigrationSequenceRow)(e.Row)), e.Action));
             }
 
             public void RemoveMigrationSequenceRow(MigrationSequenceRow row) {
@@ -1883,37 +1604,21 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class MigrationTaskDataTable : global::System.Data.TypedTableBase<MigrationTaskRow> {
-
             private global::System.Data.DataColumn columnID;
-
             private global::System.Data.DataColumn columnMigrationSequenceID;
-
             private global::System.Data.DataColumn columnExchangeFolderID;
-
             private global::System.Data.DataColumn columnTobitFolderID;
-
             private global::System.Data.DataColumn columnMigrationOptionsID;
-
             private global::System.Data.DataColumn columnSFACollectionID;
-
             private global::System.Data.DataColumn columnNameOfTask;
-
             private global::System.Data.DataColumn columnDescription;
-
             private global::System.Data.DataColumn columnActive;
-
             private global::System.Data.DataColumn columnDeleted;
-
             private global::System.Data.DataColumn columnCreateDate;
-
             private global::System.Data.DataColumn columnChangeDate;
-
             public event MigrationTaskRowChangeEventHandler MigrationTaskRowChanging;
-
             public event MigrationTaskRowChangeEventHandler MigrationTaskRowChanged;
-
             public event MigrationTaskRowChangeEventHandler MigrationTaskRowDeleting;
-
             public event MigrationTaskRowChangeEventHandler MigrationTaskRowDeleted;
 
             public MigrationTaskDataTable() {
@@ -1942,29 +1647,17 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
                     base(info, context) {
                 this.InitVars();
             }
-
             public global::System.Data.DataColumn IDColumn { get { return this.columnID; } }
-
             public global::System.Data.DataColumn MigrationSequenceIDColumn { get { return this.columnMigrationSequenceID; } }
-
             public global::System.Data.DataColumn ExchangeFolderIDColumn { get { return this.columnExchangeFolderID; } }
-
             public global::System.Data.DataColumn TobitFolderIDColumn { get { return this.columnTobitFolderID; } }
-
             public global::System.Data.DataColumn MigrationOptionsIDColumn { get { return this.columnMigrationOptionsID; } }
-
             public global::System.Data.DataColumn SFACollectionIDColumn { get { return this.columnSFACollectionID; } }
-
             public global::System.Data.DataColumn NameOfTaskColumn { get { return this.columnNameOfTask; } }
-
             public global::System.Data.DataColumn DescriptionColumn { get { return this.columnDescription; } }
-
             public global::System.Data.DataColumn ActiveColumn { get { return this.columnActive; } }
-
             public global::System.Data.DataColumn DeletedColumn { get { return this.columnDeleted; } }
-
             public global::System.Data.DataColumn CreateDateColumn { get { return this.columnCreateDate; } }
-
             public global::System.Data.DataColumn ChangeDateColumn { get { return this.columnChangeDate; } }
 
             [global::System.ComponentModel.Browsable(false)]
@@ -2051,30 +1744,22 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.MigrationTaskRowChanged != null)) {
-                    this.MigrationTaskRowChanged(this, new MigrationTaskRowChangeEvent(((MigrationTaskRow)(e.Row)), e.Action));
-                }
+                if ((this.MigrationTaskRowChanged != null)) this.MigrationTaskRowChanged(this, new MigrationTaskRowChangeEvent(((MigrationTaskRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.MigrationTaskRowChanging != null)) {
-                    this.MigrationTaskRowChanging(this, new MigrationTaskRowChangeEvent(((MigrationTaskRow)(e.Row)), e.Action));
-                }
+                if ((this.MigrationTaskRowChanging != null)) this.MigrationTaskRowChanging(this, new MigrationTaskRowChangeEvent(((MigrationTaskRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.MigrationTaskRowDeleted != null)) {
-                    this.MigrationTaskRowDeleted(this, new MigrationTaskRowChangeEvent(((MigrationTaskRow)(e.Row)), e.Action));
-                }
+                if ((this.MigrationTaskRowDeleted != null)) this.MigrationTaskRowDeleted(this, new MigrationTaskRowChangeEvent(((MigrationTaskRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.MigrationTaskRowDeleting != null)) {
-                    this.MigrationTaskRowDeleting(this, new MigrationTaskRowChangeEvent(((MigrationTaskRow)(e.Row)), e.Action));
-                }
+                if ((this.MigrationTaskRowDeleting != null)) this.MigrationTaskRowDeleting(this, new MigrationTaskRowChangeEvent(((MigrationTaskRow)(e.Row)), e.Action));
             }
 
             public void RemoveMigrationTaskRow(MigrationTaskRow row) {
@@ -2083,21 +1768,13 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class SFACollectionDataTable : global::System.Data.TypedTableBase<SFACollectionRow> {
-
             private global::System.Data.DataColumn columnID;
-
             private global::System.Data.DataColumn columnOwnerIsMigrationSequence;
-
             private global::System.Data.DataColumn columnCreateDate;
-
             private global::System.Data.DataColumn columnChangeDate;
-
             public event SFACollectionRowChangeEventHandler SFACollectionRowChanging;
-
             public event SFACollectionRowChangeEventHandler SFACollectionRowChanged;
-
             public event SFACollectionRowChangeEventHandler SFACollectionRowDeleting;
-
             public event SFACollectionRowChangeEventHandler SFACollectionRowDeleted;
 
             public SFACollectionDataTable() {
@@ -2126,13 +1803,9 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
                     base(info, context) {
                 this.InitVars();
             }
-
             public global::System.Data.DataColumn IDColumn { get { return this.columnID; } }
-
             public global::System.Data.DataColumn OwnerIsMigrationSequenceColumn { get { return this.columnOwnerIsMigrationSequence; } }
-
             public global::System.Data.DataColumn CreateDateColumn { get { return this.columnCreateDate; } }
-
             public global::System.Data.DataColumn ChangeDateColumn { get { return this.columnChangeDate; } }
 
             [global::System.ComponentModel.Browsable(false)]
@@ -2193,30 +1866,22 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.SFACollectionRowChanged != null)) {
-                    this.SFACollectionRowChanged(this, new SFACollectionRowChangeEvent(((SFACollectionRow)(e.Row)), e.Action));
-                }
+                if ((this.SFACollectionRowChanged != null)) this.SFACollectionRowChanged(this, new SFACollectionRowChangeEvent(((SFACollectionRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.SFACollectionRowChanging != null)) {
-                    this.SFACollectionRowChanging(this, new SFACollectionRowChangeEvent(((SFACollectionRow)(e.Row)), e.Action));
-                }
+                if ((this.SFACollectionRowChanging != null)) this.SFACollectionRowChanging(this, new SFACollectionRowChangeEvent(((SFACollectionRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.SFACollectionRowDeleted != null)) {
-                    this.SFACollectionRowDeleted(this, new SFACollectionRowChangeEvent(((SFACollectionRow)(e.Row)), e.Action));
-                }
+                if ((this.SFACollectionRowDeleted != null)) this.SFACollectionRowDeleted(this, new SFACollectionRowChangeEvent(((SFACollectionRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.SFACollectionRowDeleting != null)) {
-                    this.SFACollectionRowDeleting(this, new SFACollectionRowChangeEvent(((SFACollectionRow)(e.Row)), e.Action));
-                }
+                if ((this.SFACollectionRowDeleting != null)) this.SFACollectionRowDeleting(this, new SFACollectionRowChangeEvent(((SFACollectionRow)(e.Row)), e.Action));
             }
 
             public void RemoveSFACollectionRow(SFACollectionRow row) {
@@ -2225,27 +1890,16 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class StandardFolderAssignmentDataTable : global::System.Data.TypedTableBase<StandardFolderAssignmentRow> {
-
             private global::System.Data.DataColumn columnID;
-
             private global::System.Data.DataColumn columnSFACollectionID;
-
             private global::System.Data.DataColumn columnTobitArchiveName;
-
             private global::System.Data.DataColumn columnOutlookFolderName;
-
             private global::System.Data.DataColumn columnRootOnly;
-
             private global::System.Data.DataColumn columnCreateDate;
-
             private global::System.Data.DataColumn columnChangeDate;
-
             public event StandardFolderAssignmentRowChangeEventHandler StandardFolderAssignmentRowChanging;
-
             public event StandardFolderAssignmentRowChangeEventHandler StandardFolderAssignmentRowChanged;
-
             public event StandardFolderAssignmentRowChangeEventHandler StandardFolderAssignmentRowDeleting;
-
             public event StandardFolderAssignmentRowChangeEventHandler StandardFolderAssignmentRowDeleted;
 
             public StandardFolderAssignmentDataTable() {
@@ -2274,19 +1928,12 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
                     base(info, context) {
                 this.InitVars();
             }
-
             public global::System.Data.DataColumn IDColumn { get { return this.columnID; } }
-
             public global::System.Data.DataColumn SFACollectionIDColumn { get { return this.columnSFACollectionID; } }
-
             public global::System.Data.DataColumn TobitArchiveNameColumn { get { return this.columnTobitArchiveName; } }
-
             public global::System.Data.DataColumn OutlookFolderNameColumn { get { return this.columnOutlookFolderName; } }
-
             public global::System.Data.DataColumn RootOnlyColumn { get { return this.columnRootOnly; } }
-
             public global::System.Data.DataColumn CreateDateColumn { get { return this.columnCreateDate; } }
-
             public global::System.Data.DataColumn ChangeDateColumn { get { return this.columnChangeDate; } }
 
             [global::System.ComponentModel.Browsable(false)]
@@ -2356,30 +2003,22 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.StandardFolderAssignmentRowChanged != null)) {
-                    this.StandardFolderAssignmentRowChanged(this, new StandardFolderAssignmentRowChangeEvent(((StandardFolderAssignmentRow)(e.Row)), e.Action));
-                }
+                if ((this.StandardFolderAssignmentRowChanged != null)) this.StandardFolderAssignmentRowChanged(this, new StandardFolderAssignmentRowChangeEvent(((StandardFolderAssignmentRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.StandardFolderAssignmentRowChanging != null)) {
-                    this.StandardFolderAssignmentRowChanging(this, new StandardFolderAssignmentRowChangeEvent(((StandardFolderAssignmentRow)(e.Row)), e.Action));
-                }
+                if ((this.StandardFolderAssignmentRowChanging != null)) this.StandardFolderAssignmentRowChanging(this, new StandardFolderAssignmentRowChangeEvent(((StandardFolderAssignmentRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.StandardFolderAssignmentRowDeleted != null)) {
-                    this.StandardFolderAssignmentRowDeleted(this, new StandardFolderAssignmentRowChangeEvent(((StandardFolderAssignmentRow)(e.Row)), e.Action));
-                }
+                if ((this.StandardFolderAssignmentRowDeleted != null)) this.StandardFolderAssignmentRowDeleted(this, new StandardFolderAssignmentRowChangeEvent(((StandardFolderAssignmentRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.StandardFolderAssignmentRowDeleting != null)) {
-                    this.StandardFolderAssignmentRowDeleting(this, new StandardFolderAssignmentRowChangeEvent(((StandardFolderAssignmentRow)(e.Row)), e.Action));
-                }
+                if ((this.StandardFolderAssignmentRowDeleting != null)) this.StandardFolderAssignmentRowDeleting(this, new StandardFolderAssignmentRowChangeEvent(((StandardFolderAssignmentRow)(e.Row)), e.Action));
             }
 
             public void RemoveStandardFolderAssignmentRow(StandardFolderAssignmentRow row) {
@@ -2388,51 +2027,28 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class TobitFolderDataTable : global::System.Data.TypedTableBase<TobitFolderRow> {
-
             private global::System.Data.DataColumn columnID;
-
             private global::System.Data.DataColumn columnParentId;
-
             private global::System.Data.DataColumn columnTobitFolderInventoryUpdatesID;
-
             private global::System.Data.DataColumn columnTobitServerID;
-
             private global::System.Data.DataColumn columnDisplayName;
-
             private global::System.Data.DataColumn columnTobitId;
-
             private global::System.Data.DataColumn columnTobitPath;
-
             private global::System.Data.DataColumn columnItemCount;
-
             private global::System.Data.DataColumn columnSubFolderCount;
-
             private global::System.Data.DataColumn columnDisplayType;
-
             private global::System.Data.DataColumn columnIsSystem;
-
             private global::System.Data.DataColumn columnIsDeleted;
-
             private global::System.Data.DataColumn columnIsPublicFolder;
-
             private global::System.Data.DataColumn columnIsUserRoot;
-
             private global::System.Data.DataColumn columnIsAllUsersRoot;
-
             private global::System.Data.DataColumn columnIsTrashFolder;
-
             private global::System.Data.DataColumn columnIsSentObjectsFolder;
-
             private global::System.Data.DataColumn columnCreateDate;
-
             private global::System.Data.DataColumn columnChangeDate;
-
             public event TobitFolderRowChangeEventHandler TobitFolderRowChanging;
-
             public event TobitFolderRowChangeEventHandler TobitFolderRowChanged;
-
             public event TobitFolderRowChangeEventHandler TobitFolderRowDeleting;
-
             public event TobitFolderRowChangeEventHandler TobitFolderRowDeleted;
 
             public TobitFolderDataTable() {
@@ -2461,43 +2077,24 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
                     base(info, context) {
                 this.InitVars();
             }
-
             public global::System.Data.DataColumn IDColumn { get { return this.columnID; } }
-
             public global::System.Data.DataColumn ParentIdColumn { get { return this.columnParentId; } }
-
             public global::System.Data.DataColumn TobitFolderInventoryUpdatesIDColumn { get { return this.columnTobitFolderInventoryUpdatesID; } }
-
             public global::System.Data.DataColumn TobitServerIDColumn { get { return this.columnTobitServerID; } }
-
             public global::System.Data.DataColumn DisplayNameColumn { get { return this.columnDisplayName; } }
-
             public global::System.Data.DataColumn TobitIdColumn { get { return this.columnTobitId; } }
-
             public global::System.Data.DataColumn TobitPathColumn { get { return this.columnTobitPath; } }
-
             public global::System.Data.DataColumn ItemCountColumn { get { return this.columnItemCount; } }
-
             public global::System.Data.DataColumn SubFolderCountColumn { get { return this.columnSubFolderCount; } }
-
             public global::System.Data.DataColumn DisplayTypeColumn { get { return this.columnDisplayType; } }
-
             public global::System.Data.DataColumn IsSystemColumn { get { return this.columnIsSystem; } }
-
             public global::System.Data.DataColumn IsDeletedColumn { get { return this.columnIsDeleted; } }
-
             public global::System.Data.DataColumn IsPublicFolderColumn { get { return this.columnIsPublicFolder; } }
-
             public global::System.Data.DataColumn IsUserRootColumn { get { return this.columnIsUserRoot; } }
-
             public global::System.Data.DataColumn IsAllUsersRootColumn { get { return this.columnIsAllUsersRoot; } }
-
             public global::System.Data.DataColumn IsTrashFolderColumn { get { return this.columnIsTrashFolder; } }
-
             public global::System.Data.DataColumn IsSentObjectsFolderColumn { get { return this.columnIsSentObjectsFolder; } }
-
             public global::System.Data.DataColumn CreateDateColumn { get { return this.columnCreateDate; } }
-
             public global::System.Data.DataColumn ChangeDateColumn { get { return this.columnChangeDate; } }
 
             [global::System.ComponentModel.Browsable(false)]
@@ -2617,30 +2214,22 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.TobitFolderRowChanged != null)) {
-                    this.TobitFolderRowChanged(this, new TobitFolderRowChangeEvent(((TobitFolderRow)(e.Row)), e.Action));
-                }
+                if ((this.TobitFolderRowChanged != null)) this.TobitFolderRowChanged(this, new TobitFolderRowChangeEvent(((TobitFolderRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.TobitFolderRowChanging != null)) {
-                    this.TobitFolderRowChanging(this, new TobitFolderRowChangeEvent(((TobitFolderRow)(e.Row)), e.Action));
-                }
+                if ((this.TobitFolderRowChanging != null)) this.TobitFolderRowChanging(this, new TobitFolderRowChangeEvent(((TobitFolderRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.TobitFolderRowDeleted != null)) {
-                    this.TobitFolderRowDeleted(this, new TobitFolderRowChangeEvent(((TobitFolderRow)(e.Row)), e.Action));
-                }
+                if ((this.TobitFolderRowDeleted != null)) this.TobitFolderRowDeleted(this, new TobitFolderRowChangeEvent(((TobitFolderRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.TobitFolderRowDeleting != null)) {
-                    this.TobitFolderRowDeleting(this, new TobitFolderRowChangeEvent(((TobitFolderRow)(e.Row)), e.Action));
-                }
+                if ((this.TobitFolderRowDeleting != null)) this.TobitFolderRowDeleting(this, new TobitFolderRowChangeEvent(((TobitFolderRow)(e.Row)), e.Action));
             }
 
             public void RemoveTobitFolderRow(TobitFolderRow row) {
@@ -2649,25 +2238,15 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class TobitFolderInventoryUpdatesDataTable : global::System.Data.TypedTableBase<TobitFolderInventoryUpdatesRow> {
-
             private global::System.Data.DataColumn columnID;
-
             private global::System.Data.DataColumn columnTobitServerID;
-
             private global::System.Data.DataColumn columnExchangeStoreID;
-
             private global::System.Data.DataColumn columnInventoryStartDate;
-
             private global::System.Data.DataColumn columnInventoryEndDate;
-
             private global::System.Data.DataColumn columnDepthLevel;
-
             public event TobitFolderInventoryUpdatesRowChangeEventHandler TobitFolderInventoryUpdatesRowChanging;
-
             public event TobitFolderInventoryUpdatesRowChangeEventHandler TobitFolderInventoryUpdatesRowChanged;
-
             public event TobitFolderInventoryUpdatesRowChangeEventHandler TobitFolderInventoryUpdatesRowDeleting;
-
             public event TobitFolderInventoryUpdatesRowChangeEventHandler TobitFolderInventoryUpdatesRowDeleted;
 
             public TobitFolderInventoryUpdatesDataTable() {
@@ -2696,17 +2275,11 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
                     base(info, context) {
                 this.InitVars();
             }
-
             public global::System.Data.DataColumn IDColumn { get { return this.columnID; } }
-
             public global::System.Data.DataColumn TobitServerIDColumn { get { return this.columnTobitServerID; } }
-
             public global::System.Data.DataColumn ExchangeStoreIDColumn { get { return this.columnExchangeStoreID; } }
-
             public global::System.Data.DataColumn InventoryStartDateColumn { get { return this.columnInventoryStartDate; } }
-
             public global::System.Data.DataColumn InventoryEndDateColumn { get { return this.columnInventoryEndDate; } }
-
             public global::System.Data.DataColumn DepthLevelColumn { get { return this.columnDepthLevel; } }
 
             [global::System.ComponentModel.Browsable(false)]
@@ -2771,30 +2344,22 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.TobitFolderInventoryUpdatesRowChanged != null)) {
-                    this.TobitFolderInventoryUpdatesRowChanged(this, new TobitFolderInventoryUpdatesRowChangeEvent(((TobitFolderInventoryUpdatesRow)(e.Row)), e.Action));
-                }
+                if ((this.TobitFolderInventoryUpdatesRowChanged != null)) this.TobitFolderInventoryUpdatesRowChanged(this, new TobitFolderInventoryUpdatesRowChangeEvent(((TobitFolderInventoryUpdatesRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.TobitFolderInventoryUpdatesRowChanging != null)) {
-                    this.TobitFolderInventoryUpdatesRowChanging(this, new TobitFolderInventoryUpdatesRowChangeEvent(((TobitFolderInventoryUpdatesRow)(e.Row)), e.Action));
-                }
+                if ((this.TobitFolderInventoryUpdatesRowChanging != null)) this.TobitFolderInventoryUpdatesRowChanging(this, new TobitFolderInventoryUpdatesRowChangeEvent(((TobitFolderInventoryUpdatesRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.TobitFolderInventoryUpdatesRowDeleted != null)) {
-                    this.TobitFolderInventoryUpdatesRowDeleted(this, new TobitFolderInventoryUpdatesRowChangeEvent(((TobitFolderInventoryUpdatesRow)(e.Row)), e.Action));
-                }
+                if ((this.TobitFolderInventoryUpdatesRowDeleted != null)) this.TobitFolderInventoryUpdatesRowDeleted(this, new TobitFolderInventoryUpdatesRowChangeEvent(((TobitFolderInventoryUpdatesRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.TobitFolderInventoryUpdatesRowDeleting != null)) {
-                    this.TobitFolderInventoryUpdatesRowDeleting(this, new TobitFolderInventoryUpdatesRowChangeEvent(((TobitFolderInventoryUpdatesRow)(e.Row)), e.Action));
-                }
+                if ((this.TobitFolderInventoryUpdatesRowDeleting != null)) this.TobitFolderInventoryUpdatesRowDeleting(this, new TobitFolderInventoryUpdatesRowChangeEvent(((TobitFolderInventoryUpdatesRow)(e.Row)), e.Action));
             }
 
             public void RemoveTobitFolderInventoryUpdatesRow(TobitFolderInventoryUpdatesRow row) {
@@ -2803,29 +2368,17 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class TobitServerDataTable : global::System.Data.TypedTableBase<TobitServerRow> {
-
             private global::System.Data.DataColumn columnID;
-
             private global::System.Data.DataColumn columnServername;
-
             private global::System.Data.DataColumn columnSiteID;
-
             private global::System.Data.DataColumn columnVersionString;
-
             private global::System.Data.DataColumn columnCompany;
-
             private global::System.Data.DataColumn columnLicensingStream;
-
             private global::System.Data.DataColumn columnCreateDate;
-
             private global::System.Data.DataColumn columnChangeDate;
-
             public event TobitServerRowChangeEventHandler TobitServerRowChanging;
-
             public event TobitServerRowChangeEventHandler TobitServerRowChanged;
-
             public event TobitServerRowChangeEventHandler TobitServerRowDeleting;
-
             public event TobitServerRowChangeEventHandler TobitServerRowDeleted;
 
             public TobitServerDataTable() {
@@ -2854,21 +2407,13 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
                     base(info, context) {
                 this.InitVars();
             }
-
             public global::System.Data.DataColumn IDColumn { get { return this.columnID; } }
-
             public global::System.Data.DataColumn ServernameColumn { get { return this.columnServername; } }
-
             public global::System.Data.DataColumn SiteIDColumn { get { return this.columnSiteID; } }
-
             public global::System.Data.DataColumn VersionStringColumn { get { return this.columnVersionString; } }
-
             public global::System.Data.DataColumn CompanyColumn { get { return this.columnCompany; } }
-
             public global::System.Data.DataColumn LicensingStreamColumn { get { return this.columnLicensingStream; } }
-
             public global::System.Data.DataColumn CreateDateColumn { get { return this.columnCreateDate; } }
-
             public global::System.Data.DataColumn ChangeDateColumn { get { return this.columnChangeDate; } }
 
             [global::System.ComponentModel.Browsable(false)]
@@ -2939,30 +2484,22 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
 
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.TobitServerRowChanged != null)) {
-                    this.TobitServerRowChanged(this, new TobitServerRowChangeEvent(((TobitServerRow)(e.Row)), e.Action));
-                }
+                if ((this.TobitServerRowChanged != null)) this.TobitServerRowChanged(this, new TobitServerRowChangeEvent(((TobitServerRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.TobitServerRowChanging != null)) {
-                    this.TobitServerRowChanging(this, new TobitServerRowChangeEvent(((TobitServerRow)(e.Row)), e.Action));
-                }
+                if ((this.TobitServerRowChanging != null)) this.TobitServerRowChanging(this, new TobitServerRowChangeEvent(((TobitServerRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.TobitServerRowDeleted != null)) {
-                    this.TobitServerRowDeleted(this, new TobitServerRowChangeEvent(((TobitServerRow)(e.Row)), e.Action));
-                }
+                if ((this.TobitServerRowDeleted != null)) this.TobitServerRowDeleted(this, new TobitServerRowChangeEvent(((TobitServerRow)(e.Row)), e.Action));
             }
 
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.TobitServerRowDeleting != null)) {
-                    this.TobitServerRowDeleting(this, new TobitServerRowChangeEvent(((TobitServerRow)(e.Row)), e.Action));
-                }
+                if ((this.TobitServerRowDeleting != null)) this.TobitServerRowDeleting(this, new TobitServerRowChangeEvent(((TobitServerRow)(e.Row)), e.Action));
             }
 
             public void RemoveTobitServerRow(TobitServerRow row) {
@@ -2971,7 +2508,6 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class ClientMachineRow : global::System.Data.DataRow {
-
             private ClientMachineDataTable tableClientMachine;
 
             internal ClientMachineRow(global::System.Data.DataRowBuilder rb) : 
@@ -3043,7 +2579,6 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class DatabaseVersionRow : global::System.Data.DataRow {
-
             private DatabaseVersionDataTable tableDatabaseVersion;
 
             internal DatabaseVersionRow(global::System.Data.DataRowBuilder rb) : 
@@ -3059,7 +2594,6 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class ExchangeFolderRow : global::System.Data.DataRow {
-
             private ExchangeFolderDataTable tableExchangeFolder;
 
             internal ExchangeFolderRow(global::System.Data.DataRowBuilder rb) : 
@@ -3257,7 +2791,6 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class ExchangeStoreRow : global::System.Data.DataRow {
-
             private ExchangeStoreDataTable tableExchangeStore;
 
             internal ExchangeStoreRow(global::System.Data.DataRowBuilder rb) : 
@@ -3407,7 +2940,6 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class MigratedElementRow : global::System.Data.DataRow {
-
             private MigratedElementDataTable tableMigratedElement;
 
             internal MigratedElementRow(global::System.Data.DataRowBuilder rb) : 
@@ -3571,7 +3103,6 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class MigrationExecutionRow : global::System.Data.DataRow {
-
             private MigrationExecutionDataTable tableMigrationExecution;
 
             internal MigrationExecutionRow(global::System.Data.DataRowBuilder rb) : 
@@ -3790,7 +3321,6 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class MigrationOptionsRow : global::System.Data.DataRow {
-
             private MigrationOptionsDataTable tableMigrationOptions;
 
             internal MigrationOptionsRow(global::System.Data.DataRowBuilder rb) : 
@@ -3931,7 +3461,6 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class MigrationSequenceRow : global::System.Data.DataRow {
-
             private MigrationSequenceDataTable tableMigrationSequence;
 
             internal MigrationSequenceRow(global::System.Data.DataRowBuilder rb) : 
@@ -4057,7 +3586,6 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class MigrationTaskRow : global::System.Data.DataRow {
-
             private MigrationTaskDataTable tableMigrationTask;
 
             internal MigrationTaskRow(global::System.Data.DataRowBuilder rb) : 
@@ -4228,7 +3756,6 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class SFACollectionRow : global::System.Data.DataRow {
-
             private SFACollectionDataTable tableSFACollection;
 
             internal SFACollectionRow(global::System.Data.DataRowBuilder rb) : 
@@ -4294,7 +3821,6 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class StandardFolderAssignmentRow : global::System.Data.DataRow {
-
             private StandardFolderAssignmentDataTable tableStandardFolderAssignment;
 
             internal StandardFolderAssignmentRow(global::System.Data.DataRowBuilder rb) : 
@@ -4386,7 +3912,6 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class TobitFolderRow : global::System.Data.DataRow {
-
             private TobitFolderDataTable tableTobitFolder;
 
             internal TobitFolderRow(global::System.Data.DataRowBuilder rb) : 
@@ -4608,7 +4133,6 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class TobitFolderInventoryUpdatesRow : global::System.Data.DataRow {
-
             private TobitFolderInventoryUpdatesDataTable tableTobitFolderInventoryUpdates;
 
             internal TobitFolderInventoryUpdatesRow(global::System.Data.DataRowBuilder rb) : 
@@ -4714,7 +4238,6 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
         }
 
         public partial class TobitServerRow : global::System.Data.DataRow {
-
             private TobitServerDataTable tableTobitServer;
 
             internal TobitServerRow(global::System.Data.DataRowBuilder rb) : 
