@@ -33,6 +33,7 @@ namespace T2EX.Tests.Data
 		public void MasterDatabaseHasItsVersion()
 		{
 			IDatabaseVersion version = MigrationDatabase.GetDatabaseVersion(m_File);
+			Assert.Equal(2, MigrationDatabase.DatabaseVersionMinimum);
 			Assert.True(version.Version >= MigrationDatabase.DatabaseVersionMinimum);
 			Assert.Equal(version.Version, Open().GetDatabaseVersion().Version);
 		}
@@ -137,6 +138,17 @@ namespace T2EX.Tests.Data
 			Assert.Equal(0, afterDelete.MigrationSequence.Count + afterDelete.MigrationTask.Count + afterDelete.MigrationExecution.Count
 				+ afterDelete.MigratedElement.Count + afterDelete.MigrationOptions.Count + afterDelete.SFACollection.Count);
 			Assert.Equal(3, afterDelete.TobitFolder.Count);
+		}
+
+		[Fact]
+		public void WithoutMapiTheStoreInventoryIsRecordedOffline()
+		{
+			var db = Open();
+			db.SetMapiServer(new Pelranix.Components.MapiInterface.NoConnectionApplication(new Pelranix.Components.MapiInterface.MapiNoConnectionException("kein Outlook")));
+			Assert.False(db.MigrationDataSet.ExchangeStore.ConnectedToMapi);
+			Assert.Null(db.MigrationDataSet.ExchangeStore.CurrentStore);
+			var inventory = Open().MigrationDataSet.TobitFolderInventoryUpdates.Single();
+			Assert.True(inventory.IsTobitServerIDNull() && inventory.InventoryEndDate >= inventory.InventoryStartDate);
 		}
 
 		[Fact]
