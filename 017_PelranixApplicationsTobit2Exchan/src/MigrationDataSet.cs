@@ -58,7 +58,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database
 				return;
 			}
 			row.Delete();
-			// children first: a parent that is written before its children would orphan them
+			// every table the cascade may have reached is written, child tables first where MigrationDatabase allows
 			this.MigrationDatabase.UpdateMigratedElement();
 			this.MigrationDatabase.UpdateMigrationExecution();
 			this.MigrationDatabase.UpdateMigrationTask();
