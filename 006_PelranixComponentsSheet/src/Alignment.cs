@@ -10,6 +10,7 @@ namespace Pelranix.Components.Sheet
 		Center,
 		Right,
 		Near,
-		Far
+		Far,
+		Parent
 	};
 }

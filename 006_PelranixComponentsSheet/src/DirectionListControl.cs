@@ -4,9 +4,6 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
-using Pelranix.Common;
-using Pelranix.Common.GraphicsEx;
-using Pelranix.Components.TextDrawing;
 
 namespace Pelranix.Components.Sheet
 {

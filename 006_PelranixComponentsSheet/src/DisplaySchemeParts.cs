@@ -7,6 +7,7 @@ namespace Pelranix.Components.Sheet
 	[Flags]
 	public enum DisplaySchemeParts
 	{
+		None = 0x0000,
 		ColorScheme = 0x0001,
 		FontScheme = 0x0002,
 		GridScheme = 0x0004,

@@ -10,6 +10,8 @@ namespace Pelranix.Components.Sheet
 		None = 0x0000,
 		OnWidth = 0x0001,
 		OnValue = 0x0002,
-		OnValueAndWidth = 0x0003
+		OnValueAndWidth = 0x0003,
+		Constant = None,
+		LineCount = OnValueAndWidth
 	}
 }

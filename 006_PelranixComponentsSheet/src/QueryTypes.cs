@@ -29,6 +29,9 @@ namespace Pelranix.Components.Sheet {
         /// The highest bit is 524288 (1 &lt;&lt; 19), so any combination of these kinds fits in an
         /// int.
         /// </summary>
-        ContainsWithToLower    = 524288
+        ContainsWithToLower    = 524288,
+        Equal                  = Is,
+        IsEqualTo              = Is,
+        Less                   = IsSmaller
     }
 }

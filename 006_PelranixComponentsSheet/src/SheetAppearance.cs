@@ -6,6 +6,10 @@ namespace Pelranix.Components.Sheet {
         NotSpecified,
         Grid,
         Cards,
-        Appointments
+        Appointments,
+        SideBySide = Grid,
+        Normal3D = Grid,
+        Shaded3D = Grid,
+        Flat = Grid
     }
 }

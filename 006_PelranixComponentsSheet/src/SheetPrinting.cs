@@ -1,5 +1,4 @@
 using System.Drawing;
-using Pelranix.Common;
 
 namespace Pelranix.Components.Sheet
 {

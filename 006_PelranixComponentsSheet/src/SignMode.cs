@@ -6,6 +6,7 @@ namespace Pelranix.Components.Sheet {
         Default,
         SignNear,
         SignFar,
-        NoSign
+        NoSign,
+        SignInText
     }
 }

@@ -4,6 +4,8 @@ namespace Pelranix.Components.Sheet {
     /// </summary>
     public enum SortDirection {
         Ascending,
-        Descending
+        Descending,
+        Lower = Ascending,
+        None
     }
 }
