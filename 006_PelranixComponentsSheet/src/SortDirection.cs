@@ -6,6 +6,6 @@ namespace Pelranix.Components.Sheet {
         Ascending,
         Descending,
         Lower = Ascending,
-        None
+        None = 2
     }
 }
