@@ -118,6 +118,17 @@ namespace T2EX.Tests.Sheet
         }
 
         [Fact]
+        public void CardsViewSelectsTheClickedCard()
+        {
+            SheetControl sheet = Bind(new SheetControl(), Orders());
+            sheet.Appearance = SheetAppearance.Cards;
+            Control cards = sheet.Controls.Cast<Control>().First(c => c.GetType().Name == "CardsControl");
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cards, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 20, 10, 0) });
+            Assert.True(cards.Visible);
+            Assert.Equal("Meier", ((DataRow)sheet.Selection.Current.Reference)["Customer"]);
+        }
+
+        [Fact]
         public void RowsAddedChangedAndRemovedShowUp()
         {
             DataTable table = Orders();
