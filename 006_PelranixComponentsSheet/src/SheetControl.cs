@@ -50,7 +50,9 @@ namespace Pelranix.Components.Sheet
 		private SheetColumn m_CardsHeaderColumn, m_FillUpColumn, m_ResizeColumn, m_PressedColumn;
 		private int m_FillUpColumnIndex = -1, m_ResizeOffset, m_PrecalcHeight;
 		private bool m_InLayout, m_VScroll, m_HScroll;
-		private SheetRecord m_Anchor;
+		private SheetRecord m_Anchor, m_EditRecord;
+		private SheetColumn m_EditColumn;
+		private Control m_EditControl;
 		private ISheetContextMenu m_ContextMenu;
 		private HashSet<string> m_ClosedNodes = new HashSet<string>();
 		private Dictionary<GroupNode, string> m_NodeKeys = new Dictionary<GroupNode, string>();
@@ -295,15 +297,6 @@ namespace Pelranix.Components.Sheet
 			if (m_Read != null) return m_Read.GetData(column.ColumnId, reference);
 			if (column.m_Buffer != null && reference is int && (int)reference < column.m_Buffer.Count) return column.m_Buffer[(int)reference];
 			return null;
-		}
-
-		/// <summary>
-		/// Schreibt einen Wert über den Write-Connector zurück.
-		/// </summary>
-		public void SetData(SheetColumn column, SheetRecord record, object value)
-		{
-			if (m_Write == null) throw new InvalidOperationException("Die Datenquelle ist schreibgeschützt.");
-			m_Write.SetData(column.ColumnId, record.Reference, value);
 		}
 
 		private void BuildColumns()
@@ -984,6 +977,13 @@ namespace Pelranix.Components.Sheet
 		private bool HandleKey(Keys keyData)
 		{
 			Keys key = keyData & Keys.KeyCode;
+			if (m_EditControl != null)
+			{
+				if (key != Keys.Enter && key != Keys.Escape && key != Keys.Tab) return false;
+				StopEdit(key == Keys.Enter ? InputStopType.ByEnter : key == Keys.Escape ? InputStopType.ByEscape : InputStopType.ByTab);
+				return true;
+			}
+			if (key == Keys.F2) return StartEdit();
 			SheetRecord current = m_Selection.Current;
 			if (key == Keys.Enter && current != null)
 			{
@@ -1012,6 +1012,40 @@ namespace Pelranix.Components.Sheet
 			SelectTo(target, (keyData & Keys.Shift) != 0, false);
 			ShowRecord(target);
 			return true;
+		}
+
+		/// <summary>
+		/// F2 bearbeitet den aktuellen Datensatz in der ersten sichtbaren Spalte mit Eingabemethode;
+		/// Enter schreibt den Wert über den Write-Connector, Escape oder Verlassen verwirft ihn.
+		/// </summary>
+		private bool StartEdit()
+		{
+			SheetRecord record = m_Selection.Current;
+			if (m_Write == null || IsCards || record == null || record.GridLine == null) return false;
+			foreach (SheetColumn column in m_ColsVisible)
+			{
+				if (column.InputMethod == null) continue;
+				m_EditColumn = column;
+				m_EditRecord = record;
+				m_EditControl = column.InputMethod.StartInput(this, new Point(Sheet2ClientX(column.Left), Sheet2ClientY(record.Top)), new Size(column.Width, record.GridLine.m_DataHeight), GetData(column, record.Reference));
+				m_Grid.Controls.Add(m_EditControl);
+				m_EditControl.Leave += delegate { StopEdit(InputStopType.ByOutsideClick); };
+				m_EditControl.Focus();
+				return true;
+			}
+			return false;
+		}
+
+		private void StopEdit(InputStopType type)
+		{
+			if (m_EditControl == null) return;
+			Control edit = m_EditControl;
+			m_EditControl = null;
+			if (type == InputStopType.ByEnter) m_Write.SetData(m_EditColumn.ColumnId, m_EditRecord.Reference, m_EditColumn.InputMethod.GetValue());
+			m_EditColumn.InputMethod.StopInput(type);
+			m_Grid.Controls.Remove(edit);
+			edit.Dispose();
+			m_Grid.Focus();
 		}
 		#endregion
 

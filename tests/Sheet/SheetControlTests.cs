@@ -129,6 +129,24 @@ namespace T2EX.Tests.Sheet
         }
 
         [Fact]
+        public void F2EditsTheCellAndEnterWritesThroughTheConnector()
+        {
+            DataTable table = Orders();
+            DataTableConnector connector = new DataTableConnector(table);
+            connector.PresetDefinitions.Add("City").InputMethod = new StringInput();
+            KeySheet sheet = new KeySheet();
+            sheet.SetConnector(connector);
+            sheet.Key(Keys.Down);
+            sheet.Key(Keys.F2);
+            TextBox box = sheet.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<TextBox>()).Single();
+            Assert.Equal("Berlin", box.Text);
+            box.Text = "Potsdam";
+            sheet.Key(Keys.Enter);
+            Assert.Equal("Potsdam", table.Rows[0]["City"]);
+            Assert.Empty(sheet.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<TextBox>()));
+        }
+
+        [Fact]
         public void RowsAddedChangedAndRemovedShowUp()
         {
             DataTable table = Orders();
