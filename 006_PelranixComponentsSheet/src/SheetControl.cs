@@ -354,21 +354,30 @@ namespace Pelranix.Components.Sheet
 
 		private void Connector_RecordAdd(object sender, object[] references)
 		{
-			foreach (object reference in references) m_RecordsSource.Add(new SheetRecord(this, reference));
-			RefreshRecords();
+			// Records that the filters reject change nothing on screen, so no new layout is needed.
+			bool shown = false;
+			foreach (object reference in references)
+			{
+				SheetRecord record = new SheetRecord(this, reference);
+				m_RecordsSource.Add(record);
+				shown |= m_FilterSequence.FilterRecord(record);
+			}
+			if (shown) RefreshRecords();
 		}
 
 		private void Connector_RecordRemove(object sender, object[] references)
 		{
+			bool shown = false;
 			foreach (object reference in references)
 			{
 				SheetRecord record = m_RecordsSource.RecordByReference(reference);
 				if (record == null) continue;
+				shown |= m_RecordsVisible.Contains(record);
 				m_RecordsSource.Remove(record);
 				m_Selection.RecordRemoved(record);
 				if (m_Anchor == record) m_Anchor = null;
 			}
-			RefreshRecords();
+			if (shown) RefreshRecords();
 		}
 
 		private void Connector_RecordChange(object sender, DataEventArgs ea)
@@ -1155,13 +1164,18 @@ namespace Pelranix.Components.Sheet
 		private void View_MouseWheel(object sender, MouseEventArgs e)
 		{
 			ScrollBar bar = IsCards ? (ScrollBar)m_sbHorizontal : m_sbVertical;
-			if (bar.Visible) SetScrollValue(bar, bar.Value - e.Delta / 120 * 3 * (IsCards ? 30 : LineHeight));
+			if (IsCards ? m_HScroll : m_VScroll) SetScrollValue(bar, bar.Value - e.Delta / 120 * 3 * (IsCards ? 30 : LineHeight));
 		}
 		#endregion
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing) ResetConnectors();
+			// Detaches from the data source, so its events no longer reach a disposed sheet.
+			if (disposing && !IsDisposed)
+			{
+				m_InLayout = true;
+				ResetConnectors();
+			}
 			base.Dispose(disposing);
 		}
 	}
