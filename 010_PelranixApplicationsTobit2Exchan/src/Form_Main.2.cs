@@ -8,17 +8,14 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Pelranix.Applications.Tobit2Exchange.Database;
 using Pelranix.Applications.Tobit2Exchange.Database.Controls;
-using Pelranix.Applications.Tobit2Exchange.Database.Controls.MigrationGuideWizard;
 using Pelranix.Applications.Tobit2Exchange.Database.SheetControls;
 using Pelranix.Applications.Tobit2Exchange.Forms;
 using Pelranix.Applications.Tobit2Exchange.MigrationInterfaces;
 using Pelranix.Components.Sheet;
 using Pelranix.Components.Tools;
 using Pelranix.Diagnostics;
-using WindowsWizard = Pelranix.Applications.Tobit2Exchange.Database.Controls.MigrationGuideWizard.WindowsWizard;
 using Pelranix.Components;
 using Pelranix.Applications.Tobit2Exchange.Properties;
-using Pelranix.Applications.Tobit2Exchange.MigrationInterfaces.Settings;
 
 #endregion
 
@@ -392,7 +389,7 @@ namespace Pelranix.Applications.Tobit2Exchange
 						msg = "Startmode StartConvertDirect is currently not supported";
 						MessageBox.Show(msg);
 						break;
-					case StartModeEnum.ShowForm:
+					case StartModeEnum.ShowApplication:
 						break;
 					default:
 						ErrorMessageBox.Show("Startfehler", "interner Programmfehler - StartMode unbekannt");
@@ -436,7 +433,7 @@ namespace Pelranix.Applications.Tobit2Exchange
 				m_LblUpdateState.Text = FormMain.StatusBarLabelUpdateState + "search finished";
 				switch (result)
 					{
-					case UpdateInformation.ReadFromWebResultEnum.success:
+					case UpdateInformation.ReadFromWebResultEnum.Success:
 						// A success result without data is handled like a read error.
 						if (updateInformation == null)
 							{
@@ -557,10 +554,10 @@ namespace Pelranix.Applications.Tobit2Exchange
 								}
 							}
 						break;
-					case UpdateInformation.ReadFromWebResultEnum.exceptionOccured_ReadFromWeb:
-					case UpdateInformation.ReadFromWebResultEnum.toManyRedirects:
-					case UpdateInformation.ReadFromWebResultEnum.webServerNotFound:
-					case UpdateInformation.ReadFromWebResultEnum.pageNotFound:
+					case UpdateInformation.ReadFromWebResultEnum.GeneralException:
+					case UpdateInformation.ReadFromWebResultEnum.ResponseCallBackException:
+					case UpdateInformation.ReadFromWebResultEnum.ReadCallBackException:
+					case UpdateInformation.ReadFromWebResultEnum.TimeOut:
 						if (exception == null)
 							{
 							exception = new Exception("exception missing");

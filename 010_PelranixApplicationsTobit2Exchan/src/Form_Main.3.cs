@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using Outlook = Microsoft.Office.Interop.Outlook;
 using System.IO;
 using System.Reflection;
 using DevComponents.DotNetBar;
@@ -275,7 +274,7 @@ namespace Pelranix.Applications.Tobit2Exchange
 			}
 		}
 		
-		private void SheetMigrationTask_DataCall( object sender, Sheet.SheetRecordEventArgs ea )
+		private void SheetMigrationTask_DataCall( object sender, Pelranix.Components.Sheet.SheetRecordEventArgs ea )
 		{
 			// Das aktuell am Sheet selektierte MigrationTask-Item in der TreeView markieren,
 			// dort wird alles elementeweitere geregelt
@@ -294,7 +293,7 @@ namespace Pelranix.Applications.Tobit2Exchange
             }
 		}
 		
-		private void SheetMigrationSquence_DataCall( object sender, Sheet.SheetRecordEventArgs ea )
+		private void SheetMigrationSquence_DataCall( object sender, Pelranix.Components.Sheet.SheetRecordEventArgs ea )
 		{
 			// Das aktuell am Sheet selektierte MigrationSequence-Item in der TreeView markieren,
 			// dort wird alles elementeweitere geregelt

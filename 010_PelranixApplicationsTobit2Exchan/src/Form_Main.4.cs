@@ -8,13 +8,7 @@ using DevComponents.DotNetBar;
 using DevComponents.Editors;
 
 using Pelranix.Diagnostics;
-using Pelranix.Network;
 using Pelranix.Components;
-using Pelranix.PendingDisplay;
-using Pelranix.FileHelpers;
-using Pelranix.Reflection;
-using Pelranix.VersionControll;
-using Pelranix.Outlook11;
 
 using Pelranix.Applications.Tobit2Exchange;
 using Pelranix.Applications.Tobit2Exchange.Database;
@@ -22,17 +16,13 @@ using Pelranix.Applications.Tobit2Exchange.Database.Forms;
 using Pelranix.Applications.Tobit2Exchange.Database.Forms.WizardMigrationTaskEdit;
 using Pelranix.Applications.Tobit2Exchange.Properties;
 
-using Pelranix.Connections.MAPI;
 
 using Pelranix.Applications.Tobit2Exchange.Database.MigrationDataSetTableAdapters;
 using Pelranix.Applications.Tobit2Exchange.Database.MigrationDataSetHelperTableAdapters;
 using Pelranix.Applications.Tobit2Exchange.MigrationInterfaces;
-using Pelranix.Applications.Tobit2Exchange.DefaultInterfaces;
 using Pelranix.Applications.Tobit2Exchange.Database.SheetControls;
 using Pelranix.Applications.Tobit2Exchange.Forms;
 using System.Linq;
-using Pelranix.Applications.Tobit2Exchange.MigrationInterfaces.Tasking;
-using Pelranix.Applications.Tobit2Exchange.Database.Controls.TreeViewMigrationTask;
 
 namespace Pelranix.Applications.Tobit2Exchange
 {
@@ -254,8 +244,8 @@ namespace Pelranix.Applications.Tobit2Exchange
                 // Eine neue Lizenz wird angefordert
                 License newLicense = new License(
                     null, null,
-                    LicensingTypeEnum.Define,
-                    LicensingPropertiesEnum.Configured,
+                    LicensingTypeEnum.Unset,
+                    LicensingPropertiesEnum.NoLicensingProperty,
                     DateTime.MaxValue, DateTime.Now, DateTime.MinValue,
                     m_Application.MigrationDatabase.CurrentTobitServer.VersionString,
                     m_Application.MigrationDatabase.CurrentTobitServer.SiteID,

@@ -122,7 +122,6 @@ namespace Pelranix.Applications.Tobit2Exchange
         private DevComponents.DotNetBar.TextBoxItem m_TbPassword;
         private DevComponents.DotNetBar.ButtonItem m_BtnTestAndSave;
 
-        private EMailReportSettings m_EMailReportSettings;
         private bool m_IsEx2013;
         private string m_Ex2013Username;
         private string m_Ex2013Password;

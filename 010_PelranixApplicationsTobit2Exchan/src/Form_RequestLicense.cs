@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Pelranix.Applications.Tobit2Exchange;
 using Pelranix.Applications.Tobit2Exchange.Database;
 using Pelranix.Components.Tools.MSOffice.Outlook11;
-using Pelranix.Components.Tools.UserBreak;
+using static Pelranix.Components.Tools.UserBreak;
 using Pelranix.Applications.Tobit2Exchange.MigrationInterfaces;
 using Pelranix.Applications.Tobit2Exchange.Properties;
 

@@ -6,13 +6,10 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Metro;
 using Microsoft.Win32;
-using T2EX.WinForms;
 using Pelranix.Applications.Tobit2Exchange.Database.Controls;
 using Pelranix.Applications.Tobit2Exchange.Database.Forms;
 using Pelranix.Components.Tools;
-using Pelranix.Outlook;
 using Pelranix.Diagnostics;
-using Pelranix.ProcessControl;
 
 namespace Pelranix.Applications.Tobit2Exchange {
     public partial class Form_Main : Office2007RibbonForm {

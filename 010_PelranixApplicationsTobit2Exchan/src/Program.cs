@@ -84,6 +84,7 @@ namespace Pelranix.Applications.Tobit2Exchange
             text = text + "/d  \t Verzögerungszeit in Sekunden, nachdem die Anwendung bei\n";
             text = text + "    \t Angabe von /c geschlossen wird.\n";
             text = text + "/delay \t siehe /d\n";
+            text = text + "/test \t Simulierter Tobit-Server (für Entwickler)\n";
             text = text + "\n";
             text = text + "/settings:\"<Pfad zur Einstellungsdatei>\"\n";
             text = text + "     \t Einstellungsdatei mit den vorab gespeicherten T2EX-Einstellungen\n";
@@ -111,7 +112,7 @@ namespace Pelranix.Applications.Tobit2Exchange
 
                 // Set before the welcome form is created so its resources load in the chosen UI
                 // culture. The invariant culture leaves the system UI culture in place.
-                if (Properties.Settings.Default.UserCultureInfo != System.Globalization.CultureInfo.InvariantCulture)
+                if (!System.Globalization.CultureInfo.InvariantCulture.Equals(Properties.Settings.Default.UserCultureInfo))
                 {
                     System.Threading.Thread.CurrentThread.CurrentUICulture = Properties.Settings.Default.UserCultureInfo;
                 }
@@ -252,6 +253,14 @@ namespace Pelranix.Applications.Tobit2Exchange
                         continue;
                     }
 
+                    // "/settings:<file>", the quotes around a path with blanks removed.
+                    if (commandLineParameter.ToLower().StartsWith("-settings:")
+                        || commandLineParameter.ToLower().StartsWith("/settings:"))
+                    {
+                        lParameter_xmlFilename = commandLineParameter.Substring(10).Trim('"');
+                        continue;
+                    }
+
                     // Unknown arguments are collected rather than reported one by one, so all of
                     // them appear in a single message.
                     lErrorMessage = lErrorMessage + "- Unbekannter Parameter: " + commandLineParameter + "\n";
@@ -289,19 +298,19 @@ namespace Pelranix.Applications.Tobit2Exchange
                 MigrationInterfaces.StartModeEnum mode;
                 if (lParameter_a)
                 {
-                    mode = MigrationInterfaces.StartModeEnum.CompleteApplication;
+                    mode = MigrationInterfaces.StartModeEnum.ShowApplication;
                 }
                 else if (lParameter_w)
                 {
-                    mode = MigrationInterfaces.StartModeEnum.Wizard;
+                    mode = MigrationInterfaces.StartModeEnum.ShowWizard;
                 }
                 else if (lParameter_s)
                 {
-                    mode = MigrationInterfaces.StartModeEnum.Silent;
+                    mode = MigrationInterfaces.StartModeEnum.StartConvertDirect;
                 }
                 else
                 {
-                    mode = MigrationInterfaces.StartModeEnum.CompleteApplication;
+                    mode = MigrationInterfaces.StartModeEnum.ShowApplication;
                 }
                 #endregion
                 Form_Welcome.IncreaseProgress("create application instanze");

@@ -7,14 +7,12 @@ using System.Reflection;
 
 using Pelranix.Applications.Tobit2Exchange.Database;
 using Pelranix.Applications.Tobit2Exchange.MigrationInterfaces;
-using Pelranix.Applications.Tobit2Exchange.TobitInterface;
 using Pelranix.Applications.Tobit2Exchange.Converter;
 
 using Pelranix.Components;
 using Pelranix.Components.Tobit;
 using Pelranix.Components.Tools;
 using Pelranix.Components.Tools.MSOffice.Outlook11;
-using Pelranix.Components.Tools.IO;
 using Pelranix.Diagnostics;
 
 namespace Pelranix.Applications.Tobit2Exchange

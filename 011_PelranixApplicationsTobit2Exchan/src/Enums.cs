@@ -74,7 +74,9 @@ namespace Pelranix.Applications.Tobit2Exchange.MigrationInterfaces
         SingleUserSync = 5,
         SingleUserSyncT66 = 6,
         SingleUser = 7,
-        DoubleUser = 8
+        DoubleUser = 8,
+        /// <summary>Not chosen yet (a licence request before the user picks a type).</summary>
+        Unset = -1
     }
 
 
@@ -101,7 +103,10 @@ namespace Pelranix.Applications.Tobit2Exchange.MigrationInterfaces
         /// <summary>
         /// There will be no automatic update and never be asked for update / news.
         /// </summary>
-        NoAutomaticNeverAsk
+        NoAutomaticNeverAsk,
+        // Names the option dialog and the start-up check use for the same values.
+        Online = AutomaticUpdate, DownloadAutomatic = AutomaticUpdate, Question = AlwaysAsk,
+        NoOnlineCheck = NoAutomaticNeverAsk, Never = NoAutomaticNeverAsk
     }
 
     /// <summary>

@@ -12,7 +12,7 @@ using Pelranix.Applications.Tobit2Exchange.MigrationInterfaces;
 using Pelranix.Components.MapiInterface;
 using Pelranix.Applications.Tobit2Exchange.MigrationInterfaces.EventArgClasses;
 using Pelranix.Applications.Tobit2Exchange.Converter;
-using Pelranix.Components.Tools.UserBreak;
+using static Pelranix.Components.Tools.UserBreak;
 using Pelranix.Components.RedemptionWrapper;
 using Redemption;
 using MigrationExecutionRow = Pelranix.Applications.Tobit2Exchange.Database.MigrationDataSet.MigrationExecutionRow;

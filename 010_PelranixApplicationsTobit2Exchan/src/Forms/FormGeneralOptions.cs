@@ -9,9 +9,8 @@ using Pelranix.Diagnostics;
 using Pelranix.Applications.Tobit2Exchange.Database;
 using Pelranix.Applications.Tobit2Exchange.MigrationInterfaces;
 using Pelranix.Applications.Tobit2Exchange.Properties;
-using Pelranix.Transitions.Migration;
 
-using Ionic.Utils.Zip;
+using Ionic.Zip;
 
 using Directories = Pelranix.Applications.Tobit2Exchange.Directories;
 using DevComponents.DotNetBar;

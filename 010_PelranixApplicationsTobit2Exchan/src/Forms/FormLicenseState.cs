@@ -91,18 +91,18 @@ namespace Pelranix.Applications.Tobit2Exchange.Forms
                                 case LicensingPropertiesEnum.DateBuy:
                                     this.AddLabelTextBox("Lizenz Kaufdatum", license.DateBuy.ToString());
                                     break;
-                                case LicensingPropertiesEnum.ClientMachineUniqueIdentifier:
+                                case LicensingPropertiesEnum.ClientMachine:
                                     this.AddLabelTextBox("Clientmachine", license.ClientMachineUniqueIdentifier);
                                     break;
                                 case LicensingPropertiesEnum.OutlookTargetFolder:
                                     this.AddLabelTextBox("Outlook Ziel Ordner", "not supported");
                                     break;
-                                case LicensingPropertiesEnum.TobitArchiveId1:
+                                case LicensingPropertiesEnum.CheckOneTobitFolder:
                                     this.AddLabelTextBox("Tobit Folder 1", license.TobitArchiveId1.GroupwareFolderPath);
                                     break;
                                 // With the second archive flag set, both folder paths are listed.
                                 // The first path appears twice if its own flag is also set.
-                                case LicensingPropertiesEnum.TobitArchiveId2:
+                                case LicensingPropertiesEnum.CheckTwoTobitFolders:
                                     this.AddLabelTextBox("Tobit Folder 1", license.TobitArchiveId1.GroupwareFolderPath);
                                     this.AddLabelTextBox("Tobit Folder 2", license.TobitArchiveId2.GroupwareFolderPath);
                                     break;

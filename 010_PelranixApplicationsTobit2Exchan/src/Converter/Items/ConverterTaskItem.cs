@@ -6,7 +6,7 @@ using Pelranix.Components.MapiInterface;
 using Pelranix.Components.Tobit;
 using Pelranix.Components.Tobit.Item;
 using Pelranix.Components.Tools.MSOffice.Outlook11;
-using Pelranix.Components.Tools.UserBreak;
+using static Pelranix.Components.Tools.UserBreak;
 using Redemption;
 
 namespace Pelranix.Applications.Tobit2Exchange.Converter.Items {

@@ -7,7 +7,7 @@ using Pelranix.Components.MapiInterface;
 using Pelranix.Components.MapiTools;
 using Pelranix.Components.Tobit.Item;
 using Pelranix.Components.Tools.PendingDisplay;
-using Pelranix.Components.Tools.UserBreak;
+using static Pelranix.Components.Tools.UserBreak;
 using Pelranix.Diagnostics;
 using Redemption;
 
