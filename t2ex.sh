@@ -20,8 +20,8 @@ mkdir -p "$state"
 export MONO_IOMAP=all MONO_REGISTRY_PATH="$state/registry"
 export DVAPI32_DATA="${DVAPI32_DATA:-$state/dvapi32}" MAILBOX_STORE_DIR="${MAILBOX_STORE_DIR:-$state/mailbox}"
 pid=
-if [ -x "$root/stubs/dvwin32/dvwin32.sh" ] && [ "$T2EX_NO_DVWIN32" != 1 ]; then
-	"$root/stubs/dvwin32/dvwin32.sh" "$state/dvwin32" & pid=$!
+if [ -f "$root/stubs/dvwin32/dvwin32.sh" ] && [ "$T2EX_NO_DVWIN32" != 1 ]; then
+	sh "$root/stubs/dvwin32/dvwin32.sh" "$state/dvwin32" & pid=$!
 fi
 if [ -n "$DISPLAY" ]; then
 	mono "$exe" "$@"
