@@ -364,7 +364,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Controls
         m_Parent.ActivateControlCollection(this);
       }
 
-      public void AddControl(Control control, string headline, int iconIndex, bool expanded)
+      public void AddControl(Control control, string headline, int iconIndex, bool expanded = true)
       {
         m_Parent.AddControl(this, control, headline, iconIndex, expanded);
       }

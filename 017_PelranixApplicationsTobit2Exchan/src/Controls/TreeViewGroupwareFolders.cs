@@ -92,11 +92,11 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Controls
 		public TreeViewGroupwareFolders(MigrationDataSet migrationDataSet, GroupwareType groupwareType, IGroupwareFolder selectedFolder)
 			: this()
 			{
-			// A null folder falls back to the root folder of the current server or store. Any
-			// other groupware type is rejected.
+			// A null folder falls back to the root folder of the current server or store; the
+			// migrated-folders tree is the Tobit tree.
 			if (selectedFolder == null)
 				{
-				if (groupwareType == GroupwareType.Tobit)
+				if (groupwareType == GroupwareType.Tobit || groupwareType == GroupwareType.MigratedFolders)
 					selectedFolder = migrationDataSet.TobitServer.CurrentTobitServerRow.RootFolderRow;
 				else if (groupwareType == GroupwareType.Exchange)
 					selectedFolder = migrationDataSet.ExchangeStore.CurrentStore.RootFolderRow;
@@ -121,6 +121,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Controls
 
 			switch (groupwareType)
 				{
+				case GroupwareType.MigratedFolders:
 				case GroupwareType.Tobit:
 					{
 					IGroupwareFolder rootTobitFolder;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Pelranix.Applications.Tobit2Exchange.MigrationInterfaces.MigrationValueFormats;
 
 namespace Pelranix.Applications.Tobit2Exchange.Database.Forms
 {

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using Pelranix.Components.Sheet;
 using System.Data;
-using Pelranix.UserMessagers;
 using System.Windows.Forms;
-using Pelranix.Picture;
 using Pelranix.Applications.Tobit2Exchange.Database.Forms.WizardMigrationTaskEdit;
-using Pelranix.Screen_Design;
 using Pelranix.Applications.Tobit2Exchange.Database.Controls;
 
 namespace Pelranix.Applications.Tobit2Exchange.Database.SheetControls

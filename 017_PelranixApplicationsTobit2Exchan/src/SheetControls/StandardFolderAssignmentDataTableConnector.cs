@@ -1,4 +1,4 @@
-using MigrationDataSet;
+using static Pelranix.Applications.Tobit2Exchange.Database.MigrationDataSet;
 using Pelranix.Components.Sheet;
 
 namespace Pelranix.Applications.Tobit2Exchange.Database.SheetControls

@@ -1,4 +1,4 @@
-using MigrationDataSet;
+using static Pelranix.Applications.Tobit2Exchange.Database.MigrationDataSet;
 using Pelranix.Components.Sheet;
 using System.Windows.Forms;
 

@@ -30,14 +30,14 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Forms.WizardAutoAssignme
 				m_TbSelectedTobitAccount.Text = mapping.TobitUser.ToString();
 
 				switch (mapping.TargetType) {
-					case TobitMapiMapping.TargetTypeEnum.MsPublicFolder:
+					case TobitMapiMapping.TargetTypeEnum.Unassigned:
 						m_RadioEmpty.Checked = true;
 						break;
-					case TobitMapiMapping.TargetTypeEnum.MsPstFile:
+					case TobitMapiMapping.TargetTypeEnum.PstFile:
 						m_RadioPst.Checked = true;
 						m_TbEditMappingPstFilePath.Text = mapping.MapiPstFileName;
 						break;
-					case TobitMapiMapping.TargetTypeEnum.MsExchangeUser:
+					case TobitMapiMapping.TargetTypeEnum.ExchangeUser:
 						m_RadioExchange.Checked = true;
 						// RefreshMapiUser reads members without a null check. A mapping of type
 						// MsExchangeUser must carry a MapiUser.
@@ -93,15 +93,15 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Forms.WizardAutoAssignme
 				if (this.DialogResult == System.Windows.Forms.DialogResult.OK) {
 					// With neither the Exchange nor the PST option checked, the choice counts as
 					// the empty target. That case has no validation and no SetTarget call.
-					TobitMapiMapping.TargetTypeEnum targetType = TobitMapiMapping.TargetTypeEnum.MsPublicFolder;
+					TobitMapiMapping.TargetTypeEnum targetType = TobitMapiMapping.TargetTypeEnum.Unassigned;
 					if (m_RadioExchange.Checked) {
-						targetType = TobitMapiMapping.TargetTypeEnum.MsExchangeUser;
+						targetType = TobitMapiMapping.TargetTypeEnum.ExchangeUser;
 					} else if (m_RadioPst.Checked) {
-						targetType = TobitMapiMapping.TargetTypeEnum.MsPstFile;
+						targetType = TobitMapiMapping.TargetTypeEnum.PstFile;
 					}
 
 					switch (targetType) {
-						case TobitMapiMapping.TargetTypeEnum.MsPstFile:
+						case TobitMapiMapping.TargetTypeEnum.PstFile:
 							string directory = string.Empty;
 
 							// GetDirectoryName throws on malformed paths. Swallowing the exception
@@ -125,7 +125,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Forms.WizardAutoAssignme
 							}
 
 							break;
-						case TobitMapiMapping.TargetTypeEnum.MsExchangeUser:
+						case TobitMapiMapping.TargetTypeEnum.ExchangeUser:
 							// m_SelectedMapiUser is set only from the existing mapping or from the
 							// picker. The Exchange option can be checked without ever picking a
 							// user.
@@ -142,10 +142,10 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Forms.WizardAutoAssignme
 					}
 
 					switch (targetType) {
-						case TobitMapiMapping.TargetTypeEnum.MsPstFile:
+						case TobitMapiMapping.TargetTypeEnum.PstFile:
 							m_Mapping.SetTarget(m_TbEditMappingPstFilePath.Text);
 							break;
-						case TobitMapiMapping.TargetTypeEnum.MsExchangeUser:
+						case TobitMapiMapping.TargetTypeEnum.ExchangeUser:
 							m_Mapping.SetTarget(m_SelectedMapiUser);
 							break;
 					}

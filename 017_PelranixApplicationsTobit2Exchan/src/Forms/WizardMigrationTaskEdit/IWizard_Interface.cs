@@ -1,8 +1,6 @@
 using System.Windows.Forms;
-using Pelranix.Stuff;
 using Pelranix.Applications.Tobit2Exchange.Database.Controls;
 using DevComponents.DotNetBar;
-using Pelranix.Applications.Migration;
 
 namespace Pelranix.Applications.Tobit2Exchange.Database.Forms.WizardMigrationTaskEdit
 {

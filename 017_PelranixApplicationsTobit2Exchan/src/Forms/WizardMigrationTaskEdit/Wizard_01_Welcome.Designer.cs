@@ -12,7 +12,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Forms.WizardMigrationTas
             InitializeComponent();
         }
 
-        public Wizard_01_Welcome(Pelranix.Applications.Tobit2Exchange.MigrationInterfaces.IWizard_Interface wizardForm,
+        public Wizard_01_Welcome(IWizard_Interface wizardForm,
                                  MigrationDataSet.MigrationTaskRow migrationTask)
             : base(wizardForm, migrationTask)
         {

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using MigrationInterfaces;
 
 namespace Pelranix.Applications.Tobit2Exchange.Database.Forms.WizardMigrationTaskEdit
 {

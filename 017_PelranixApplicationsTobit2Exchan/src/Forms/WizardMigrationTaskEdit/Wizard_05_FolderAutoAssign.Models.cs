@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using Pelranix.Components.Sheet;
 
-using Pelranix.Applications.Tobit2Exchange.Database.OutlookTobitConnection;
 using Pelranix.Applications.Tobit2Exchange.Database.SheetControls;
 
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Pelranix.Components.Sheet;
 
-using Pelranix.Applications.Tobit2Exchange.Database.OutlookTobitConnection;
 using Pelranix.Applications.Tobit2Exchange.Database.SheetControls;
 
 

@@ -3,7 +3,6 @@ using DevComponents.DotNetBar;
 using System.Windows.Forms;
 using System.ComponentModel;
 using DevComponents.DotNetBar.Controls;
-using MapiInterface;
 
 using System.Drawing;
 using System.Drawing.Imaging;

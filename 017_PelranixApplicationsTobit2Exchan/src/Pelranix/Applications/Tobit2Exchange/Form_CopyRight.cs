@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Reflection;
 using System.Resources;
 using Pelranix.Applications.Tobit2Exchange.MigrationInterfaces;
+using License = Pelranix.Applications.Tobit2Exchange.MigrationInterfaces.License;
 
 namespace Pelranix.Applications.Tobit2Exchange
 {
