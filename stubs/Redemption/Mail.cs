@@ -179,7 +179,7 @@ namespace Redemption
 		public int Interval { get { return G<int>(); } set { S(value); } }
 		public int MonthOfYear { get { return G<int>(); } set { S(value); } }
 		public int Occurrences { get { return G<int>(); } set { S(value); } }
-		public string Description { get { return G<string>(); } }
+		public string Description { get { return G<string>(); } set { S(value); } }
 		public DateTime StartTime { get { return G<DateTime>(); } set { S(value); } }
 		public DateTime EndTime { get { return G<DateTime>(); } set { S(value); } }
 		public DateTime PatternStartDate { get { return G<DateTime>(); } set { S(value); } }

@@ -327,3 +327,18 @@ namespace Redemption
 		public void GoToFirst() { Position = 0; }
 	}
 }
+
+namespace Redemption
+{
+	/// <summary>
+	/// Shadows System.Runtime.InteropServices.TypeIdentifierAttribute for the interop declarations
+	/// compiled here: in this assembly they are the library's own types, not embedded copies of
+	/// another assembly's, so other projects must see them as ordinary types.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.All)]
+	internal sealed class TypeIdentifierAttribute : Attribute
+	{
+		public TypeIdentifierAttribute() { }
+		public TypeIdentifierAttribute(string scope, string identifier) { }
+	}
+}

@@ -109,10 +109,9 @@ namespace Redemption
 		}
 
 		/// <summary>
-		/// The trailing underscore is part of the member name as declared; renaming it has no
-		/// effect on the DispId binding.
+		/// Bound by its DispId; the member name has no effect on the binding.
 		/// </summary>
-		rdoTaskOwnership Ownership_
+		rdoTaskOwnership Ownership
 		{
 			[DispId(1610874904)]
 			get;
@@ -405,7 +404,7 @@ namespace Redemption
 		/// The name lacks the "o" seen in its siblings, but its value is 3; renaming it breaks code
 		/// that refers to it by name.
 		/// </summary>
-		lTaskDelegationDeclined,
+		olTaskDelegationDeclined,
 	}
 	[TypeIdentifier("2d5e2d34-bed5-4b9f-9793-a31e26e6806e", "Redemption.rdoTaskOwnership")]
 	public enum rdoTaskOwnership

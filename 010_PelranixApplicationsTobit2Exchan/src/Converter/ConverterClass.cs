@@ -491,9 +491,9 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter
                     }
                 }
             }
-            while (session != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(session) > 0) ;
+            while (session != null && Pelranix.GlobalInterfaces.ComRelease.Release(session) > 0) ;
             session = null;
-            while (folder != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(folder) > 0) ;
+            while (folder != null && Pelranix.GlobalInterfaces.ComRelease.Release(folder) > 0) ;
             folder = null;
         }
         #region ------- event handling other levels ----------------

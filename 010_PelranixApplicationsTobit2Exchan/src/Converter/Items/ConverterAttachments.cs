@@ -126,7 +126,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter.Items
                         {
                             // Released in finally so no attachment COM reference survives an
                             // exception in a later step.
-                            while (outlookAtt != null && 0 < System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookAtt)) { }
+                            while (outlookAtt != null && 0 < Pelranix.GlobalInterfaces.ComRelease.Release(outlookAtt)) { }
                             outlookAtt = null;
                         }
                     }

@@ -389,13 +389,13 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter.Items
                 // reaches zero, so the wrapper is fully detached whatever reference count it
                 // holds. All four wrappers are released this way even when an earlier step threw.
                 // A null check guards the case where creation failed before the object existed.
-                while (outlookAppointmentItem != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookAppointmentItem) > 0) { }
+                while (outlookAppointmentItem != null && Pelranix.GlobalInterfaces.ComRelease.Release(outlookAppointmentItem) > 0) { }
                 outlookAppointmentItem = null;
-                while (redempAppointment != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(redempAppointment) > 0) { }
+                while (redempAppointment != null && Pelranix.GlobalInterfaces.ComRelease.Release(redempAppointment) > 0) { }
                 redempAppointment = null;
-                while (outlookRecurrence != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookRecurrence) > 0) { }
+                while (outlookRecurrence != null && Pelranix.GlobalInterfaces.ComRelease.Release(outlookRecurrence) > 0) { }
                 outlookRecurrence = null;
-                while (outlookAttachments != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookAttachments) > 0) { }
+                while (outlookAttachments != null && Pelranix.GlobalInterfaces.ComRelease.Release(outlookAttachments) > 0) { }
                 outlookAttachments = null;
             }
         }

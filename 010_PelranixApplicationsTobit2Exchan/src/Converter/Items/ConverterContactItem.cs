@@ -216,7 +216,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter.Items
                 {
                 // Releases until the reference count reaches zero so no COM reference to the item
                 // stays held. The null check covers a failure before the item was created.
-                while(outlookContactItem != null && Marshal.ReleaseComObject(outlookContactItem) > 0)
+                while(outlookContactItem != null && Pelranix.GlobalInterfaces.ComRelease.Release(outlookContactItem) > 0)
                     {}
                 outlookContactItem = null;
                 }

@@ -205,11 +205,11 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter.Items
                 PendingForm.StopStatic();
                 // Releases until the reference count reaches zero so no COM reference to the
                 // attachment objects outlives this call.
-                while (outlookAttachments != null && 0 < Marshal.ReleaseComObject(outlookAttachments))  { }
+                while (outlookAttachments != null && 0 < Pelranix.GlobalInterfaces.ComRelease.Release(outlookAttachments))  { }
                 outlookAttachments = null;
 
                 // Aufräumen
-                while (attachment != null && 0 < Marshal.ReleaseComObject(attachment)) { }
+                while (attachment != null && 0 < Pelranix.GlobalInterfaces.ComRelease.Release(attachment)) { }
                 attachment = null;
             }
             ExceptionLine = "ConverterFaxItem.ConvertItemDetails.Ende";

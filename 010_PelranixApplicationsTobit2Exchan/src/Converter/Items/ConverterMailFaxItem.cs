@@ -192,7 +192,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter.Items
                         {
                             // The parent folder reference is released completely on every path,
                             // because ReleaseComObject is called until the count drops to 0.
-                            while (fieldParent != null && Marshal.ReleaseComObject(fieldParent) > 0) { }
+                            while (fieldParent != null && Pelranix.GlobalInterfaces.ComRelease.Release(fieldParent) > 0) { }
                             fieldParent = null;
                         }
                         #endregion
@@ -282,19 +282,19 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter.Items
                 #region COM-Instanzen freigeben
                 // Each COM reference is released until its count reaches 0, and then nulled, so
                 // Outlook frees the items even if other wrappers still hold references.
-                while (this.m_OutlookMailItemOriginalCom != null && Marshal.ReleaseComObject(this.m_OutlookMailItemOriginalCom) > 0) { }
+                while (this.m_OutlookMailItemOriginalCom != null && Pelranix.GlobalInterfaces.ComRelease.Release(this.m_OutlookMailItemOriginalCom) > 0) { }
                 this.m_OutlookMailItemOriginalCom = null;
 
-                while (this.m_OutlookMailItemSafe != null && Marshal.ReleaseComObject(this.m_OutlookMailItemSafe) > 0) { }
+                while (this.m_OutlookMailItemSafe != null && Pelranix.GlobalInterfaces.ComRelease.Release(this.m_OutlookMailItemSafe) > 0) { }
                 this.m_OutlookMailItemSafe = null;
 
-                while (postItem != null && Marshal.ReleaseComObject(postItem) > 0) { }
+                while (postItem != null && Pelranix.GlobalInterfaces.ComRelease.Release(postItem) > 0) { }
                 postItem = null;
 
-                while (safePostItem != null && Marshal.ReleaseComObject(safePostItem) > 0) { }
+                while (safePostItem != null && Pelranix.GlobalInterfaces.ComRelease.Release(safePostItem) > 0) { }
                 safePostItem = null;
 
-                while (deletedItem != null && Marshal.ReleaseComObject(deletedItem) > 0) { }
+                while (deletedItem != null && Pelranix.GlobalInterfaces.ComRelease.Release(deletedItem) > 0) { }
                 deletedItem = null;
                 #endregion
 
@@ -362,9 +362,9 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter.Items
                 }
 
                 #region Comvariablen freigeben
-                while (session != null && Marshal.ReleaseComObject(session) > 0) { }
+                while (session != null && Pelranix.GlobalInterfaces.ComRelease.Release(session) > 0) { }
                 session = null;
-                while (deletedItemsFolder != null && Marshal.ReleaseComObject(deletedItemsFolder) > 0) { }
+                while (deletedItemsFolder != null && Pelranix.GlobalInterfaces.ComRelease.Release(deletedItemsFolder) > 0) { }
                 deletedItemsFolder = null;
                 #endregion
             }

@@ -273,9 +273,9 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter.Items
             finally
             {
 #region Freigabe ComVariablen
-                while (outlookUsers != null && Marshal.ReleaseComObject(outlookUsers) > 0) { }
+                while (outlookUsers != null && Pelranix.GlobalInterfaces.ComRelease.Release(outlookUsers) > 0) { }
                 outlookUsers = null;
-                while (outlookAttachments != null && Marshal.ReleaseComObject(outlookAttachments) > 0) { }
+                while (outlookAttachments != null && Pelranix.GlobalInterfaces.ComRelease.Release(outlookAttachments) > 0) { }
                 outlookAttachments = null;
 #endregion
             }
@@ -384,9 +384,9 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter.Items
                             // entry is never assigned in the code shown. recipient is released on
                             // every iteration so that no reference carries over to the next
                             // address.
-                            while (entry != null && Marshal.ReleaseComObject(entry) > 0) { }
+                            while (entry != null && Pelranix.GlobalInterfaces.ComRelease.Release(entry) > 0) { }
                             entry = null;
-                            while (recipient != null && Marshal.ReleaseComObject(recipient) > 0) { }
+                            while (recipient != null && Pelranix.GlobalInterfaces.ComRelease.Release(recipient) > 0) { }
                             recipient = null;
                             #endregion Speicher freigeben
                         }

@@ -165,20 +165,20 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter.Items {
                             }
                         }
                     } finally {
-                        while (parentOutlookFolder != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(parentOutlookFolder) > 0) { }
+                        while (parentOutlookFolder != null && Pelranix.GlobalInterfaces.ComRelease.Release(parentOutlookFolder) > 0) { }
                         parentOutlookFolder = null;
                     }
                 }
             } finally {
                 // The Outlook task, the Redemption wrapper and the recipients are each released to
                 // a zero count, also when an exception is thrown.
-                while (outlookTaskItem != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookTaskItem) > 0) { }
+                while (outlookTaskItem != null && Pelranix.GlobalInterfaces.ComRelease.Release(outlookTaskItem) > 0) { }
                 outlookTaskItem = null;
 
-                while (safeTaskItem != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(safeTaskItem) > 0) { }
+                while (safeTaskItem != null && Pelranix.GlobalInterfaces.ComRelease.Release(safeTaskItem) > 0) { }
                 safeTaskItem = null;
 
-                while (recipients != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(recipients) > 0) { }
+                while (recipients != null && Pelranix.GlobalInterfaces.ComRelease.Release(recipients) > 0) { }
                 recipients = null;
             }
         }

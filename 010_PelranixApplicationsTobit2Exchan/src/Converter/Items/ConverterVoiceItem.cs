@@ -182,9 +182,9 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter.Items {
                 PendingForm.StopStatic();
                 // COM references are released until their count reaches zero, so Outlook holds no
                 // attachment objects after each item.
-                while (attachments != null && Marshal.ReleaseComObject(attachments) > 0) { }
+                while (attachments != null && Pelranix.GlobalInterfaces.ComRelease.Release(attachments) > 0) { }
                 attachments = null;
-                while (attachment != null && Marshal.ReleaseComObject(attachment) > 0) { }
+                while (attachment != null && Pelranix.GlobalInterfaces.ComRelease.Release(attachment) > 0) { }
                 attachment = null;
             }
             ConverterFolder.ExceptionLine = "ConverterVoiceItem.ConvertItemDetails.Ende";

@@ -7,9 +7,8 @@ using System.Runtime.InteropServices;
 namespace Pelranix.Components.RedemptionWrapper
 {
     /// <summary>
-    /// Wraps one search-path COM object and acts as its own enumerator, so two loops over the same
-    /// instance share one cursor, and a second foreach starts where the first ended unless Reset is
-    /// called.
+    /// Wraps one search-path COM object. foreach gets a new enumerator each time; only the
+    /// object's own IEnumerator members share one cursor.
     /// </summary>
     internal class MapiAddressBookSearchPath : IEnumerable<MapiAddressList>, IEnumerable, IEnumerator<MapiAddressList>, IDisposable, IEnumerator
     {
@@ -167,7 +166,7 @@ namespace Pelranix.Components.RedemptionWrapper
             do
             {
             }
-            while (this.m_RDOAddressBookSearchPath != null && Marshal.ReleaseComObject(this.m_RDOAddressBookSearchPath) > 0);
+            while (this.m_RDOAddressBookSearchPath != null && Pelranix.GlobalInterfaces.ComRelease.Release(this.m_RDOAddressBookSearchPath) > 0);
             this.m_RDOAddressBookSearchPath = null;
         }
 
@@ -203,14 +202,14 @@ namespace Pelranix.Components.RedemptionWrapper
 
         public IEnumerator<MapiAddressList> GetEnumerator()
         {
-            // Returns this without resetting; enumerating a second time yields nothing until Reset
-            // is called.
-            return this;
+            // Ein eigener Enumerator je Durchlauf: jeder foreach beginnt beim ersten Element, und
+            // sein Dispose gibt die Auflistung nicht frei.
+            for (int i = 1; i <= Count; i++) yield return this[i];
         }
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return this;
+            return GetEnumerator();
         }
     }
 }

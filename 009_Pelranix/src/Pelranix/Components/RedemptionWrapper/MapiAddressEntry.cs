@@ -419,7 +419,7 @@ namespace Pelranix.Components.RedemptionWrapper
             do
             {
             }
-            while (this.m_RDOAddressEntry != null && Marshal.ReleaseComObject(this.m_RDOAddressEntry) > 0);
+            while (this.m_RDOAddressEntry != null && Pelranix.GlobalInterfaces.ComRelease.Release(this.m_RDOAddressEntry) > 0);
             this.m_RDOAddressEntry = null;
         }
     }

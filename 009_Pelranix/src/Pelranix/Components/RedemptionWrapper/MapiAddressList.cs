@@ -121,7 +121,7 @@ namespace Pelranix.Components.RedemptionWrapper
             do
             {
             }
-            while (this.m_RDOAddressList != null && Marshal.ReleaseComObject(this.m_RDOAddressList) > 0);
+            while (this.m_RDOAddressList != null && Pelranix.GlobalInterfaces.ComRelease.Release(this.m_RDOAddressList) > 0);
             this.m_RDOAddressList = null;
         }
     }

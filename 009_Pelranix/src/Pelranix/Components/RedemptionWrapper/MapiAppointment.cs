@@ -106,7 +106,7 @@ namespace Pelranix.Components.RedemptionWrapper
             do
             {
             }
-            while (this.m_RDOAppointment != null && Marshal.ReleaseComObject(this.m_RDOAppointment) > 0);
+            while (this.m_RDOAppointment != null && Pelranix.GlobalInterfaces.ComRelease.Release(this.m_RDOAppointment) > 0);
             this.m_RDOAppointment = null;
             base.Dispose();
         }

@@ -312,7 +312,7 @@ namespace Pelranix.Components.RedemptionWrapper
         /// </summary>
         public void SaveAsFile(string path)
         {
-            if(string.IsNullOrEmpty(path) && System.IO.Directory.Exists(path))
+            if(!string.IsNullOrEmpty(path) && System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(path))))
             {
                 // The library's own exception and its message are discarded. Callers see only the
                 // exception thrown below.
@@ -334,7 +334,7 @@ namespace Pelranix.Components.RedemptionWrapper
         /// </summary>
         public void Dispose()
         {
-            while (m_RDOAttachment != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(m_RDOAttachment) > 0) ;
+            while (m_RDOAttachment != null && Pelranix.GlobalInterfaces.ComRelease.Release(m_RDOAttachment) > 0) ;
             // Clearing the field makes a second Dispose call a no-op, because the loop condition
             // fails on null.
             m_RDOAttachment = null;

@@ -1700,7 +1700,7 @@ namespace Pelranix.Components.RedemptionWrapper
         /// Retourniere RdoMailingAddress
         /// Module m_RDOContact.SelectedMailingAddress.Set(value)
         /// </value>
-        public RdoMailingAddress SelectecMailingAddress
+        public RdoMailingAddress SelectedMailingAddress
         {
             // Numeric cast between the library enum and RdoMailingAddress. Both must keep the same
             // values.
@@ -1709,7 +1709,7 @@ namespace Pelranix.Components.RedemptionWrapper
             {
                 // Compares through the getter, so the current value is fetched from the store
                 // before the write is decided.
-                if (value != SelectecMailingAddress)
+                if (value != SelectedMailingAddress)
                 {
                     m_RDOContact.SelectedMailingAddress = (Redemption.rdoMailingAddress)value;
                 }
@@ -1998,7 +1998,7 @@ namespace Pelranix.Components.RedemptionWrapper
         /// </summary>
         public override void Dispose()
         {
-            while (m_RDOContact != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(m_RDOContact) > 0) ;
+            while (m_RDOContact != null && Pelranix.GlobalInterfaces.ComRelease.Release(m_RDOContact) > 0) ;
             // Nulling the field makes a repeated call skip the loop, and base.Dispose still runs
             // every time.
             m_RDOContact = null;

@@ -200,9 +200,9 @@ namespace Pelranix.Components.RedemptionWrapper
         {
             // Both fields may refer to one runtime object. After the first full release, the
             // second loop finds nothing left to release.
-            while (m_RDOFolder != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(m_RDOFolder) > 0) { }
+            while (m_RDOFolder != null && Pelranix.GlobalInterfaces.ComRelease.Release(m_RDOFolder) > 0) { }
 			m_RDOFolder = null;
-            while (m_RDOFolder2 != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(m_RDOFolder2) > 0) { }
+            while (m_RDOFolder2 != null && Pelranix.GlobalInterfaces.ComRelease.Release(m_RDOFolder2) > 0) { }
 			m_RDOFolder2 = null;
         }
 	}

@@ -7,8 +7,8 @@ using System.Linq;
 namespace Pelranix.Components.RedemptionWrapper
 {
     /// <summary>
-    /// This collection is its own enumerator, so two enumerations at once share one position. It is
-    /// also not reset by GetEnumerator.
+    /// GetEnumerator hands out a new enumerator for every loop; only the collection's own
+    /// IEnumerator members (MoveNext, Current, Reset) share one position.
     /// </summary>
     public class MapiFolders: IEnumerable<MapiFolder>, IEnumerator<MapiFolder>
     {
@@ -120,7 +120,7 @@ namespace Pelranix.Components.RedemptionWrapper
         public void Dispose()
         {
             // A full release, as in MapiMail.Dispose.
-            while (m_RDOFolders != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(m_RDOFolders) > 0) { }
+            while (m_RDOFolders != null && Pelranix.GlobalInterfaces.ComRelease.Release(m_RDOFolders) > 0) { }
 			m_RDOFolders = null;
 
         }
@@ -171,9 +171,9 @@ namespace Pelranix.Components.RedemptionWrapper
 
         public IEnumerator<MapiFolder> GetEnumerator()
         {
-            // The position is not reset here, so a second foreach over the same instance returns
-            // nothing unless Reset is called first.
-            return this;
+            // Ein eigener Enumerator je Durchlauf: jeder foreach beginnt beim ersten Element, und
+            // sein Dispose gibt die Auflistung nicht frei.
+            for (int i = 1; i <= Count; i++) yield return this[i];
         }
 
         #endregion
@@ -182,7 +182,7 @@ namespace Pelranix.Components.RedemptionWrapper
 
         IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
-            return this;
+            return GetEnumerator();
         }
 
         #endregion

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Diagnostics.Contracts;
-using Pelranix.Run;
 
 namespace Pelranix.Components.RedemptionWrapper
 {
@@ -143,7 +142,7 @@ namespace Pelranix.Components.RedemptionWrapper
         /// </summary>
         public void Dispose()
         {
-            while (m_RDOItems != null && Marshal.ReleaseComObject(m_RDOItems) > 0) ;
+            while (m_RDOItems != null && Pelranix.GlobalInterfaces.ComRelease.Release(m_RDOItems) > 0) ;
             // The loop above calls Marshal.ReleaseComObject until it returns 0, so every reference
             // the runtime wrapper holds is dropped, not just one. Clearing the field makes a
             // second Dispose skip the loop. Any later member access fails with
@@ -182,16 +181,13 @@ namespace Pelranix.Components.RedemptionWrapper
         #region IEnumerable Members
         public IEnumerator<MapiMail> GetEnumerator()
         {
-            // GetEnumerator hands out this same object, so every enumeration shares m_Current, and
-            // a second foreach starts where the last one stopped unless Reset is called first.
-            // foreach also calls Dispose on the enumerator when the loop ends. Here that is
-            // MapiItems.Dispose, which releases m_RDOItems, so the container cannot be used after
-            // a foreach over it.
-            return this;
+            // Ein eigener Enumerator je Durchlauf: jeder foreach beginnt beim ersten Element, und
+            // sein Dispose gibt die Auflistung nicht frei.
+            for (int i = 1; i <= Count; i++) yield return this[i];
         }
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
-            return this;
+            return GetEnumerator();
         }
         #endregion
         #endregion
@@ -232,9 +228,8 @@ namespace Pelranix.Components.RedemptionWrapper
         /// <param name="autoLogon">ist der Parameter auf true dann wird bei der Anmeldung automatisch ein leeres querProfil  verwendet.</param>
         public MapiSession(bool autoLogon = true)
         {
-            // Creates the Redemption session by class ID through COM. Activator.CreateInstance
-            // throws a COMException if that class is not registered on the machine.
-            m_RDOSession = (RDOSession)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("29AB7A12-B531-450E-8F7A-EA94C2F3C05F")));
+            // Creates the Redemption session through its class.
+            m_RDOSession = new RDOSessionClass();
             if (autoLogon)
             {
                 // With autoLogon true, Logon runs with no arguments right after creation. Pass
@@ -423,7 +418,7 @@ namespace Pelranix.Components.RedemptionWrapper
             {
                 m_RDOSession.Logoff();
             }
-            while(m_RDOSession != null && Marshal.ReleaseComObject(m_RDOSession) > 0);
+            while(m_RDOSession != null && Pelranix.GlobalInterfaces.ComRelease.Release(m_RDOSession) > 0);
             // Cleared after the release loop so that a repeated Dispose neither logs off nor
             // releases again.
             m_RDOSession = null;
@@ -489,7 +484,7 @@ namespace Pelranix.Components.RedemptionWrapper
 
         public void Dispose()
         {
-            while (m_RDOAddressLists != null && Marshal.ReleaseComObject(m_RDOAddressLists) > 0);
+            while (m_RDOAddressLists != null && Pelranix.GlobalInterfaces.ComRelease.Release(m_RDOAddressLists) > 0);
             m_RDOAddressLists = null;
         }
         #endregion
@@ -514,13 +509,13 @@ namespace Pelranix.Components.RedemptionWrapper
         #region IEnumerable Members
         public IEnumerator<MapiAddressList> GetEnumerator()
         {
-            // Same as MapiItems: the enumerator is this object, so position is shared between
-            // loops, and the Dispose that foreach calls at the end releases m_RDOAddressLists.
-            return this;
+            // Ein eigener Enumerator je Durchlauf: jeder foreach beginnt beim ersten Element, und
+            // sein Dispose gibt die Auflistung nicht frei.
+            for (int i = 1; i <= Count; i++) yield return this[i];
         }
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
-            return this;
+            return GetEnumerator();
         }
         #endregion
 
@@ -590,7 +585,7 @@ namespace Pelranix.Components.RedemptionWrapper
         /// </summary>
         public void Dispose()
         {
-            while (m_RDOMapiTable != null && Marshal.ReleaseComObject(m_RDOMapiTable) > 0);
+            while (m_RDOMapiTable != null && Pelranix.GlobalInterfaces.ComRelease.Release(m_RDOMapiTable) > 0);
             m_RDOMapiTable = null;
         }
         #endregion
@@ -611,6 +606,11 @@ namespace Pelranix.Components.RedemptionWrapper
         #region private Variable
         private RDOStore m_RDOStore;
         #endregion
+        internal MapiStore(RDOStore store)
+        {
+            if (store == null) throw new System.ArgumentNullException("store", "darf nicht null sein bei new MapiStore");
+            m_RDOStore = store;
+        }
         #region internal Variable    
         internal RDOStore ComObject { get { return m_RDOStore; } }
         public MapiTxStoreKind StoreKind { get { return (MapiTxStoreKind)m_RDOStore.StoreKind; } }
@@ -733,7 +733,7 @@ namespace Pelranix.Components.RedemptionWrapper
         #region public implementation of IDisposable
         public void Dispose()
         {
-            while (m_RDOStore != null && Marshal.ReleaseComObject(m_RDOStore) > 0) ;
+            while (m_RDOStore != null && Pelranix.GlobalInterfaces.ComRelease.Release(m_RDOStore) > 0) ;
             m_RDOStore = null;
         }
         #endregion
@@ -950,7 +950,7 @@ namespace Pelranix.Components.RedemptionWrapper
         #region public Dispose
         public void Dispose()
         {
-            while (m_RDORecurrencePattern != null && Marshal.ReleaseComObject(m_RDORecurrencePattern) > 0); 
+            while (m_RDORecurrencePattern != null && Pelranix.GlobalInterfaces.ComRelease.Release(m_RDORecurrencePattern) > 0); 
             m_RDORecurrencePattern = null;
         }
         #endregion
@@ -1093,7 +1093,7 @@ namespace Pelranix.Components.RedemptionWrapper
 
         public void Dispose()
         {
-            while (m_RDORecipients != null && Marshal.ReleaseComObject(m_RDORecipients) > 0);
+            while (m_RDORecipients != null && Pelranix.GlobalInterfaces.ComRelease.Release(m_RDORecipients) > 0);
             m_RDORecipients = null;
         }
         #endregion
@@ -1122,15 +1122,14 @@ namespace Pelranix.Components.RedemptionWrapper
         #region IEnumerable Members
         public IEnumerator<MapiRecipient> GetEnumerator()
         {
-            // The enumerator is this object itself. A foreach shares m_Current with any other
-            // loop, and its closing Dispose releases m_RDORecipients, so the recipients wrapper is
-            // unusable afterwards.
-            return this;
+            // Ein eigener Enumerator je Durchlauf: jeder foreach beginnt beim ersten Element, und
+            // sein Dispose gibt die Auflistung nicht frei.
+            for (int i = 1; i <= Count; i++) yield return this[i];
         }
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
-            return this;
+            return GetEnumerator();
         }
         #endregion
     }

@@ -888,9 +888,9 @@ namespace Pelranix.Components.RedemptionWrapper
                 }
                 // Each attachment is released fully during the loop, so it must not be used after
                 // its iteration.
-                while (attachment != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(attachment) > 0) { }
+                while (attachment != null && Pelranix.GlobalInterfaces.ComRelease.Release(attachment) > 0) { }
             }
-            while (attachments != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(attachments) > 0) { }
+            while (attachments != null && Pelranix.GlobalInterfaces.ComRelease.Release(attachments) > 0) { }
             attachments = null;
         }
 
@@ -917,7 +917,7 @@ namespace Pelranix.Components.RedemptionWrapper
             // ReleaseComObject is called until the count reaches zero, which also drops references
             // held by other wrappers of the same runtime object. Calling Dispose twice does
             // nothing the second time.
-            while (m_RDOMail != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(m_RDOMail) > 0) { }
+            while (m_RDOMail != null && Pelranix.GlobalInterfaces.ComRelease.Release(m_RDOMail) > 0) { }
             m_RDOMail = null;
         }
 	}

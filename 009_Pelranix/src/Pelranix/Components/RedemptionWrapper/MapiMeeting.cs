@@ -46,7 +46,7 @@ namespace Pelranix.Components.RedemptionWrapper
         /// <summary>
         /// Name kept as published; it returns IsRecurring.
         /// </summary>
-        public bool IsRescurring
+        public bool IsRecurring
         {
             get
             {
@@ -99,7 +99,7 @@ namespace Pelranix.Components.RedemptionWrapper
             do
             {
             }
-            while (this.m_RDOMeeting != null && Marshal.ReleaseComObject(this.m_RDOMeeting) > 0);
+            while (this.m_RDOMeeting != null && Pelranix.GlobalInterfaces.ComRelease.Release(this.m_RDOMeeting) > 0);
             this.m_RDOMeeting = null;
 
             base.Dispose();

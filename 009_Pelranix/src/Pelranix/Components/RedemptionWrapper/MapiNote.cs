@@ -126,7 +126,7 @@ namespace Pelranix.Components.RedemptionWrapper
         {
             // The note reference is released first. The base then finds its count already at zero,
             // or releases whatever remains.
-            while (m_RDONote != null && System.Runtime.InteropServices.Marshal.ReleaseComObject(m_RDONote) > 0) { }
+            while (m_RDONote != null && Pelranix.GlobalInterfaces.ComRelease.Release(m_RDONote) > 0) { }
             m_RDONote = null;
             base.Dispose();
         }

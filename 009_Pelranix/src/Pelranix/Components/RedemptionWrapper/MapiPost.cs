@@ -28,7 +28,7 @@ namespace Pelranix.Components.RedemptionWrapper
             do
             {
             }
-            while (this.m_RDOPost != null && Marshal.ReleaseComObject(this.m_RDOPost) > 0);
+            while (this.m_RDOPost != null && Pelranix.GlobalInterfaces.ComRelease.Release(this.m_RDOPost) > 0);
             this.m_RDOPost = null;
             base.Dispose();
         }

@@ -106,7 +106,7 @@ namespace Pelranix.Components.RedemptionWrapper
             do
             {
             }
-            while (this.m_RDORecipient != null && Marshal.ReleaseComObject(this.m_RDORecipient) > 0);
+            while (this.m_RDORecipient != null && Pelranix.GlobalInterfaces.ComRelease.Release(this.m_RDORecipient) > 0);
             this.m_RDORecipient = null;
         }
     }

@@ -37,13 +37,12 @@ namespace Pelranix.Components.RedemptionWrapper
         }
 
         /// <summary>
-        /// The item found is wrapped as a report, so an original that is not a report item throws
-        /// ArgumentException, and a null result throws from the base constructor.
+        /// The item found is wrapped by its message class; a null result throws.
         /// </summary>
-        public MapiReport FindOriginalItem()
+        public MapiMail FindOriginalItem()
         {
             Redemption.RDOMail mail = this.m_RDOReport.FindOriginalItem();
-            return new MapiReport(mail);
+            return MapiMail.CreateMapiMail(mail);
         }
 
         /// <summary>
@@ -54,7 +53,7 @@ namespace Pelranix.Components.RedemptionWrapper
             do
             {
             }
-            while (this.m_RDOReport != null && Marshal.ReleaseComObject(this.m_RDOReport) > 0);
+            while (this.m_RDOReport != null && Pelranix.GlobalInterfaces.ComRelease.Release(this.m_RDOReport) > 0);
             this.m_RDOReport = null;
             base.Dispose();
         }

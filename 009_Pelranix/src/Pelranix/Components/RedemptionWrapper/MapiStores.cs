@@ -10,8 +10,8 @@ using Redemption;
 namespace Pelranix.Components.RedemptionWrapper
 {
     /// <summary>
-    /// Wraps the store collection and is its own enumerator: one shared cursor that is not reset
-    /// between foreach loops.
+    /// Wraps the store collection. foreach gets a new enumerator each time; only the object's own
+    /// IEnumerator members share one cursor.
     /// </summary>
     public class MapiStores : IEnumerable<MapiStore>, IEnumerable, IEnumerator<MapiStore>, IDisposable, IEnumerator
     {
@@ -64,12 +64,10 @@ namespace Pelranix.Components.RedemptionWrapper
             }
             set
             {
-                // Compares the wrapper with the COM object by reference, so it is always unequal
-                // and always writes. The assignment casts the wrapper to the COM type, which fails
-                // unless the value is itself the COM object.
-                if ((object)value != (object)this.m_RDOStores.DefaultStore)
+                // Writes only when the store differs from the current default store.
+                if (value.ComObject.EntryID != this.m_RDOStores.DefaultStore.EntryID)
                 {
-                    this.m_RDOStores.DefaultStore = (Redemption.RDOStore)(object)value;
+                    this.m_RDOStores.DefaultStore = value.ComObject;
                 }
             }
         }
@@ -177,7 +175,7 @@ namespace Pelranix.Components.RedemptionWrapper
             do
             {
             }
-            while (this.m_RDOStores != null && Marshal.ReleaseComObject(this.m_RDOStores) > 0);
+            while (this.m_RDOStores != null && Pelranix.GlobalInterfaces.ComRelease.Release(this.m_RDOStores) > 0);
             this.m_RDOStores = null;
         }
 
@@ -212,14 +210,14 @@ namespace Pelranix.Components.RedemptionWrapper
 
         public IEnumerator<MapiStore> GetEnumerator()
         {
-            // Returns this without resetting; a second enumeration yields nothing until Reset is
-            // called.
-            return this;
+            // Ein eigener Enumerator je Durchlauf: jeder foreach beginnt beim ersten Element, und
+            // sein Dispose gibt die Auflistung nicht frei.
+            for (int i = 1; i <= Count; i++) yield return this[i];
         }
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return this;
+            return GetEnumerator();
         }
     }
 }

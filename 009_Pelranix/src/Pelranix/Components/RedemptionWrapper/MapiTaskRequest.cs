@@ -43,7 +43,7 @@ namespace Pelranix.Components.RedemptionWrapper
             do
             {
             }
-            while (this.m_RDOTaskRequest != null && Marshal.ReleaseComObject(this.m_RDOTaskRequest) > 0);
+            while (this.m_RDOTaskRequest != null && Pelranix.GlobalInterfaces.ComRelease.Release(this.m_RDOTaskRequest) > 0);
             this.m_RDOTaskRequest = null;
 
             base.Dispose();

@@ -103,7 +103,7 @@ namespace Pelranix.Components.RedemptionWrapper
 	public enum RdoGender
 	{
 		rdoUnspecified,
-		rdoFemail,
+		rdoFemale,
 		rdoMale
 	}
 
@@ -238,7 +238,7 @@ namespace Pelranix.Components.RedemptionWrapper
 		olTaskNotDelegated,
 		olTaskDelegationUnknown,
 		olTaskDelegationAccepted,
-		lTaskDelegationDeclined
+		olTaskDelegationDeclined
 	}
 
 	public enum RdoTaskOwnership

@@ -49,7 +49,7 @@ namespace Pelranix.Components.RedemptionWrapper.Item
             do
             {
             }
-            while (this.m_RDOPstStore != null && Marshal.ReleaseComObject(this.m_RDOPstStore) > 0);
+            while (this.m_RDOPstStore != null && Pelranix.GlobalInterfaces.ComRelease.Release(this.m_RDOPstStore) > 0);
             this.m_RDOPstStore = null;
         }
     }
