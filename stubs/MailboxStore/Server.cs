@@ -52,6 +52,17 @@ namespace MailboxStore
 			}
 		}
 
+		/// <summary>The default profile's mailbox user (the first of users.txt); throws if there is none.</summary>
+		public static User DefaultUser
+		{
+			get
+			{
+				User user = Users.FirstOrDefault();
+				if (user == null) throw new MailboxException(MAPI_E_LOGON_FAILED, "Das Standardprofil enthält kein Postfach (" + Path.Combine(Folder, "users.txt") + ").");
+				return user;
+			}
+		}
+
 		/// <summary>The mailbox user by alias, display name, SMTP address or legacy DN; throws if there is none.</summary>
 		public static User FindUser(string nameOrAddress)
 		{

@@ -29,8 +29,7 @@ namespace Microsoft.Office.Interop.Outlook
 
 	public class NameSpace
 	{
-		StoreData m_Mailbox;
-		internal StoreData Mailbox { get { return m_Mailbox ?? (m_Mailbox = Server.OpenMailbox(Server.Users[0])); } }
+		internal StoreData Mailbox { get { return Server.OpenMailbox(Server.DefaultUser); } }
 		public string CurrentProfileName { get { return "Outlook"; } }
 
 		public MAPIFolder GetDefaultFolder(OlDefaultFolders folderType)

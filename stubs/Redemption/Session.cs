@@ -17,6 +17,9 @@ namespace Redemption
 	{
 		bool MAPITimeoutShort { get; set; }
 		void LogonHostedExchangeMailbox(string SMTPAddress, string UserName, string Password);
+		string ProfileName { get; }
+		RDOAddressEntry CurrentUser { get; }
+		object GetRDOObjectFromOutlookObject(object OutlookObject);
 	}
 
 	/// <summary>A session: the default profile (Logon), a given mailbox (LogonExchangeMailbox) or a hosted one.</summary>
@@ -46,7 +49,7 @@ namespace Redemption
 		public bool MAPITimeoutShort { get; set; }
 		public void Logon(object ProfileName = null, object Password = null, object ShowDialog = null, object NewSession = null, object ParentWindowHandle = null, object NoMail = null)
 		{
-			LogonAs(Server.Users[0]);
+			LogonAs(Server.DefaultUser);
 		}
 		public void LogonExchangeMailbox(string User, string ServerName) { LogonAs(Server.FindUser(User)); }
 
@@ -61,6 +64,13 @@ namespace Redemption
 		}
 
 		public void Logoff() { User = null; StoreList.Clear(); }
+		public string ProfileName { get { return LoggedOn ? "Outlook" : ""; } }
+		public RDOAddressEntry CurrentUser { get { object m = Mailbox; return new RDOAddressEntry(User); } }
+		/// <summary>The RDO object of an Outlook item (the same item of the store).</summary>
+		public object GetRDOObjectFromOutlookObject(object OutlookObject)
+		{
+			return RDOMail.Wrap(SafeItem.ItemOf(OutlookObject), this);
+		}
 		public RDOStores Stores { get { object m = Mailbox; return new RDOStores(this); } }
 		public RDOAddressBook AddressBook { get { object m = Mailbox; return new RDOAddressBook(this); } }
 		public string ExchangeMailboxServerName { get { return Server.ServerName; } }
@@ -165,6 +175,10 @@ namespace Redemption
 		public RDOFolder IPMRootFolder { get { return RootFolder; } }
 		public RDOFolder SearchRootFolder { get { return RootFolder; } }
 		public string EntryID { get { return Data.EntryID; } }
+		/// <summary>The mailbox owner (null for a PST store).</summary>
+		public RDOAddressEntry Owner { get { return Data.IsPst ? null : new RDOAddressEntry(Server.FindUser(Data.Owner)); } }
+		/// <summary>The legacy DN of the Exchange server ("" for a PST store).</summary>
+		public string ServerDN { get { return Data.IsPst ? "" : Server.Organisation + "/cn=Configuration/cn=Servers/cn=" + Server.ServerName; } }
 		public string Name { get { return Data.Name; } set { Data.Name = Data.Root.Name = value; Server.Save(Data); } }
 
 		public RDOFolder GetDefaultFolder(rdoDefaultFolders FolderType)
