@@ -17,7 +17,7 @@ namespace Redemption
 	{
 		readonly Dictionary<string, string> m_Props = new Dictionary<string, string>();
 		string P([CallerMemberName] string name = null) { string v; return m_Props.TryGetValue(name, out v) ? v : ""; }
-		void P(string value, [CallerMemberName] string name = null) { m_Props[name] = value; }
+		void SetP(string value, [CallerMemberName] string name = null) { m_Props[name] = value; }
 
 		internal RDOAddressEntry(string name, string address, string type)
 		{
@@ -32,29 +32,29 @@ namespace Redemption
 			m_Props["SMTPAddress"] = user.Smtp; m_Props["Alias"] = user.Alias; m_Props["NTAccountName"] = user.Alias;
 		}
 
-		public string Address { get { return P(); } set { P(value); } }
-		public string Name { get { return P(); } set { P(value); } }
-		public string Type { get { return P(); } set { P(value); } }
+		public string Address { get { return P(); } set { SetP(value); } }
+		public string Name { get { return P(); } set { SetP(value); } }
+		public string Type { get { return P(); } set { SetP(value); } }
 		public string EntryID { get { return "EX:" + Address; } }
 		public int DisplayType { get { return 0; } }
 		public string SMTPAddress { get { return P(); } }
 		public string Alias { get { return P(); } }
 		public string NTAccountName { get { return P(); } }
 		public string NTAccountSid { get { return P(); } }
-		public string AssistantName { get { return P(); } set { P(value); } }
-		public string BusinessTelephoneNumber { get { return P(); } set { P(value); } }
-		public string City { get { return P(); } set { P(value); } }
-		public string Comments { get { return P(); } set { P(value); } }
-		public string CompanyName { get { return P(); } set { P(value); } }
-		public string Department { get { return P(); } set { P(value); } }
-		public string FirstName { get { return P(); } set { P(value); } }
-		public string JobTitle { get { return P(); } set { P(value); } }
-		public string LastName { get { return P(); } set { P(value); } }
-		public string MobileTelephoneNumber { get { return P(); } set { P(value); } }
-		public string OfficeLocation { get { return P(); } set { P(value); } }
-		public string PostalCode { get { return P(); } set { P(value); } }
-		public string StateOrProvince { get { return P(); } set { P(value); } }
-		public string StreetAddress { get { return P(); } set { P(value); } }
+		public string AssistantName { get { return P(); } set { SetP(value); } }
+		public string BusinessTelephoneNumber { get { return P(); } set { SetP(value); } }
+		public string City { get { return P(); } set { SetP(value); } }
+		public string Comments { get { return P(); } set { SetP(value); } }
+		public string CompanyName { get { return P(); } set { SetP(value); } }
+		public string Department { get { return P(); } set { SetP(value); } }
+		public string FirstName { get { return P(); } set { SetP(value); } }
+		public string JobTitle { get { return P(); } set { SetP(value); } }
+		public string LastName { get { return P(); } set { SetP(value); } }
+		public string MobileTelephoneNumber { get { return P(); } set { SetP(value); } }
+		public string OfficeLocation { get { return P(); } set { SetP(value); } }
+		public string PostalCode { get { return P(); } set { SetP(value); } }
+		public string StateOrProvince { get { return P(); } set { SetP(value); } }
+		public string StreetAddress { get { return P(); } set { SetP(value); } }
 		public RDOAddressEntry Manager { get { return null; } }
 		public RDOAddressEntries Members { get { return new RDOAddressEntries(); } }
 		public RDOAddressEntries IsMemberOfDL { get { return new RDOAddressEntries(); } }

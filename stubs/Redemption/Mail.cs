@@ -274,15 +274,15 @@ namespace Redemption
 		readonly RDOSessionClass m_Session;
 		internal RDOAttachment(AttachmentData data, ItemData item, RDOSessionClass session) { Data = data; m_Item = item; m_Session = session; }
 		string P([CallerMemberName] string name = null) { object v; return Data.Props.TryGetValue(name, out v) ? v as string : null; }
-		void P(string value, [CallerMemberName] string name = null) { Data.Props[name] = value; }
+		void SetP(string value, [CallerMemberName] string name = null) { Data.Props[name] = value; }
 
 		public string DisplayName { get { return Data.DisplayName; } set { Data.DisplayName = value; } }
 		public string FileName { get { return Data.FileName; } set { Data.FileName = value; } }
 		public string PathName { get { return Data.PathName; } set { Data.PathName = value; } }
 		public string AsText { get { return System.Text.Encoding.UTF8.GetString(Data.Data); } set { Data.Data = System.Text.Encoding.UTF8.GetBytes(value ?? ""); } }
 		public string ContentID { get { return Data.Props.ContainsKey("0x3712") ? Data.Props["0x3712"] as string : null; } set { Data.Props["0x3712"] = value; } }
-		public string ContentLocation { get { return P(); } set { P(value); } }
-		public string MimeTag { get { return P(); } set { P(value); } }
+		public string ContentLocation { get { return P(); } set { SetP(value); } }
+		public string MimeTag { get { return P(); } set { SetP(value); } }
 		public int MimeSequence { get; set; }
 		public int Position { get { return Data.Position; } set { Data.Position = value; } }
 		public bool Hidden { get; set; }

@@ -58,7 +58,7 @@ namespace Redemption
 		{
 			Server.User user = Server.FindUser(SMTPAddress);
 			Server.User login = Server.Users.FirstOrDefault(u => Server.Same(u.Alias, UserName) || Server.Same(u.Smtp, UserName));
-			if (login != user || (Password ?? "") != user.Password)
+			if (login == null || login.Alias != user.Alias || (Password ?? "") != user.Password)
 				throw new MailboxException(Server.MAPI_E_LOGON_FAILED, "Anmeldung an das Postfach " + SMTPAddress + " fehlgeschlagen.");
 			LogonAs(user);
 		}
