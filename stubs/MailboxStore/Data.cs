@@ -178,6 +178,23 @@ namespace MailboxStore
 			return Named.TryGetValue(id, out name) ? name : "0x" + id.ToString("X4");
 		}
 
+		/// <summary>The names of the recipients of a type (1 To, 2 Cc, 3 Bcc), ';'-separated, as Outlook's To/CC/BCC.</summary>
+		public string RecipientNames(int type)
+		{
+			lock (Server.Sync) return string.Join("; ", Recipients.Where(r => r.Type == type).Select(r => r.Name));
+		}
+
+		/// <summary>Replaces the recipients of the type by the ';'-separated names (an '@' name is its address too).</summary>
+		public void SetRecipients(int type, string names)
+		{
+			lock (Server.Sync)
+			{
+				Recipients.RemoveAll(r => r.Type == type);
+				foreach (string n in (names ?? "").Split(';').Select(x => x.Trim()).Where(x => x != ""))
+					Recipients.Add(new RecipientData { Name = n, Address = n.Contains("@") ? n : "", AddressType = "SMTP", Type = type });
+			}
+		}
+
 		/// <summary>Stores the item: into its folder, or into its store's default folder of its type.</summary>
 		public void Save()
 		{

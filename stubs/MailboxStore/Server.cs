@@ -124,7 +124,8 @@ namespace MailboxStore
 			lock (Sync)
 			{
 				if (store.File == null) return;
-				using (var stream = File.Create(store.File)) serializer.WriteObject(stream, store);
+				using (var writer = System.Xml.XmlWriter.Create(store.File, new System.Xml.XmlWriterSettings { Indent = true, IndentChars = "\t" }))
+					serializer.WriteObject(writer, store);
 			}
 		}
 

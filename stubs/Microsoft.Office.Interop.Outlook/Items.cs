@@ -46,9 +46,9 @@ namespace Microsoft.Office.Interop.Outlook
 		public DateTime SentOn { get { return G<DateTime>(); } }
 		public DateTime ReceivedTime { get { return G<DateTime>(); } }
 		public bool Sent { get { return Data.Sent; } }
-		public string To { get { return Recipients.Names(1); } set { Recipients.Set(1, value); } }
-		public string CC { get { return Recipients.Names(2); } set { Recipients.Set(2, value); } }
-		public string BCC { get { return Recipients.Names(3); } set { Recipients.Set(3, value); } }
+		public string To { get { return Data.RecipientNames(1); } set { Data.SetRecipients(1, value); } }
+		public string CC { get { return Data.RecipientNames(2); } set { Data.SetRecipients(2, value); } }
+		public string BCC { get { return Data.RecipientNames(3); } set { Data.SetRecipients(3, value); } }
 		public Recipients Recipients { get { return new Recipients(Data); } }
 		public Attachments Attachments { get { return new Attachments(Data); } }
 		public object Parent { get { return Data.Folder == null ? null : new MAPIFolder(Data.Folder); } }
@@ -185,22 +185,6 @@ namespace Microsoft.Office.Interop.Outlook
 			var r = new RecipientData { Name = name, Address = name != null && name.Contains("@") ? name : "", AddressType = "SMTP" };
 			lock (Server.Sync) m_Item.Recipients.Add(r);
 			return new Recipient(r);
-		}
-
-		internal string Names(int type)
-		{
-			lock (Server.Sync) return string.Join("; ", m_Item.Recipients.Where(r => r.Type == type).Select(r => r.Name));
-		}
-
-		/// <summary>Replaces the recipients of the type by the ';'-separated names.</summary>
-		internal void Set(int type, string names)
-		{
-			lock (Server.Sync)
-			{
-				m_Item.Recipients.RemoveAll(r => r.Type == type);
-				foreach (string n in (names ?? "").Split(';').Select(x => x.Trim()).Where(x => x != ""))
-					Add(n).Type = type;
-			}
 		}
 
 		public IEnumerator GetEnumerator() { lock (Server.Sync) return m_Item.Recipients.Select(r => new Recipient(r)).ToList().GetEnumerator(); }

@@ -57,9 +57,9 @@ namespace Redemption
 		public string Categories { get { return G<string>(); } set { S(value); } }
 		public int Importance { get { return (int)(Data["Importance"] ?? 1); } set { S(value); } }
 		public int Sensitivity { get { return G<int>(); } set { S(value); } }
-		public string To { get { return Recipients.Names(1); } set { Recipients.Set(1, value); } }
-		public string CC { get { return Recipients.Names(2); } set { Recipients.Set(2, value); } }
-		public string BCC { get { return Recipients.Names(3); } set { Recipients.Set(3, value); } }
+		public string To { get { return Data.RecipientNames(1); } set { Data.SetRecipients(1, value); } }
+		public string CC { get { return Data.RecipientNames(2); } set { Data.SetRecipients(2, value); } }
+		public string BCC { get { return Data.RecipientNames(3); } set { Data.SetRecipients(3, value); } }
 		public DateTime CreationTime { get { return G<DateTime>(); } }
 		public DateTime ReceivedTime { get { return G<DateTime>(); } set { S(value); } }
 		public DateTime SentOn { get { return G<DateTime>(); } set { S(value); } }
@@ -255,16 +255,6 @@ namespace Redemption
 		public void Clear() { lock (Server.Sync) m_Item.Recipients.Clear(); }
 		public MAPITable MAPITable { get { lock (Server.Sync) return new MAPITable(m_Item.Recipients.Cast<object>().ToList()); } }
 		public IEnumerator GetEnumerator() { lock (Server.Sync) return m_Item.Recipients.Select(r => new RDORecipient(r, m_Item)).ToList().GetEnumerator(); }
-
-		internal string Names(int type) { lock (Server.Sync) return string.Join("; ", m_Item.Recipients.Where(r => r.Type == type).Select(r => r.Name)); }
-		internal void Set(int type, string names)
-		{
-			lock (Server.Sync)
-			{
-				m_Item.Recipients.RemoveAll(r => r.Type == type);
-				foreach (string n in (names ?? "").Split(';').Select(x => x.Trim()).Where(x => x != "")) Add(n).Type = type;
-			}
-		}
 	}
 
 	public class RDOAttachment

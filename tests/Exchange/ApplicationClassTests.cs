@@ -23,7 +23,12 @@ namespace T2EX.Tests.Exchange
 			Environment.SetEnvironmentVariable("MAILBOX_STORE_DIR", m_Dir);
 		}
 
-		public void Dispose() { Environment.SetEnvironmentVariable("MAILBOX_STORE_DIR", null); }
+		public void Dispose()
+		{
+			Environment.SetEnvironmentVariable("MAILBOX_STORE_DIR", null);
+			foreach (string dir in new[] { m_Dir, m_Dir + "-copy" })
+				if (Directory.Exists(dir)) Directory.Delete(dir, true);
+		}
 
 		static IMapiFolder Sub(IMapiFolder parent, string name) { return parent.SubFolders.First(f => f.Name == name); }
 		static IMapiFolder Root(IApplication app) { return app.GetStoresOfStandardSession()[0].GetRootFolder(); }
