@@ -54,7 +54,8 @@ namespace Redemption
 			throw new ArgumentException("Kein Outlook-Element: " + item);
 		}
 
-		public object Item { get { return m_Data; } set { m_Data = ItemOf(value); } }
+		object m_Item;
+		public object Item { get { return m_Item; } set { m_Data = ItemOf(value); m_Item = value; } }
 		public Fields Fields { get { return new Fields(Data); } }
 		public void set_Fields(int PropTag, object Value) { Fields[PropTag] = Value; }
 		public object get_Fields(int PropTag) { return Fields[PropTag]; }
