@@ -6,7 +6,6 @@ using Pelranix.Components.Tobit;
 using Pelranix.Diagnostics;
 using Pelranix.Components.Tools;
 using System.Globalization;
-using Pelranix.Applications.Tobit2Exchange.Migration;
 using Pelranix.Applications.Tobit2Exchange.Database;
 using Pelranix.Applications.Tobit2Exchange.MigrationInterfaces;
 using Pelranix.Components.MapiInterface;

@@ -12,6 +12,8 @@ using Pelranix.Components.Tobit;
 using Pelranix.Components.Tobit.Item;
 using Pelranix.Components.Tools;
 using Pelranix.Diagnostics;
+using IItemCollection = Pelranix.Components.Tobit.IItemCollection;
+using AccessProblemEventArgs = Pelranix.Components.Tobit.AccessProblemEventArgs;
 #endregion
 
 namespace Pelranix.Applications.Tobit2Exchange.Converter {

@@ -6,7 +6,6 @@ using Pelranix.Applications.Tobit2Exchange.MigrationInterfaces.ExceptionClasses;
 using Pelranix.Applications.Tobit2Exchange.Properties;
 using Pelranix.Components.Tools.MSOffice.Outlook11;
 using Pelranix.Components.MapiInterface;
-using Pelranix.Components.Globals.Logging;
 using Redemption;
 using System.IO;
 using Pelranix.Components.Tobit;

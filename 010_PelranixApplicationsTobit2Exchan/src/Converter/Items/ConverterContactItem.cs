@@ -7,7 +7,6 @@ using Pelranix.Applications.Tobit2Exchange.MigrationInterfaces;
 using Pelranix.Components.MapiInterface;
 using Pelranix.Components.MapiTools;
 using Pelranix.Components.Tobit;
-using Pelranix.Components.Sql.Tobit.Tobit8.Item;
 using Pelranix.Diagnostics;
 using Pelranix.Applications.Tobit2Exchange.Properties;
 using Pelranix.Components.Tools;
