@@ -23,6 +23,15 @@ namespace Pelranix.Applications.Tobit2Exchange.Database
 		/// Every relation carries a cascading foreign key (a new AutoNumber written after an insert
 		/// reaches the child rows that way), and every ID counts down from -1 until it is saved.
 		/// </summary>
+		/// <summary>
+		/// The folder picker of the task and execution rows: the chosen folder, or null when it is cancelled.
+		/// </summary>
+		internal static IGroupwareFolder PickFolder(GroupwareType groupwareType, IGroupwareFolder selectedFolder, MigrationDataSet migrationDataSet, IWin32Window owner)
+		{
+			Forms.SelectGroupwareFolderForm form = new Forms.SelectGroupwareFolderForm(groupwareType, selectedFolder, migrationDataSet);
+			return form.ShowDialog(owner) == DialogResult.OK ? form.SelectedFolder : null;
+		}
+
 		public void CheckDataTableRelationsAndConstraints()
 		{
 			foreach (DataRelation relation in this.Relations)
@@ -1082,8 +1091,8 @@ namespace Pelranix.Applications.Tobit2Exchange.Database
 				return row;
 			}
 
-			public IExchangeFolder PickExchangeFolder(IWin32Window owner) { throw new NotImplementedException("PickExchangeFolder: der Ordnerdialog ist noch nicht Teil des Builds"); }
-			public ITobitFolder PickTobitFolder(IWin32Window owner) { throw new NotImplementedException("PickTobitFolder: der Ordnerdialog ist noch nicht Teil des Builds"); }
+			public IExchangeFolder PickExchangeFolder(IWin32Window owner) { return PickFolder(GroupwareType.Exchange, this.ExchangeFolder, DataSetOfThisRow, owner) as IExchangeFolder; }
+			public ITobitFolder PickTobitFolder(IWin32Window owner) { return PickFolder(GroupwareType.Tobit, this.TobitFolder, DataSetOfThisRow, owner) as ITobitFolder; }
 
 			public bool GetIsCorrectLicensed(string tobitFolderPath)
 			{
@@ -1186,8 +1195,8 @@ namespace Pelranix.Applications.Tobit2Exchange.Database
 			public bool GetIsCorrectLicensed(string tobitFolderPath) { return this.TobitServerRow.GetIsCorrectLicensed(tobitFolderPath); }
 			public bool GetIsTobit66OrLess() { return this.TobitServerRow.GetIsTobit66OrLess(); }
 
-			public IExchangeFolder PickExchangeFolder(IWin32Window owner) { throw new NotImplementedException("PickExchangeFolder: der Ordnerdialog ist noch nicht Teil des Builds"); }
-			public ITobitFolder PickTobitFolder(IWin32Window owner) { throw new NotImplementedException("PickTobitFolder: der Ordnerdialog ist noch nicht Teil des Builds"); }
+			public IExchangeFolder PickExchangeFolder(IWin32Window owner) { return PickFolder(GroupwareType.Exchange, this.IsExchangeFolderIDNull() ? null : this.ExchangeFolderRow, DataSetOfThisRow, owner) as IExchangeFolder; }
+			public ITobitFolder PickTobitFolder(IWin32Window owner) { return PickFolder(GroupwareType.Tobit, this.IsTobitFolderIDNull() ? null : this.TobitFolderRow, DataSetOfThisRow, owner) as ITobitFolder; }
 
 			public void Save()
 			{

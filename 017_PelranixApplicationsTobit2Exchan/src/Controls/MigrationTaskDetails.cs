@@ -145,7 +145,9 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Controls {
 		/// </summary>
 		public enum DetailLevel {
 			ShowAll,
-			ShowOnlySourceAndTargetFolder
+			ShowOnlySourceAndTargetFolder,
+			CurrentTaskDetails = ShowAll,
+			CurrentSequenceDetails = ShowOnlySourceAndTargetFolder
 		}
 		public MigrationTaskDetails(DetailLevel detailLevel) {
 			InitializeComponent();

@@ -212,7 +212,11 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.SheetControls
             /// <summary>
             /// Alle anzeigeinteressanten Informationen darstellen
             /// </summary>
-            AllDetails 
+            AllDetails,
+            /// <summary>
+            /// Name im Hauptfenster für AllDetails
+            /// </summary>
+            Details = AllDetails
         }
         /// <summary>
         /// Gibt Int Zuornungen für die Komplexspalten von <c>OnlineMigrationDataTable</c>

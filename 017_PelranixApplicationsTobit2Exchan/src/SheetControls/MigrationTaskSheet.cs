@@ -334,6 +334,10 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.SheetControls
             /// Alle Details (z.B. MigrationSequenceEditor)
             /// </summary>
             AllDetails = 1,
+            /// <summary>
+            /// Die Aufgaben der gewählten Sammlung im Hauptfenster
+            /// </summary>
+            CurrentSequenceDetails = AllDetails,
         }
 
         /// <summary>
