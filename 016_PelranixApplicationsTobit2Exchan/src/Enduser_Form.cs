@@ -304,7 +304,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Forms
 		#endregion
 
 		/// <summary>
-		/// Returns the clone, which is overwritten from the text boxes on every close attempt.
+		/// Returns the clone, which takes the text boxes when the dialog is closed with OK.
 		/// </summary>
 		public EndUser CurrentEndUser => m_CurrentEndUser;
 
@@ -321,7 +321,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Forms
 	
 			// The dialog works on a clone, so the caller's object stays unchanged and the edits
 			// come back only through CurrentEndUser.
-			m_CurrentEndUser = (EndUser)enduser.Clone();
+			m_CurrentEndUser = enduser == null ? null : (EndUser)enduser.Clone();
 			Text = titel;
 			m_Lbl_Description.Text = description;
 			m_CloseTest = closeTest;
@@ -421,9 +421,10 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Forms
 					}
 				}
 			}
-			// This copy runs after every close attempt, including one refused above and one made
-			// with Cancel. CurrentEndUser therefore always mirrors the text boxes, and the caller
-			// has to check DialogResult to tell a confirmed edit from an aborted one.
+			// Only an accepted OK copies the boxes: the EndUser setters write to the registry, so
+			// a Cancel or a refused close must leave the stored data as it was.
+			if (this.DialogResult != System.Windows.Forms.DialogResult.OK || e.Cancel || m_CurrentEndUser == null)
+				return;
 			m_CurrentEndUser.EnduserAdress = m_Tb_Adress.Text;
 			m_CurrentEndUser.EnduserCity = m_Tb_City.Text;
 			m_CurrentEndUser.EnduserCompany = m_Tb_Company.Text;
