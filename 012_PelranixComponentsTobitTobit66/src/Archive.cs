@@ -60,20 +60,20 @@ namespace Pelranix.Components.Tobit.Tobit66
 						}
 
 					} catch {
-						// If reading the first entry throws, the archive is taken to be a
-						// calendar.
-						result = DvArchiveDisplayTypes.Calender;
+						// If reading the first entry throws, the archive is taken to be an
+						// address book.
+						result = DvArchiveDisplayTypes.darAddressBook;
 					}
 				}
 
 				// When no message entry decides the type, a non-empty address book marks the
-				// archive as Calender.
+				// archive as address book.
 				if (result == DvArchiveDisplayTypes.Unknown)
 				{
 					addressBook = dvArchive.AddressBook;
 					if (addressBook != null)
 					{
-						if (addressBook.Count > 0) result = DvArchiveDisplayTypes.Calender;
+						if (addressBook.Count > 0) result = DvArchiveDisplayTypes.darAddressBook;
 					}
 				}
 
@@ -173,9 +173,9 @@ namespace Pelranix.Components.Tobit.Tobit66
         {
             get
             {
-                // The parent wrapper is built on first access and runs the full constructor, which
-                // also sets the current archive.
-                if (m_ParentArchive == null) m_ParentArchive = new Archive((DvApi32.Archive) m_Archive.Parent);
+                // The parent wrapper is built on first access (the root has none) and runs the full
+                // constructor, which also sets the current archive.
+                if (m_ParentArchive == null && m_Archive.Parent != null) m_ParentArchive = new Archive((DvApi32.Archive) m_Archive.Parent);
                 return m_ParentArchive;
             }
         }
@@ -183,6 +183,7 @@ namespace Pelranix.Components.Tobit.Tobit66
         public bool IsRootArchive { get { return m_Archive.IsRootArchive(); } }
         public DvApi32.Archive SourceArchive { get { return m_Archive; } }
         public object OriginalComArchive { get { return m_Archive; } }
+        public Pelranix.Components.Tobit.Item.IMailItem NewMailItem() { return null; }
         public DvArchiveDisplayTypes DisplayType { get { return m_DisplayType; } }
         #endregion
         #region private Variablen

@@ -10,8 +10,8 @@ namespace Pelranix.Components.Tobit.Tobit66
 {
     /// <summary>
     /// Shows the address entries first and the message entries after them under one index range.
-    /// The collection is also its own enumerator, so only one enumeration can run at a time, and
-    /// Reset must be called before walking it again.
+    /// The collection is also its own enumerator, so only one enumeration can run at a time;
+    /// GetEnumerator starts it anew.
     /// </summary>
     public class ItemCollection : IItemCollection
 	{
@@ -129,7 +129,7 @@ namespace Pelranix.Components.Tobit.Tobit66
                         case DvItemTypes.Fax: item = new Tobit66.Item.FaxItem(tobitItemTyp, index, id, subject); break;
                         case DvItemTypes.VoiceOfficeDocument: item = new Tobit66.Item.VoiceItem(tobitItemTyp, index, id, subject); break;
                         case DvItemTypes.Calendar: item = new Tobit66.Item.CalendarItem(tobitItemTyp, index, id, subject); break;
-                        case DvItemTypes.Task: item = new Tobit66.Item.LinkItem(tobitItemTyp, index, id, subject); break;
+                        case DvItemTypes.LinkItem: item = new Tobit66.Item.LinkItem(tobitItemTyp, index, id, subject); break;
                     }
                 }
             }
@@ -154,9 +154,9 @@ namespace Pelranix.Components.Tobit.Tobit66
         #endregion
         #region IEnumerable<IBaseItem> Members
         /// <summary>
-        /// Returns this collection itself, so every enumerator shares one index.
+        /// Returns this collection itself, started anew, so every enumerator shares one index.
         /// </summary>
-        public IEnumerator<IBaseItem> GetEnumerator() { return this; }
+        public IEnumerator<IBaseItem> GetEnumerator() { Reset(); return this; }
         #endregion
         #region IEnumerable Members
         IEnumerator IEnumerable.GetEnumerator() { return this; }

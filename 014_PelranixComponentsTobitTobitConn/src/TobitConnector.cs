@@ -57,10 +57,10 @@ namespace Pelranix.Components.Tobit.TobitConnector
                 tobitException.DetailList.AddRange(ex.DetailList);
             }
 
-            if (tobit == null)
+            if (tobit == null && createNoConnectionAppOnError)
             {
                 // Reached when every attempt failed or none was enabled, for example with both
-                // flags false: the caller always gets a usable object carrying the collected
+                // flags false: on request the caller gets a usable object carrying the collected
                 // details instead of null.
                 tobit = new NoConnectionApplication(tobitException);
             }

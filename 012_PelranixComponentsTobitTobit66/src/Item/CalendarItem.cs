@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using Pelranix.Components.Tobit.Item;
-using Tobit66Libary;
+using static Pelranix.Components.Tobit.Tobit66.Tobit66Libary;
 
 namespace Pelranix.Components.Tobit.Tobit66.Item
 {
