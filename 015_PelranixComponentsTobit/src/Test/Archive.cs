@@ -97,12 +97,12 @@ namespace Pelranix.Components.Tobit.Test
                 case DvArchiveTypes.DvArchivePersonalIn:
                     // Only inbox and outbox folders get mails, a random number below 50 each;
                     // inbox mails are marked received.
-                    for (int i = 0; i < m_Random.Next(50); i++)
+                    for (int i = 0, n = m_Random.Next(50); i < n; i++)
                         m_Items.AddMailItem(true);
                     break;
 
                 case DvArchiveTypes.DvArchivePersonalOut:
-                    for (int i = 0; i < m_Random.Next(50); i++)
+                    for (int i = 0, n = m_Random.Next(50); i < n; i++)
                         m_Items.AddMailItem(false);
                     break;
 

@@ -213,7 +213,7 @@ namespace Pelranix.Components.Tobit.Test
 
             // Between 0 and 9 addresses, so a list may be empty, and the same address may appear
             // more than once.
-            for (int i = 0; i < m_Random.Next(10); i++)
+            for (int i = 0, n = m_Random.Next(10); i < n; i++)
             {
                 result.Add(m_RandomAdresses[m_Random.Next(m_RandomAdresses.Length)]);
             }
@@ -223,7 +223,7 @@ namespace Pelranix.Components.Tobit.Test
         string CreateRandomText(int wordcount)
         {
             StringBuilder result = new StringBuilder();
-            for (int i = 0; i < m_Random.Next(wordcount); i++)
+            for (int i = 0, n = m_Random.Next(wordcount); i < n; i++)
             {     
                 result.Append(m_RandomWords[m_Random.Next(m_RandomWords.Length)]);
                 result.Append(" ");
