@@ -10,8 +10,8 @@ namespace Pelranix.Components.Tobit.Tobit66
 {
     /// <summary>
     /// Shows the address entries first and the message entries after them under one index range.
-    /// The collection is also its own enumerator, so only one enumeration can run at a time, and
-    /// Reset must be called before walking it again.
+    /// The collection is also its own enumerator, so only one enumeration can run at a time;
+    /// GetEnumerator starts it anew.
     /// </summary>
     public class ItemCollection : IItemCollection
 	{
@@ -89,13 +89,13 @@ namespace Pelranix.Components.Tobit.Tobit66
                 item = new ErrorItem(temTyp, index, id, subject, ex.ToString());
 				// The address item is released only on failure, because only then is it not owned
 				// by an item.
-				while ((dvAddressItem != null) && (Pelranix.Diagnostics.ComRelease.Release(dvAddressItem) > 0)) { ;}
+				while ((dvAddressItem != null) && (Pelranix.GlobalInterfaces.ComRelease.Release(dvAddressItem) > 0)) { ;}
 				dvAddressItem = null;
             }
             finally
             {
                 // The Address is always released, whether the entry succeeded or failed.
-                while ((address != null) && (Pelranix.Diagnostics.ComRelease.Release(address) > 0)) { ;}
+                while ((address != null) && (Pelranix.GlobalInterfaces.ComRelease.Release(address) > 0)) { ;}
                 address = null;
             }
 
@@ -129,7 +129,7 @@ namespace Pelranix.Components.Tobit.Tobit66
                         case DvItemTypes.Fax: item = new Tobit66.Item.FaxItem(tobitItemTyp, index, id, subject); break;
                         case DvItemTypes.VoiceOfficeDocument: item = new Tobit66.Item.VoiceItem(tobitItemTyp, index, id, subject); break;
                         case DvItemTypes.Calendar: item = new Tobit66.Item.CalendarItem(tobitItemTyp, index, id, subject); break;
-                        case DvItemTypes.Task: item = new Tobit66.Item.LinkItem(tobitItemTyp, index, id, subject); break;
+                        case DvItemTypes.LinkItem: item = new Tobit66.Item.LinkItem(tobitItemTyp, index, id, subject); break;
                     }
                 }
             }
@@ -146,17 +146,17 @@ namespace Pelranix.Components.Tobit.Tobit66
         #region Dispose
         public void Dispose()
         {
-            while ((m_MessageItems != null) && (Pelranix.Diagnostics.ComRelease.Release(m_MessageItems) > 0)) { ;}
+            while ((m_MessageItems != null) && (Pelranix.GlobalInterfaces.ComRelease.Release(m_MessageItems) > 0)) { ;}
             m_MessageItems = null;
-            while ((m_AdressBook != null) && (Pelranix.Diagnostics.ComRelease.Release(m_AdressBook) > 0)) { ;}
+            while ((m_AdressBook != null) && (Pelranix.GlobalInterfaces.ComRelease.Release(m_AdressBook) > 0)) { ;}
             m_AdressBook = null;
         }
         #endregion
         #region IEnumerable<IBaseItem> Members
         /// <summary>
-        /// Returns this collection itself, so every enumerator shares one index.
+        /// Returns this collection itself, started anew, so every enumerator shares one index.
         /// </summary>
-        public IEnumerator<IBaseItem> GetEnumerator() { return this; }
+        public IEnumerator<IBaseItem> GetEnumerator() { Reset(); return this; }
         #endregion
         #region IEnumerable Members
         IEnumerator IEnumerable.GetEnumerator() { return this; }

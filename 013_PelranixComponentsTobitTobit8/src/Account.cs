@@ -48,7 +48,7 @@ namespace Pelranix.Components.Tobit.Tobit8
 				m_ParentApplication.m_DavidApi.MinorVersion,
 				dvSi.Company
 				);
-			while ( Pelranix.Diagnostics.ComRelease.Release( dvSi ) > 0 )
+			while ( Pelranix.GlobalInterfaces.ComRelease.Release( dvSi ) > 0 )
 			{
 			}
 			dvSi = null;
@@ -112,28 +112,28 @@ namespace Pelranix.Components.Tobit.Tobit8
 			{
 				if (dvarc!=null)
 				{
-					while ( Pelranix.Diagnostics.ComRelease.Release( dvarc ) > 0 )
+					while ( Pelranix.GlobalInterfaces.ComRelease.Release( dvarc ) > 0 )
 					{
 					}
 					dvarc = null;
 				}
-				while ( dvmi != null && Pelranix.Diagnostics.ComRelease.Release( dvmi ) > 0 )
+				while ( dvmi != null && Pelranix.GlobalInterfaces.ComRelease.Release( dvmi ) > 0 )
 				{
 				}
 				dvmi = null;
-				while ( dvaddrs != null && Pelranix.Diagnostics.ComRelease.Release( dvaddrs ) > 0 )
+				while ( dvaddrs != null && Pelranix.GlobalInterfaces.ComRelease.Release( dvaddrs ) > 0 )
 				{
 				}
 				dvaddrs = null;
-				while ( dvtext != null && Pelranix.Diagnostics.ComRelease.Release( dvtext ) > 0 )
+				while ( dvtext != null && Pelranix.GlobalInterfaces.ComRelease.Release( dvtext ) > 0 )
 				{
 				}
 				dvtext = null;
-				while ( dvanhaenge != null && Pelranix.Diagnostics.ComRelease.Release( dvanhaenge ) > 0 )
+				while ( dvanhaenge != null && Pelranix.GlobalInterfaces.ComRelease.Release( dvanhaenge ) > 0 )
 				{
 				}
 				dvanhaenge = null;
-				while ( dvops != null && Pelranix.Diagnostics.ComRelease.Release( dvops ) > 0 )
+				while ( dvops != null && Pelranix.GlobalInterfaces.ComRelease.Release( dvops ) > 0 )
 				{
 				}
 				dvops = null;
@@ -261,7 +261,7 @@ namespace Pelranix.Components.Tobit.Tobit8
 									// stay alive.
 									if ( ret == null )
 									{
-										while ( dvArchive != null && Pelranix.Diagnostics.ComRelease.Release( dvArchive ) > 0 )
+										while ( dvArchive != null && Pelranix.GlobalInterfaces.ComRelease.Release( dvArchive ) > 0 )
 										{
 										}
 										dvArchive = null;
@@ -280,11 +280,11 @@ namespace Pelranix.Components.Tobit.Tobit8
 					}
 					finally
 					{
-						while ( dvRootArchive != null && Pelranix.Diagnostics.ComRelease.Release( dvRootArchive ) > 0 )
+						while ( dvRootArchive != null && Pelranix.GlobalInterfaces.ComRelease.Release( dvRootArchive ) > 0 )
 						{
 						}
 						dvRootArchive = null;
-						while ( dvRootArchives != null && Pelranix.Diagnostics.ComRelease.Release( dvRootArchives ) > 0 )
+						while ( dvRootArchives != null && Pelranix.GlobalInterfaces.ComRelease.Release( dvRootArchives ) > 0 )
 						{
 						}
 						dvRootArchives = null;
@@ -336,7 +336,7 @@ namespace Pelranix.Components.Tobit.Tobit8
 		public void Dispose()
 		{
 			// Released until its count reaches zero. Logoff is not called here.
-			while ( m_Account != null && Pelranix.Diagnostics.ComRelease.Release( m_Account ) > 0 )
+			while ( m_Account != null && Pelranix.GlobalInterfaces.ComRelease.Release( m_Account ) > 0 )
 			{
 			}
 			m_Account = null;

@@ -111,13 +111,13 @@ namespace Pelranix.Components.Tobit.Tobit8
             }
             finally
             {
-                while ((contact != null) && (Pelranix.Diagnostics.ComRelease.Release(contact) > 0)) { };
+                while ((contact != null) && (Pelranix.GlobalInterfaces.ComRelease.Release(contact) > 0)) { };
                 contact = null;
 
-                while ((mailItem != null) && (Pelranix.Diagnostics.ComRelease.Release(mailItem) > 0)) { };
+                while ((mailItem != null) && (Pelranix.GlobalInterfaces.ComRelease.Release(mailItem) > 0)) { };
                 mailItem = null;
 
-                while ((mailItems != null) && (Pelranix.Diagnostics.ComRelease.Release(mailItems) > 0)) { };
+                while ((mailItems != null) && (Pelranix.GlobalInterfaces.ComRelease.Release(mailItems) > 0)) { };
                 mailItems = null;
             }
             
@@ -131,7 +131,7 @@ namespace Pelranix.Components.Tobit.Tobit8
             {
                 ((IDisposable)this.m_SubArchives).Dispose();
             }
-            while ((this.m_Archive != null) && (Pelranix.Diagnostics.ComRelease.Release(this.m_Archive) > 0)) { };
+            while ((this.m_Archive != null) && (Pelranix.GlobalInterfaces.ComRelease.Release(this.m_Archive) > 0)) { };
             this.m_Archive = null;
         }
 
@@ -192,7 +192,7 @@ namespace Pelranix.Components.Tobit.Tobit8
                     }
                     finally 
                     {
-                        while ((archives != null) && (Pelranix.Diagnostics.ComRelease.Release(archives) > 0)) { };
+                        while ((archives != null) && (Pelranix.GlobalInterfaces.ComRelease.Release(archives) > 0)) { };
                         archives = null;
                     }
                 }

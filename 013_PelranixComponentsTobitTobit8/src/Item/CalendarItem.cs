@@ -93,7 +93,7 @@ namespace Pelranix.Components.Tobit.Tobit8.Item
         {
             if (m_TobitCalendarItem != null)
             {
-                while (Pelranix.Diagnostics.ComRelease.Release(m_TobitCalendarItem) > 0) ;
+                while (Pelranix.GlobalInterfaces.ComRelease.Release(m_TobitCalendarItem) > 0) ;
             }
 
             m_TobitCalendarItem = null;

@@ -48,7 +48,7 @@ namespace Pelranix.Components.Tobit.Tobit8.Item
 
         void IDisposable.Dispose()
         {
-            while ((m_TobitMailItem != null) && (Pelranix.Diagnostics.ComRelease.Release(m_TobitMailItem) > 0)) { }; ;
+            while ((m_TobitMailItem != null) && (Pelranix.GlobalInterfaces.ComRelease.Release(m_TobitMailItem) > 0)) { }; ;
             m_TobitMailItem = null;
         }
 
