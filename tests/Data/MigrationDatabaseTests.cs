@@ -152,6 +152,35 @@ namespace T2EX.Tests.Data
 		}
 
 		[Fact]
+		public void StoresAndRootFoldersAreReadFromTheMailbox()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "mailbox-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			File.WriteAllText(Path.Combine(dir, "users.txt"), "mmuster;Max Muster;max@firma.de;geheim\n");
+			Environment.SetEnvironmentVariable("MAILBOX_STORE_DIR", dir);
+			try
+			{
+				var db = Open();
+				db.SetMapiServer(new Pelranix.Components.Tools.MSOffice.Outlook11.ApplicationClass(true));
+				var stores = db.MigrationDataSet.ExchangeStore;
+				Assert.True(stores.ConnectedToMapi);
+				Assert.Equal("max@firma.de", stores.CurrentStore.SmtpAddress);
+				var root = db.MigrationDataSet.ExchangeFolder.FindByID(stores.CurrentStore.RootFolderID);
+				Assert.StartsWith("\\\\", root.FullFolderPath);
+
+				var reread = Open().MigrationDataSet;
+				var store = reread.ExchangeStore.Single(s => s.StoreId == stores.CurrentStore.StoreId);
+				Assert.Equal(root.ID, store.RootFolderID);
+				Assert.Equal(root.DisplayName, reread.ExchangeFolder.FindByID(root.ID).DisplayName);
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("MAILBOX_STORE_DIR", null);
+				Directory.Delete(dir, true);
+			}
+		}
+
+		[Fact]
 		public void LicenceChecksRefuseMissingAndWrongKeys()
 		{
 			var server = Open().CurrentTobitServer;
