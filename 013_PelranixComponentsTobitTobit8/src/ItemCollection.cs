@@ -54,12 +54,12 @@ namespace Pelranix.Components.Tobit.Tobit8
             catch (Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine("Tobit8.ItemCollection.GetAddressItem;" + ex.ToString());
-                while (Pelranix.Diagnostics.ComRelease.Release(dvAddressItem) > 0) { }
+                while (Pelranix.GlobalInterfaces.ComRelease.Release(dvAddressItem) > 0) { }
                 return new ErrorItem(DvItemTypes.AddressItem, index, id, subject, ex.ToString());
             }
             finally
             {
-                while (Pelranix.Diagnostics.ComRelease.Release(address) > 0) { }
+                while (Pelranix.GlobalInterfaces.ComRelease.Release(address) > 0) { }
             }
         }
 
@@ -94,16 +94,16 @@ namespace Pelranix.Components.Tobit.Tobit8
             }
             if (item == null || item is ErrorItem)
             {
-                while (Pelranix.Diagnostics.ComRelease.Release(message) > 0) { }
+                while (Pelranix.GlobalInterfaces.ComRelease.Release(message) > 0) { }
             }
             return item;
         }
 
         public void Dispose()
         {
-            while (Pelranix.Diagnostics.ComRelease.Release(m_MessageItems) > 0) { }
+            while (Pelranix.GlobalInterfaces.ComRelease.Release(m_MessageItems) > 0) { }
             m_MessageItems = null;
-            while (Pelranix.Diagnostics.ComRelease.Release(m_AddressBook) > 0) { }
+            while (Pelranix.GlobalInterfaces.ComRelease.Release(m_AddressBook) > 0) { }
             m_AddressBook = null;
         }
 

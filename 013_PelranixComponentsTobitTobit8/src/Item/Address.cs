@@ -13,7 +13,7 @@ namespace Pelranix.Components.Tobit.Tobit8.Item
 		internal Address( DV.Address dvAddress )
 			: base( dvAddress.EMail ?? string.Empty, dvAddress.DisplayName ?? string.Empty )
 		{
-			while ( Pelranix.Diagnostics.ComRelease.Release( dvAddress ) > 0 )
+			while ( Pelranix.GlobalInterfaces.ComRelease.Release( dvAddress ) > 0 )
 			{
 			}
 		}
@@ -31,7 +31,7 @@ namespace Pelranix.Components.Tobit.Tobit8.Item
 			{
 				Add( new Address( dvAddresses.Item( i ) ) );
 			}
-			while ( Pelranix.Diagnostics.ComRelease.Release( dvAddresses ) > 0 )
+			while ( Pelranix.GlobalInterfaces.ComRelease.Release( dvAddresses ) > 0 )
 			{
 			}
 		}
@@ -68,7 +68,7 @@ namespace Pelranix.Components.Tobit.Tobit8.Item
 			{
 				m_List.Add( new Attachment( dvAttachments.Item( i ) ) );
 			}
-			while ( Pelranix.Diagnostics.ComRelease.Release( dvAttachments ) > 0 )
+			while ( Pelranix.GlobalInterfaces.ComRelease.Release( dvAttachments ) > 0 )
 			{
 			}
 		}

@@ -65,7 +65,7 @@ namespace Pelranix.Components.Tobit.Tobit8.Item
 
 		void IDisposable.Dispose()
 		{
-			while ( m_TobitFaxItem != null && Pelranix.Diagnostics.ComRelease.Release( m_TobitFaxItem ) > 0 )
+			while ( m_TobitFaxItem != null && Pelranix.GlobalInterfaces.ComRelease.Release( m_TobitFaxItem ) > 0 )
 			{
 			}
 			m_TobitFaxItem = null;

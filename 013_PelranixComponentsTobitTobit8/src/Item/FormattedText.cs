@@ -15,7 +15,7 @@ namespace Pelranix.Components.Tobit.Tobit8.Item
 		internal FormattedText( DV.FormattedText dvFormattedText )
 			:base( string.IsNullOrEmpty( dvFormattedText.HTMLText ) ? DvTextTypes.Plain : DvTextTypes.Html, dvFormattedText.HTMLText, dvFormattedText.PlainText )
 		{
-			while ( Pelranix.Diagnostics.ComRelease.Release( dvFormattedText ) > 0 )
+			while ( Pelranix.GlobalInterfaces.ComRelease.Release( dvFormattedText ) > 0 )
 			{
 			}
 			dvFormattedText = null;
