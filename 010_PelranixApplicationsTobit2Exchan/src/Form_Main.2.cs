@@ -16,6 +16,7 @@ using Pelranix.Components.Tools;
 using Pelranix.Diagnostics;
 using Pelranix.Components;
 using Pelranix.Applications.Tobit2Exchange.Properties;
+using Pelranix.GlobalInterfaces;
 
 #endregion
 

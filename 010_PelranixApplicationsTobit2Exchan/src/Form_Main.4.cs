@@ -23,6 +23,7 @@ using Pelranix.Applications.Tobit2Exchange.MigrationInterfaces;
 using Pelranix.Applications.Tobit2Exchange.Database.SheetControls;
 using Pelranix.Applications.Tobit2Exchange.Forms;
 using System.Linq;
+using License = Pelranix.Applications.Tobit2Exchange.MigrationInterfaces.License;
 
 namespace Pelranix.Applications.Tobit2Exchange
 {

@@ -429,7 +429,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter
         {
             using (MapiSession session = new MapiSession(true))
             {
-                using (MapiFolder folder = session.GetDefaultFolder(RdoDefaultFoldersEnum.Deleted))
+                using (MapiFolder folder = session.GetDefaultFolder(RdoDefaultFoldersEnum.olFolderDeletedItems))
                 {
                     MapiItems mitms = folder.GetItems();
                     TraceX.WriteLine_old(Level.Normal, string.Format("# at Converter: {0}", mitms.Count), "Migration");
@@ -438,7 +438,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter
                         //bei jeder Konvertierung Items im Postfach löschen, welche im BackgroundMode erstellt wurden
                         if (item.Subject == "this_element_can_be_deleted")
                         {
-                            item.Delete(RdoItemDeleteFlags.DeleteFlagHardDelete);
+                            item.Delete(RdoItemDeleteFlags.dfHardDelete);
                         }
                     }
                 }

@@ -10,7 +10,10 @@ namespace Pelranix.Applications.Tobit2Exchange.MigrationInterfaces.EventArgClass
 			MigrationOfOneFolderEnded,
 
 			MigrationStarted,
-			MigrationFinished 
+			MigrationFinished,
+			// Names the converter uses for the same actions.
+			Folder_Start = MigrationOfOneFolderStarted, Folder_End = MigrationOfOneFolderEnded,
+			Auftrag_Start = MigrationStarted, Auftrag_Ende = MigrationFinished
 		}
 
 		private ActionTypeEnum m_ActionType;

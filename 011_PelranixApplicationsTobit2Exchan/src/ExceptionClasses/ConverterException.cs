@@ -13,7 +13,9 @@ namespace Pelranix.Applications.Tobit2Exchange.MigrationInterfaces.ExceptionClas
 			OlAppointmentItemsCanNotBeCreated,
 			Tobit66Login,
 			Tobit66Instance,
-			Tobit66WrongProgramVersion
+			Tobit66WrongProgramVersion,
+			// Reasons the converter gives.
+			FatalError, OutlookException, OK_ButImportantInformation, Unsupported = TypNotSupported
 		}
 
 		private ReasonEnum m_Reason;

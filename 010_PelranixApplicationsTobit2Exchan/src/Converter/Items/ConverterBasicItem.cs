@@ -14,13 +14,13 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter.Items
         protected ConverterBasicItem(IMapiFolder outlookTargetFolder, IMigrationExecution migrationExecution, IMigratedElement migratedElement, DirectoryInfo tempDir)
         {
             OutlookTargetFolder = outlookTargetFolder;
-            MigrationExecution = migrationExecution;
+            MigrationExecutionOfThisItem = migrationExecution;
             MigratedElement = migratedElement;
             TempDir = tempDir;
         }
 
         public IMapiFolder OutlookTargetFolder { get; private set; }
-        public IMigrationExecution MigrationExecution { get; private set; }
+        public IMigrationExecution MigrationExecutionOfThisItem { get; private set; }
         public IMigratedElement MigratedElement { get; private set; }
         public DirectoryInfo TempDir { get; private set; }
 
@@ -36,6 +36,12 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter.Items
         protected static void SetTraceAndExceptionLine(string text)
         {
             ConverterFolder.SetTraceAndExceptionLine(text);
+        }
+
+        /// <summary>Whether a date can be stored in the target item (a missing date is 1899-12-30 or earlier).</summary>
+        protected static bool CheckDateTimeRange(DateTime value)
+        {
+            return value > new DateTime(1900, 1, 1) && value < new DateTime(4501, 1, 1);
         }
 
         public void ConvertItem()

@@ -11,6 +11,7 @@ using System.IO;
 using Pelranix.Components.Tobit;
 using Pelranix.Diagnostics;
 
+using Const = Pelranix.Applications.Tobit2Exchange.MigrationInterfaces.Const;
 namespace Pelranix.Applications.Tobit2Exchange.Converter.Items
 {
     public class ConverterCalenderItem : ConverterBasicItem
@@ -208,7 +209,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter.Items
                                         outlookRecurrence.Instance = TobitCalendarItem.RecurrencePatternInstance + 1;
                                         ConverterFolder.SetTraceAndExceptionLine("ConverterCalenderItem.Serientermineinstellungen. Intervall bei Monthly = " + TobitCalendarItem.RecurrencePatternInterval.ToString());
                                         outlookRecurrence.Interval = TobitCalendarItem.RecurrencePatternInterval;
-                                        Pelranix.Diagnostics.Debug.WriteLine(TobitCalendarItem.RecurrencePatternDayOfWeek);
+                                        System.Diagnostics.Debug.WriteLine(TobitCalendarItem.RecurrencePatternDayOfWeek);
                                         outlookRecurrence.DayOfWeekMask = GetDayOfWeek(TobitCalendarItem.RecurrencePatternDayOfWeek);
                                     }
                                     SetStartEndDate(TobitCalendarItem, outlookRecurrence, start);
@@ -332,7 +333,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter.Items
                     {
                         // The subject passed here already includes the unlicensed prefix when it
                         // applies.
-                        this.ConverterAttachments.MigrateAttachments(outlookAttachments, attachments, outlookAppointmentItem.Subject, TempDir, this.MigratedElement);
+                        ConverterAttachments.MigrateAttachments(outlookAttachments, attachments, outlookAppointmentItem.Subject, TempDir, this.MigratedElement);
                     }
                 }
                 finally

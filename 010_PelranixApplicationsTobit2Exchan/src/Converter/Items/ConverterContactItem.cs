@@ -10,6 +10,7 @@ using Pelranix.Components.Tobit;
 using Pelranix.Diagnostics;
 using Pelranix.Applications.Tobit2Exchange.Properties;
 using Pelranix.Components.Tools;
+using Const = Pelranix.Applications.Tobit2Exchange.MigrationInterfaces.Const;
 namespace Pelranix.Applications.Tobit2Exchange.Converter.Items
     {
     /// <summary>

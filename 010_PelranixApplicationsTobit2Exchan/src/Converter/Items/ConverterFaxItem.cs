@@ -10,6 +10,7 @@ using Pelranix.Components.Tools.PendingDisplay;
 
 using Pelranix.Diagnostics;
 
+using OlBodyFormat = Microsoft.Office.Interop.Outlook.OlBodyFormat;
 namespace Pelranix.Applications.Tobit2Exchange.Converter.Items
 {
     /// <summary>

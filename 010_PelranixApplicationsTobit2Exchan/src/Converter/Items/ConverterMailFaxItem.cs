@@ -17,6 +17,7 @@ using System.IO;
 using Pelranix.Components.MapiTools;
 using System.Reflection;
 
+using OlItemType = Microsoft.Office.Interop.Outlook.OlItemType;
 namespace Pelranix.Applications.Tobit2Exchange.Converter.Items
 {
     /// <summary>

@@ -17,6 +17,7 @@ using Pelranix.Components.MapiTools;
 using System.Reflection;
 using OlMailRecipientType = Pelranix.Components.MapiInterface.OlMailRecipientType;
 
+using OlBodyFormat = Microsoft.Office.Interop.Outlook.OlBodyFormat;
 namespace Pelranix.Applications.Tobit2Exchange.Converter.Items
 {
     /// <summary>

@@ -9,6 +9,7 @@ using Pelranix.Components.Tools.MSOffice.Outlook11;
 using static Pelranix.Components.Tools.UserBreak;
 using Redemption;
 
+using Const = Pelranix.Applications.Tobit2Exchange.MigrationInterfaces.Const;
 namespace Pelranix.Applications.Tobit2Exchange.Converter.Items {
     /// <summary>
     /// Migrates one task into an Outlook task, copying dates, status, percentage, priority,

@@ -98,7 +98,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter.Items {
 
                 ConverterFolder.ExceptionLine = "ConverterVoiceItem.ConvertItemDetails.Sender";
                 OutlookMailItemOriginalCom.SentOnBehalfOfName = TobitVoiceItem.From;
-                PelranixMapi.SetMailItem_Sender(OutlookMailItemOriginalCom, TobitVoiceItem.From, "", PelranixMapi.EmailAdressType.smtp);
+                PelranixMapi.SetMailItem_Sender(OutlookMailItemOriginalCom, TobitVoiceItem.From, "", PelranixMapi.EmailAdressType.SMTP);
 
                 DateTime statusTime = TobitVoiceItem.StatusTime;
 

@@ -1,0 +1,99 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Pelranix.Applications.Tobit2Exchange;
+using Pelranix.Applications.Tobit2Exchange.Database.Controls;
+using Pelranix.Applications.Tobit2Exchange.MigrationInterfaces;
+using Xunit;
+
+namespace T2EX.Tests.App
+{
+	public class AppStartTests
+	{
+		public AppStartTests() { AppEnvironment.Ensure(); AppEnvironment.NewUser(); }
+
+		static T2exApplication Start(bool test)
+		{
+			return new T2exApplication(StartModeEnum.ShowApplication, "", false, false, test);
+		}
+
+		[Fact]
+		public void FirstStartCopiesTheMasterDatabaseAndLaterStartsKeepItsSequence()
+		{
+			T2exApplication first = Start(true);
+			Assert.True(File.Exists(Path.Combine(Directories.UserAppDB.FullName, "MigrationDatabase.mdb")));
+			Assert.IsType<Pelranix.Components.Tobit.Test.ApplicationClass>(first.MigrationDatabase.CurrentTobitServer.TobitApplication);
+			first.MigrationDatabase.MigrationDataSet.MigrationSequence.Single().NameOfSequence = "Renamed";
+			first.MigrationDatabase.MigrationDataSet.MigrationSequence.Single().Save();
+
+			T2exApplication second = Start(true);
+			Assert.Equal("Renamed", second.MigrationDatabase.MigrationDataSet.MigrationSequence.Single().NameOfSequence);
+			Assert.Equal("+Standard Aufgabe", second.MigrationDatabase.MigrationDataSet.MigrationTask.Single().NameOfTask);
+		}
+
+		[Fact]
+		public void WithoutGroupwareServerTheProgramStartsNotConnected()
+		{
+			T2exApplication app = Start(false);
+			Assert.IsType<Pelranix.Components.Tobit.NoConnectionApplication>(app.MigrationDatabase.CurrentTobitServer.TobitApplication);
+			Assert.False(app.MigrationDatabase.CurrentTobitServer.ConnectedToTobit);
+		}
+
+		[Fact]
+		public void MainWindowOpensWithTheDefinitionsTree()
+		{
+			Pelranix.Applications.Tobit2Exchange.Properties.Settings.Default.UpdateStartUpSettings = UpdateStartUpSettingsEnum.NoOnlineCheck;
+			Pelranix.Applications.Tobit2Exchange.Properties.Settings.Default.FirstStartGuideWizardShowAtStart = false;
+			T2exApplication app = Start(true);
+			using (DialogCloser closer = new DialogCloser())
+			using (Form_Main form = new Form_Main(app))
+			{
+				form.Show();
+				for (int i = 0; i < 30; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+				TreeView tree = Find<TreeViewMigrationSequenceTask>(form);
+				TreeNode task = tree.Nodes[0].Nodes[0].Nodes[0];
+				Assert.Equal(new[] { "+Standard Sammlung", "+Standard Aufgabe" }, new[] { task.Parent.Text, task.Text });
+				Assert.Contains(closer.Seen, s => s.StartsWith("T2EX - Zusammenfassung der Startprüfungen"));
+				Assert.True(Find<DevComponents.DotNetBar.RibbonControl>(form).Visible);
+				form.Close();
+			}
+		}
+
+		static T Find<T>(Control control) where T : Control
+		{
+			return control as T ?? control.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null);
+		}
+
+		[Theory]
+		[InlineData(0, "/settings:\"<Pfad zur Einstellungsdatei>\"", "/?")]
+		[InlineData(-1, "Unbekannter Parameter: /x", "/x")]
+		[InlineData(-1, "muss der Schalter /close aktiviert werden", "/d:5")]
+		[InlineData(-1, "dürfen nur einzeln gesetzt werden", "/a", "/w")]
+		[InlineData(-1, "Für den Silentmode muss eine Einstellungsdatei", "/s")]
+		public void SwitchesAreCheckedBeforeTheStart(int exitCode, string message, params string[] args)
+		{
+			Assert.Equal(exitCode, RunMain(args, out string shown));
+			Assert.Contains(message, shown);
+		}
+
+		[Fact]
+		public void SettingsFileSwitchIsParsed()
+		{
+			Assert.Equal(-1, RunMain(new[] { "/settings:\"C:\\Migrations Test\\a.t2ex\"", "/s", "/d:5" }, out string shown));
+			Assert.DoesNotContain("Unbekannter Parameter", shown);
+			Assert.DoesNotContain("Silentmode", shown);
+		}
+
+		static int RunMain(string[] args, out string shown)
+		{
+			using (DialogCloser closer = new DialogCloser())
+			{
+				int code = (int)typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
+				shown = string.Join("\n", closer.Seen);
+				return code;
+			}
+		}
+	}
+}
