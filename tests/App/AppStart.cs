@@ -60,7 +60,7 @@ namespace T2EX.Tests.App
 		{
 			m_Timer.Tick += delegate
 			{
-				foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+				foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is Form_Main) && !(f is Form_Welcome)).ToArray())
 				{
 					FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 					Seen.Add(form.Text + "|" + (text != null ? text.GetValue(form) : string.Join("|", Texts(form))));

@@ -16,7 +16,12 @@ namespace T2EX.Tests.App
 
 		static T2exApplication Start(bool test)
 		{
-			return new T2exApplication(StartModeEnum.ShowApplication, "", false, false, test);
+			using (DialogCloser closer = new DialogCloser())
+			{
+				T2exApplication app = new T2exApplication(StartModeEnum.ShowApplication, "", false, false, test);
+				Assert.Empty(closer.Seen);
+				return app;
+			}
 		}
 
 		[Fact]
@@ -70,11 +75,11 @@ namespace T2EX.Tests.App
 		[InlineData(0, "/settings:\"<Pfad zur Einstellungsdatei>\"", "/?")]
 		[InlineData(-1, "Unbekannter Parameter: /x", "/x")]
 		[InlineData(-1, "muss der Schalter /close aktiviert werden", "/d:5")]
-		[InlineData(-1, "dürfen nur einzeln gesetzt werden", "/a", "/w")]
+		[InlineData(-1, "dürfen nur einzeln gesetzt werden", "/a /w")]
 		[InlineData(-1, "Für den Silentmode muss eine Einstellungsdatei", "/s")]
-		public void SwitchesAreCheckedBeforeTheStart(int exitCode, string message, params string[] args)
+		public void SwitchesAreCheckedBeforeTheStart(int exitCode, string message, string args)
 		{
-			Assert.Equal(exitCode, RunMain(args, out string shown));
+			Assert.Equal(exitCode, RunMain(args.Split(' '), out string shown));
 			Assert.Contains(message, shown);
 		}
 

@@ -18,14 +18,14 @@ namespace T2EX.Tests.Data
 				return;
 			string dir = Path.Combine(Path.GetTempPath(), "t2ex-entry-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
-			AssemblyBuilder assembly = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("T2EX") { Version = new Version(3, 0, 0, 0) }, AssemblyBuilderAccess.Save, dir);
-			TypeBuilder type = assembly.DefineDynamicModule("T2EX.exe", "T2EX.exe").DefineType("Program");
+			AssemblyBuilder assembly = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("T2EX.Entry") { Version = new Version(3, 0, 0, 0) }, AssemblyBuilderAccess.Save, dir);
+			TypeBuilder type = assembly.DefineDynamicModule("T2EX.Entry.exe", "T2EX.Entry.exe").DefineType("Program");
 			MethodBuilder main = type.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
 			main.GetILGenerator().Emit(OpCodes.Ret);
 			type.CreateType();
 			assembly.SetEntryPoint(main);
-			assembly.Save("T2EX.exe");
-			AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(dir, "T2EX.exe"));
+			assembly.Save("T2EX.Entry.exe");
+			AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(dir, "T2EX.Entry.exe"));
 		}
 	}
 }

@@ -7,3 +7,4 @@ using System.Runtime.InteropServices;
 // Build and Revision are set by the compiler (days since 2000-01-01, seconds/2 since midnight);
 // Program.ConvertBuild2DateTime turns them back into the build date.
 [assembly: AssemblyVersion("3.0.*")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("T2EX.Tests")]

@@ -36,7 +36,8 @@ namespace Pelranix.Applications.Tobit2Exchange.Properties {
         [UserScopedSetting, DefaultSettingValue("Info")] public global::Pelranix.Diagnostics.Level TraceXTraceOutputLevel { get { return ((global::Pelranix.Diagnostics.Level)(this["TraceXTraceOutputLevel"])); } set { this["TraceXTraceOutputLevel"] = value; } }
         [UserScopedSetting] public global::System.Uri UpdateSearchProxyServerUri { get { return ((global::System.Uri)(this["UpdateSearchProxyServerUri"])); } set { this["UpdateSearchProxyServerUri"] = value; } }
         [UserScopedSetting, DefaultSettingValue("AlwaysAsk")] public global::Pelranix.Applications.Tobit2Exchange.MigrationInterfaces.UpdateStartUpSettingsEnum UpdateStartUpSettings { get { return ((global::Pelranix.Applications.Tobit2Exchange.MigrationInterfaces.UpdateStartUpSettingsEnum)(this["UpdateStartUpSettings"])); } set { this["UpdateStartUpSettings"] = value; } }
-        [UserScopedSetting, DefaultSettingValue("")] public global::System.Globalization.CultureInfo UserCultureInfo { get { return ((global::System.Globalization.CultureInfo)(this["UserCultureInfo"])); } set { this["UserCultureInfo"] = value; } }
+        // No default value: Mono cannot build a CultureInfo from an empty string; none means the invariant culture (the system UI culture stays).
+        [UserScopedSetting] public global::System.Globalization.CultureInfo UserCultureInfo { get { return ((global::System.Globalization.CultureInfo)(this["UserCultureInfo"])) ?? global::System.Globalization.CultureInfo.InvariantCulture; } set { this["UserCultureInfo"] = value; } }
         [UserScopedSetting, DefaultSettingValue("280")] public int m_NavigationPaneWidth { get { return ((int)(this["m_NavigationPaneWidth"])); } set { this["m_NavigationPaneWidth"] = value; } }
     }
 }
