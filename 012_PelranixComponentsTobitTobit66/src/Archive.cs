@@ -60,20 +60,20 @@ namespace Pelranix.Components.Tobit.Tobit66
 						}
 
 					} catch {
-						// If reading the first entry throws, the archive is taken to be a
-						// calendar.
-						result = DvArchiveDisplayTypes.Calender;
+						// If reading the first entry throws, the archive is taken to be an
+						// address book.
+						result = DvArchiveDisplayTypes.darAddressBook;
 					}
 				}
 
 				// When no message entry decides the type, a non-empty address book marks the
-				// archive as Calender.
+				// archive as address book.
 				if (result == DvArchiveDisplayTypes.Unknown)
 				{
 					addressBook = dvArchive.AddressBook;
 					if (addressBook != null)
 					{
-						if (addressBook.Count > 0) result = DvArchiveDisplayTypes.Calender;
+						if (addressBook.Count > 0) result = DvArchiveDisplayTypes.darAddressBook;
 					}
 				}
 
@@ -91,11 +91,11 @@ namespace Pelranix.Components.Tobit.Tobit66
 			{
 				// ReleaseComObject is called until the runtime wrapper's count reaches 0, so no
 				// RCW reference stays behind.
-				while ((addressBook != null) && (Pelranix.Diagnostics.ComRelease.Release(addressBook) > 0)) { ;}
+				while ((addressBook != null) && (Pelranix.GlobalInterfaces.ComRelease.Release(addressBook) > 0)) { ;}
 				addressBook = null;
-				while ((item != null) && (Pelranix.Diagnostics.ComRelease.Release(item) > 0)) { ;}
+				while ((item != null) && (Pelranix.GlobalInterfaces.ComRelease.Release(item) > 0)) { ;}
 				item = null;
-				while ((messageItems != null) && (Pelranix.Diagnostics.ComRelease.Release(messageItems) > 0)) { ;}
+				while ((messageItems != null) && (Pelranix.GlobalInterfaces.ComRelease.Release(messageItems) > 0)) { ;}
 				messageItems = null;
 			}
               
@@ -108,7 +108,7 @@ namespace Pelranix.Components.Tobit.Tobit66
             // Sub-archives are disposed before this archive's COM object is released.
             if (m_SubArchives != null) m_SubArchives.Dispose();
             Tobit66Libary.Archive.DisposeCurrentArchive();
-			while ((m_Archive != null) && (Pelranix.Diagnostics.ComRelease.Release(m_Archive) > 0)) { ;}
+			while ((m_Archive != null) && (Pelranix.GlobalInterfaces.ComRelease.Release(m_Archive) > 0)) { ;}
             m_Archive = null;
         }
         #endregion
@@ -158,7 +158,7 @@ namespace Pelranix.Components.Tobit.Tobit66
 					}
 					finally
 					{
-						while ((archives != null) && (Pelranix.Diagnostics.ComRelease.Release(archives) > 0)) { ;}
+						while ((archives != null) && (Pelranix.GlobalInterfaces.ComRelease.Release(archives) > 0)) { ;}
 						archives = null;
 					}
                 }
@@ -173,9 +173,9 @@ namespace Pelranix.Components.Tobit.Tobit66
         {
             get
             {
-                // The parent wrapper is built on first access and runs the full constructor, which
-                // also sets the current archive.
-                if (m_ParentArchive == null) m_ParentArchive = new Archive((DvApi32.Archive) m_Archive.Parent);
+                // The parent wrapper is built on first access (the root has none) and runs the full
+                // constructor, which also sets the current archive.
+                if (m_ParentArchive == null && m_Archive.Parent != null) m_ParentArchive = new Archive((DvApi32.Archive) m_Archive.Parent);
                 return m_ParentArchive;
             }
         }
@@ -183,6 +183,7 @@ namespace Pelranix.Components.Tobit.Tobit66
         public bool IsRootArchive { get { return m_Archive.IsRootArchive(); } }
         public DvApi32.Archive SourceArchive { get { return m_Archive; } }
         public object OriginalComArchive { get { return m_Archive; } }
+        public Pelranix.Components.Tobit.Item.IMailItem NewMailItem() { return null; }
         public DvArchiveDisplayTypes DisplayType { get { return m_DisplayType; } }
         #endregion
         #region private Variablen

@@ -32,7 +32,7 @@ namespace Pelranix.Components.Tobit.Tobit8
 
         public void Dispose()
         {
-            while ((this.m_Archives != null) && (Pelranix.Diagnostics.ComRelease.Release(this.m_Archives) > 0)) { };
+            while ((this.m_Archives != null) && (Pelranix.GlobalInterfaces.ComRelease.Release(this.m_Archives) > 0)) { };
             this.m_Archives = null;
         }
 
