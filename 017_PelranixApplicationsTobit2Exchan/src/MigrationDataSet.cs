@@ -28,6 +28,9 @@ namespace Pelranix.Applications.Tobit2Exchange.Database
 		/// </summary>
 		internal static IGroupwareFolder PickFolder(GroupwareType groupwareType, IGroupwareFolder selectedFolder, MigrationDataSet migrationDataSet, IWin32Window owner)
 		{
+			// Without a folder yet the tree opens at the root of the server or of the current store.
+			if (selectedFolder == null)
+				selectedFolder = groupwareType == GroupwareType.Tobit ? (IGroupwareFolder)migrationDataSet.TobitServer.CurrentTobitServerRow.RootFolderRow : migrationDataSet.ExchangeStore.CurrentStore.RootFolderRow;
 			Forms.SelectGroupwareFolderForm form = new Forms.SelectGroupwareFolderForm(groupwareType, selectedFolder, migrationDataSet);
 			return form.ShowDialog(owner) == DialogResult.OK ? form.SelectedFolder : null;
 		}

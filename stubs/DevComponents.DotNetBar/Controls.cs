@@ -370,8 +370,10 @@ namespace DevComponents.Editors.DateTimeAdv
     }
 
     /// <summary>A date picker (Value is the date).</summary>
-    public class DateTimeInput : DateTimePicker
+    public class DateTimeInput : DateTimePicker, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public MonthCalendarItem MonthCalendar { get; } = new MonthCalendarItem();
         public InputButtonSettings ButtonDropDown { get; } = new InputButtonSettings();
         public InputButtonSettings ButtonClear { get; } = new InputButtonSettings();
