@@ -15,7 +15,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Forms.Wizard.FirstStartGuide
     {
         private readonly string[][] m_Pages;
         private readonly LabelX m_Headline = new LabelX { Bounds = new Rectangle(16, 12, 488, 28), Font = new Font(SystemFonts.DefaultFont.FontFamily, 12f, FontStyle.Bold) };
-        private readonly LabelX m_Text = new LabelX { Bounds = new Rectangle(16, 48, 488, 170), WordWrap = true };
+        private readonly LabelX m_Text = new LabelX { Bounds = new Rectangle(16, 48, 488, 170), WordWrap = true, TextLineAlignment = StringAlignment.Near };
         private readonly ButtonX m_BtnBack = new ButtonX { Text = "< Zurück", Bounds = new Rectangle(224, 262, 90, 26) };
         private readonly ButtonX m_BtnNext = new ButtonX { Text = "Weiter >", Bounds = new Rectangle(318, 262, 90, 26) };
         private readonly CheckBoxX m_CbShowAtStart = new CheckBoxX { Text = "Diesen Assistenten beim Start anzeigen", Bounds = new Rectangle(16, 226, 300, 24) };
