@@ -21,7 +21,7 @@ export MONO_IOMAP=all MONO_REGISTRY_PATH="$state/registry"
 export DVAPI32_DATA="${DVAPI32_DATA:-$state/dvapi32}" MAILBOX_STORE_DIR="${MAILBOX_STORE_DIR:-$state/mailbox}"
 pid=
 if [ -f "$root/stubs/dvwin32/dvwin32.sh" ] && [ "$T2EX_NO_DVWIN32" != 1 ]; then
-	sh "$root/stubs/dvwin32/dvwin32.sh" "$state/dvwin32" & pid=$!
+	dvwin32=$(sh "$root/stubs/dvwin32/dvwin32.sh" "$state/dvwin32") && { "$dvwin32" infinity & pid=$!; }
 fi
 if [ -n "$DISPLAY" ]; then
 	mono "$exe" "$@"
