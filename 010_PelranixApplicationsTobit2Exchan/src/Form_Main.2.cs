@@ -564,7 +564,7 @@ namespace Pelranix.Applications.Tobit2Exchange
 							exception = new Exception("exception missing");
 							}
 						m_LblUpdateState.Text = FormMain.StatusBarLabelUpdateState + "Error while Update Search. Result: " + result.ToString() + "Message: " + exception.Message;
-						TaskBox.Show(this, "Error while Update Search", "There was an error while trying to download the current T2EX Version file from the internet", "Result: " + result.ToString() + "\nMessage: " + exception ?? exception.Message);
+						TaskBox.Show(this, "Error while Update Search", "There was an error while trying to download the current T2EX Version file from the internet", "Result: " + result.ToString() + "\nMessage: " + exception.Message);
 						TraceX.WriteLine(Level.Error, "updatesearch", "Error while Update Search", result.ToString(), exception);
 						break;
 					}

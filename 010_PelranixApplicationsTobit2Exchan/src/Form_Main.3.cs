@@ -87,8 +87,8 @@ namespace Pelranix.Applications.Tobit2Exchange
         public void LoadEMailSettingsToEMailSettingsInstance()
         {
             if( m_EMailReportSettings != null )
-                if( m_EMailReportSettings.EMailIfCanceled || m_EMailReportSettings.EMailIfFailed || m_EMailReportSettings.EMailIfFinished )
-                    if( m_EMailReportSettings.Sender != null && m_EMailReportSettings.SmtpServer != null && m_EMailReportSettings.Receiver != null )
+                if( Properties.Settings.Default.ReportEmailIfCanceled || Properties.Settings.Default.ReportEmailIfFailed || Properties.Settings.Default.ReportEmailIfFinished )
+                    if( Properties.Settings.Default.ReportEmailSender != null && Properties.Settings.Default.ReportEmailSmtpServer != null && Properties.Settings.Default.ReportEmailReceiver != null )
                         try
                         {
                             m_EMailReportSettings.AuthenticationRequired    = Pelranix.Applications.Tobit2Exchange.Properties.Settings.Default.ReportEmailAuthenticationRequired;

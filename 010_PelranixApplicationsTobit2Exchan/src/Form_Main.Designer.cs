@@ -2,8 +2,8 @@ namespace Pelranix.Applications.Tobit2Exchange
 {
     public partial class Form_Main : DevComponents.DotNetBar.Office2007RibbonForm
     {
-        private const string ConstEncryptionKey = "<ENCRYPTION_KEY>";
-        private const string ConstRgbIV = "<RGB_IV>";
+        private const string ConstEncryptionKey = "PLACEHOLDER-KEY-32-CHARACTERS-00"; // the key FormGeneralOptions encrypts with
+        private const string ConstRgbIV = "PLACEHOLDER-IV16";
 
         private System.Windows.Forms.SaveFileDialog m_SaveFileDialog_Link;
         private System.Windows.Forms.OpenFileDialog m_OpenFileDialog_TakeLicense;

@@ -295,7 +295,7 @@ namespace Pelranix.Applications.Tobit2Exchange
 
                 // The log name carries a zero-padded timestamp, for example "T2EX 6.6 Log -
                 // yyyyMMdd.HHmmss.log", so each start writes its own file.
-                tobitServer = ConnectTobit(developerTestMode, tobitException, Tobit66LibaryDebugOutput.Enabled, Directories.UserAppLogs.FullName + "\\T2EX 6.6 Log - " + DateTime.Now.Year.ToString("0000") + DateTime.Now.Month.ToString("00") + DateTime.Now.Day.ToString("00") + "." + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00") + ".log");
+                tobitServer = ConnectTobit(developerTestMode || ApplicationTestModeSwitch.Enabled, tobitException, Tobit66LibaryDebugOutput.Enabled, Directories.UserAppLogs.FullName + "\\T2EX 6.6 Log - " + DateTime.Now.Year.ToString("0000") + DateTime.Now.Month.ToString("00") + DateTime.Now.Day.ToString("00") + "." + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00") + ".log");
 
                 Form_Welcome.IncreaseProgress("set tobitserver");
                 m_MigrationDatabase.SetTobitServer(tobitServer);

@@ -1038,7 +1038,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Forms
             // 
             // m_CbDebuggingOutputStacktrace
             // 
-            this.m_CbDebuggingOutputStacktrace.Checked = global::Pelranix.Applications.Tobit2Exchange.Properties.Settings.Default.CbDebuggingStoreTraceIntoMigratedElement;
+            this.m_CbDebuggingOutputStacktrace.Checked = global::Pelranix.Applications.Tobit2Exchange.Properties.Settings.Default.TraceXOutputStackTrace;
             this.m_CbDebuggingOutputStacktrace.Name = "m_CbDebuggingOutputStacktrace";
             resources.ApplyResources(this.m_CbDebuggingOutputStacktrace, "m_CbDebuggingOutputStacktrace");
             // 
@@ -1520,6 +1520,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Forms
 				// debugging
 				TraceX.TraceOutputLevel = SelectedDebuggingLevel;
 				TraceX.OutputStackTrace = m_CbDebuggingOutputStacktrace.Checked;
+				Settings.Default.CbDebuggingStoreTraceIntoMigratedElement = m_CbDebuggingStoreTraceIntoMigratedElement.Checked;
 
 				// save updatesettings
 				Settings.Default.UpdateStartUpSettings = this.SelectedUpdateStartUpSettings;
