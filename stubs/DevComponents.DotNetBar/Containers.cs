@@ -541,9 +541,12 @@ namespace DevComponents.DotNetBar
     }
 
     /// <summary>Tabs (TabItem) that switch their panels (TabControlPanel).</summary>
-    public class TabControl : Control
+    public class TabControl : Control, ISupportInitialize
     {
         private const int HeaderHeight = 26;
+
+        public void BeginInit() { }
+        public void EndInit() { }
         private readonly FlowLayoutPanel m_Header = new FlowLayoutPanel { WrapContents = false };
         private bool m_TabsVisible = true;
         private TabItem m_Selected;
