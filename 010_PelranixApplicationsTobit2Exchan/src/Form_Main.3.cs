@@ -552,6 +552,7 @@ namespace Pelranix.Applications.Tobit2Exchange
 		private void StartMigration( MigrationDataSet.MigrationSequenceRow migrationSequence, MigrationDataSet.MigrationTaskRow migrationTask )
 		{
 			bool userbreak = false;
+			m_Application.MigrationFailed = false;
 			try
 			{
                 // Auswahl der migrierten Elemente zurück stellen
@@ -612,7 +613,7 @@ namespace Pelranix.Applications.Tobit2Exchange
                 try
                 {
                     LoadEMailSettingsToEMailSettingsInstance();
-                    if( !userbreak && m_EMailReportSettings.EMailIfFinished )
+                    if( !userbreak && !m_Application.MigrationFailed && m_EMailReportSettings.EMailIfFinished )
                     {
                         EMailReport.SendReport( "T2EX: Migration successful", "T2EX migration ended successfully.", m_EMailReportSettings, false );
                     }

@@ -455,6 +455,9 @@ namespace Pelranix.Applications.Tobit2Exchange
 		/// Every precondition failure shows a message and returns before MigrationStarted is set,
 		/// so the UI state stays unchanged.
 		/// </summary>
+		/// <summary>Set when a run ended with an error, so that no "successful" report follows.</summary>
+		public bool MigrationFailed { get; set; }
+
 		public void StartMigration(MigrationDataSet.MigrationTaskRow migrationTask, UserBreak userBreak)
 		{
 			if (migrationTask == null)
@@ -533,6 +536,7 @@ namespace Pelranix.Applications.Tobit2Exchange
 
                     // E-mail settings are reloaded from the form before the report is sent, so the
                     // current choices apply.
+                    MigrationFailed = true;
                     m_MainForm.LoadEMailSettingsToEMailSettingsInstance();
                     if (m_MainForm.EMailReportSettings.EMailIfFailed)
                     {
@@ -545,6 +549,7 @@ namespace Pelranix.Applications.Tobit2Exchange
 
                     ErrorMessageBox.Show(m_MainForm, "Allgemeiner Fehler", "Fehler bei der Konvertierung - " + ConverterFolder.ExceptionLine, ex);
 
+                    MigrationFailed = true;
                     m_MainForm.LoadEMailSettingsToEMailSettingsInstance();
                     if (m_MainForm.EMailReportSettings.EMailIfFailed)
                     {

@@ -576,10 +576,14 @@ namespace Pelranix.Applications.Tobit2Exchange.MigrationInterfaces
 
 				//Deserialize the license from the file.
 				license = (License)(bf.Deserialize (fs));
+				// a licence whose key does not match its data is refused like an unreadable file
+				if (!license.IsValidLicense ())
+					throw new System.Runtime.Serialization.SerializationException ("The licensing key does not match the licence.");
 			}
 			catch (Exception e)
 			{
 				TraceX.WriteLine_old (Level.Fatal, string.Format ("Exception while deserialize license. Exception: {0}", e.ToString ()), "License");
+				throw;
 			}
 			finally
 			{

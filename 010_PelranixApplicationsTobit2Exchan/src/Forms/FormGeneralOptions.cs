@@ -1284,7 +1284,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Forms
 
 			if (Settings.Default.UpdateSearchProxyServerUri != null)
 			{
-				m_TbUpdateProxyserverUrl.Text = Settings.Default.UpdateSearchProxyServerUri.AbsoluteUri.ToString();
+				m_TbUpdateProxyserverUrl.Text = Settings.Default.UpdateSearchProxyServerUri.GetComponents(UriComponents.SchemeAndServer & ~UriComponents.Port, UriFormat.UriEscaped); // the port has its own box
 				m_TbUpdateProxyServerPort.Text = Settings.Default.UpdateSearchProxyServerUri.Port.ToString();
 			}
 			
@@ -1476,7 +1476,6 @@ namespace Pelranix.Applications.Tobit2Exchange.Forms
         #region General logging
         private void m_BtnOk_Click(object sender, EventArgs e)
         {
-			SaveSettings();
             this.Close();
         }
 
@@ -1516,6 +1515,9 @@ namespace Pelranix.Applications.Tobit2Exchange.Forms
 					Pelranix.Components.TaskBox.Show(this, "Invalid settings in tab: Updates", "Some settings of the update search section are invalid. Please check or cancel", "content");
 					return;
 				}
+
+				// e-mail reports, saved only once the inputs are accepted
+				SaveSettings();
 
 				// debugging
 				TraceX.TraceOutputLevel = SelectedDebuggingLevel;

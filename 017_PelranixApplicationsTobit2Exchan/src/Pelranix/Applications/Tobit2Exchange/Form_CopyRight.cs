@@ -96,8 +96,8 @@ namespace Pelranix.Applications.Tobit2Exchange
         }
 
         /// <summary>
-        /// Derives a build timestamp from the entry assembly's version: 2000-01-02 plus Build+1
-        /// days plus Revision×2 seconds. Example: Build 10, Revision 1800 gives 2000-01-13
+        /// Derives a build timestamp from the entry assembly's version: 2000-01-02 plus Build
+        /// days plus Revision×2 seconds. Example: Build 10, Revision 1800 gives 2000-01-12
         /// 01:00:00.
         /// </summary>
         private string ConvertBuild2DateTime()
@@ -107,11 +107,11 @@ namespace Pelranix.Applications.Tobit2Exchange
             {
                 DateTime buildTime = new DateTime(2000, 1, 2);
                 int days = Assembly.GetEntryAssembly().GetName().Version.Build;
-                buildTime = buildTime.AddDays(days+1);
+                buildTime = buildTime.AddDays(days);
                 int seconds = Assembly.GetEntryAssembly().GetName().Version.Revision;
                 buildTime = buildTime.AddSeconds(seconds * 2);
                 // ToString uses the current culture, so the result depends on it. Under German
-                // culture, "13.01.2000 01:00:00" becomes "13012000-010000".
+                // culture, "12.01.2000 01:00:00" becomes "12012000-010000".
                 buildString=buildTime.ToString().Replace(".",string.Empty).Replace(":",string.Empty).Replace(" ","-");
             }
             catch //lieber fehler schlucken 
