@@ -244,7 +244,7 @@ namespace Pelranix.Applications.Tobit2Exchange
 
                 // Eine neue Lizenz wird angefordert
                 License newLicense = new License(
-                    null, null,
+                    null, System.Reflection.Assembly.GetEntryAssembly().GetName().Version,
                     LicensingTypeEnum.Unset,
                     LicensingPropertiesEnum.NoLicensingProperty,
                     DateTime.MaxValue, DateTime.Now, DateTime.MinValue,

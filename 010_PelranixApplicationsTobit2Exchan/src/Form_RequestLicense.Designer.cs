@@ -90,7 +90,7 @@ namespace Pelranix.Applications.Tobit2Exchange
             // 
             // m_SaveFileDialog_Settings
             // 
-            this.m_SaveFileDialog_Settings.DefaultExt = "t2ex";
+            this.m_SaveFileDialog_Settings.DefaultExt = "t2ex.req";
             resources.ApplyResources(this.m_SaveFileDialog_Settings, "m_SaveFileDialog_Settings");
             // 
             // label2

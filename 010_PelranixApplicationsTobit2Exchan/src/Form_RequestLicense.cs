@@ -59,17 +59,18 @@ namespace Pelranix.Applications.Tobit2Exchange
         private void Form_RequestLicense_Load(object sender, EventArgs e)
         {
             GroupwareUserAccountCollection tobitUsers = m_MigrationDatabase.CurrentTobitServer.GetTobitUsers();
-            // An empty user list triggers a one-level folder inventory and a second lookup. If
+            // An empty user list triggers a folder inventory down to the user archives (root,
+            // user root, users: two levels) and a second lookup. If
             // that throws, the error is only traced and the combos stay empty. Single- and
             // double-user requests then cannot be submitted, because SetUI keeps the buttons
             // disabled without a selection.
             if (tobitUsers.Count == 0) {
                 try {
-                    m_MigrationDatabase.MigrationDataSet.TobitServer.CurrentTobitServerRow.RootFolderRow.InventorySubFolders(1, this);
+                    m_MigrationDatabase.MigrationDataSet.TobitServer.CurrentTobitServerRow.RootFolderRow.InventorySubFolders(2, this);
                     tobitUsers = m_MigrationDatabase.CurrentTobitServer.GetTobitUsers();
                 }
                 catch (Exception ex) {
-                    Trace.WriteLine(DateTime.Now.ToString() + " - Forms.AutoAssignmentWizardFormInternal.Constructor; Exception bei CurrentTobitServerRow.RootFolderRow.InventorySubFolders aufgetreten: " + ex.ToString());
+                    Trace.WriteLine(DateTime.Now.ToString() + " - Form_RequestLicense_Load; Exception bei CurrentTobitServerRow.RootFolderRow.InventorySubFolders aufgetreten: " + ex.ToString());
                 }
             }
             // Both combos get the same accounts, so the same user can be picked in each.
@@ -208,6 +209,8 @@ namespace Pelranix.Applications.Tobit2Exchange
                 this.m_LicenseRequest = CreateRequestLicense();
                 try {
                     m_LicenseRequest.Serialize( m_SaveFileDialog_Settings.FileName);
+                    this.DialogResult = DialogResult.OK;
+                    this.Close();
                 } catch (UserBreakException break1) {
                     throw break1;
                 } catch (Exception exception) {
@@ -215,11 +218,8 @@ namespace Pelranix.Applications.Tobit2Exchange
                 }
             }
 
-            // The dialog closes with OK whether or not the file dialog was confirmed or the save
-            // succeeded.
-            this.DialogResult = DialogResult.OK;
-            this.Close();
-            return;
+            // The dialog closes with OK only once the request is saved; after a cancelled file
+            // dialog or a failed save it stays open for another way out.
         }
 
         enum CreateRequestMail_Program { Outlook, Tobit }
@@ -273,7 +273,7 @@ namespace Pelranix.Applications.Tobit2Exchange
                 // Only the first 20 characters of the client machine identifier go into the mail
                 // body. The full value travels in the attached request file.
                 string mailBody = "\n\nSehr geehrte Damen und Herren,\n\nwir bestellen hiermit passend zum angehängten License-Request eine T2EX-Lizenzdatei zu den aktuellen Konditionen.\n\nAngeforderte Lizenzdaten:\n\nLizenztyp:\n" + this.m_LicenseRequest.LicensingType.ToString() + "\n\nTobitserver SiteID:\n" + this.m_LicenseRequest.TobitSiteId + "\n\nClient-PC-Id:\n" +
-                                   this.m_LicenseRequest.ClientMachineUniqueIdentifier.Substring(0, 20) + "\n\nWir erkennen Ihre allgemeinen Geschäftsbedingungen an.\n\n" +
+                                   this.m_LicenseRequest.ClientMachineUniqueIdentifier.Substring(0, Math.Min(20, this.m_LicenseRequest.ClientMachineUniqueIdentifier.Length)) + "\n\nWir erkennen Ihre allgemeinen Geschäftsbedingungen an.\n\n" +
                                    textCheckPdf + textDifferentInvoiceRecipient + textPublicReference + textAGB +
                                    "Mit freundlichen Grüßen\n\n" + this.m_LicenseRequest.EndUser.EnduserCompany +
                                    "\n" + this.m_LicenseRequest.EndUser.EnduserFirstName + " " + this.m_LicenseRequest.EndUser.EnduserLastName;
