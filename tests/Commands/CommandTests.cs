@@ -107,6 +107,46 @@ namespace T2EX.Tests.Commands
 		}
 
 		[Fact]
+		public void CancelledAndFailedRunsAreReportedAndNotAsSuccessful()
+		{
+			using (LoopbackServer smtp = LoopbackServer.Smtp())
+			using (Answerer answerer = new Answerer())
+			using (Form_Main main = Ui.OpenMain(out T2exApplication app))
+			{
+				using (FormGeneralOptions options = new FormGeneralOptions(app.MigrationDatabase))
+				{
+					foreach (string box in new[] { "m_CbMigrationCancel", "m_CbMigrationFailure", "m_CbMigrationFinish" })
+						Ui.Field<DevComponents.DotNetBar.CheckBoxItem>(options, box).Checked = true;
+					Ui.Field<DevComponents.DotNetBar.TextBoxItem>(options, "m_TbSender").Text = "t2ex@test.example";
+					Ui.Field<DevComponents.DotNetBar.TextBoxItem>(options, "m_TbReceiver").Text = "admin@test.example";
+					Ui.Field<DevComponents.DotNetBar.TextBoxItem>(options, "m_TbSmtpServer").Text = "127.0.0.1";
+					Ui.Field<DevComponents.DotNetBar.TextBoxItem>(options, "m_TbPort").Text = smtp.Port.ToString();
+					Ui.Call(options, "SaveSettings");
+				}
+				MigrationDataSet.TobitServerRow server = app.MigrationDatabase.CurrentTobitServer;
+				MigrationDataSet.MigrationTaskRow task = app.MigrationDatabase.MigrationDataSet.MigrationTask.Single();
+				server.RootFolderRow.InventorySubFolders(2, main);
+				task.TobitFolderRow = server.UserRootFolderRow.GetTobitFolderRows()[0];
+				task.ExchangeFolderRow = app.MigrationDatabase.MigrationDataSet.ExchangeStore.CurrentStore.RootFolderRow;
+				System.Reflection.MethodInfo start = typeof(Form_Main).GetMethods(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Single(m => m.Name == "StartMigration" && m.GetParameters().Length == 2);
+				answerer.OnSeen = s => { if (s.Contains("Lizenz nicht vorhanden")) Ui.Field<Pelranix.Components.Tools.UserBreak>(main, "m_UserbreakMigration").SetCancelRequest(); };
+				start.Invoke(main, new object[] { null, task });
+				Ui.Pump(5000, () => smtp.Has("Subject: T2EX: Migration canceled"));
+				Assert.True(smtp.Has("Subject: T2EX: Migration canceled"));
+
+				string temp = Directories.UserAppTemp.FullName;	// a file in its place makes the converter fail
+				answerer.OnSeen = s => { if (s.Contains("Lizenz nicht vorhanden")) { Directory.Delete(temp, true); File.WriteAllText(temp, ""); } };
+				start.Invoke(main, new object[] { null, task });
+				Ui.Pump(5000, () => smtp.Has("Subject: T2EX:Migration error."));
+				Assert.True(smtp.Has("Subject: T2EX:Migration error."));
+				Assert.False(smtp.Has("Subject: T2EX: Migration successful"));
+				File.Delete(temp);
+				main.Close();
+			}
+		}
+
+		[Fact]
 		public void UpdateCheckAtStartGoesThroughTheProxyAndOffersTheNewerVersion()
 		{
 			using (LoopbackServer http = LoopbackServer.Http("<UpdateInformation><DownloadUrl>http://127.0.0.1/setup.exe</DownloadUrl><DatabaseVersion>1</DatabaseVersion><Major>9</Major><Minor>1</Minor><Build>0</Build><Revision>0</Revision></UpdateInformation>"))

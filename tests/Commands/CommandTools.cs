@@ -25,6 +25,7 @@ namespace T2EX.Tests.Commands
 		public readonly List<Form> Keep = new List<Form>();
 		public string FileName;
 		public bool Accept;
+		public Action<string> OnSeen;
 
 		public Answerer()
 		{
@@ -34,6 +35,7 @@ namespace T2EX.Tests.Commands
 				{
 					FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 					Seen.Add(form.Text + "|" + (text != null ? text.GetValue(form) : string.Join("|", Texts(form))));
+					if (OnSeen != null) OnSeen(Seen.Last());
 					Button open = All(form).OfType<Button>().FirstOrDefault(b => b.Text == "Save" || b.Text == "Open" || b.Text == "_Save" || b.Text == "_Open");
 					if (open != null && FileName != null)
 					{
@@ -142,11 +144,12 @@ namespace T2EX.Tests.Commands
 			for (int i = 0; i < milliseconds / 50 && (until == null || !until()); i++) { Application.DoEvents(); Thread.Sleep(50); }
 		}
 
-		/// <summary>Starts the program on the simulated server and opens the main window.</summary>
+		/// <summary>Starts the program on the simulated server and opens its main window as Run() does.</summary>
 		public static Form_Main OpenMain(out T2exApplication app)
 		{
 			app = new T2exApplication(StartModeEnum.ShowApplication, "", false, false, true);
 			Form_Main main = new Form_Main(app);
+			typeof(T2exApplication).GetField("m_MainForm", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(app, main);	// as Run() does
 			main.Show();
 			Pump(1500);
 			return main;
