@@ -433,8 +433,9 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter
                 {
                     MapiItems mitms = folder.GetItems();
                     TraceX.WriteLine_old(Level.Normal, string.Format("# at Converter: {0}", mitms.Count), "Migration");
-                    foreach (MapiMail item in mitms)
+                    for (int i = mitms.Count; i >= 1; i--)
                     {
+                        MapiMail item = mitms[i];
                         //bei jeder Konvertierung Items im Postfach löschen, welche im BackgroundMode erstellt wurden
                         if (item.Subject == "this_element_can_be_deleted")
                         {

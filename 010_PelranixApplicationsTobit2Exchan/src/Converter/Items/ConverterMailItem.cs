@@ -347,7 +347,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter.Items
                                     {
                                         try
                                         {
-                                            recipient = recipients.AddEx(disp, dispAndAddress, "SMTP", typ);
+                                            recipient = recipients.AddEx(disp, email, "SMTP", typ);
                                         }
                                         catch (System.Exception ex)
                                         {

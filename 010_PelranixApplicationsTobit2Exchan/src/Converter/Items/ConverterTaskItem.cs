@@ -38,7 +38,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter.Items {
         public ConverterTaskItem(ITaskItem tobitTaskItem, IMapiFolder outlookTargetFolder, IMigrationExecution migrationExecution, IMigratedElement migratedElement, DirectoryInfo tempDir)
             : base(outlookTargetFolder, migrationExecution, migratedElement, tempDir) {
             if (tobitTaskItem == null) {
-                throw new ArgumentNullException("tobitAddressItem", "darf nicht null sein");
+                throw new ArgumentNullException("tobitTaskItem", "darf nicht null sein");
             }
             m_TobitTaskItem = tobitTaskItem;
         }
@@ -65,7 +65,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter.Items {
                         outlookTaskItem.Subject = TobitTaskItem.Subject;
                     }
                     else {
-                        outlookTaskItem.Subject = "PELRANIX SOFTWARE T2EX - unlizensierte Version" + TobitTaskItem.Subject;
+                        outlookTaskItem.Subject = "PELRANIX SOFTWARE T2EX - unlizensierte Version - " + TobitTaskItem.Subject;
                     }
 
                     string body = TobitTaskItem.BodyText.PlainText;
@@ -124,13 +124,13 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter.Items {
                     }
 
                     switch (TobitTaskItem.MessageOptionsPriority) {
-                        case DvMessagePriority.LOWPRIORITY:
+                        case DvMessagePriority.Low:
                             outlookTaskItem.Importance = Outlook.OlImportance.olImportanceLow;
                             break;
-                        case DvMessagePriority.NORMALPRIORITY:
+                        case DvMessagePriority.Normal:
                             outlookTaskItem.Importance = Outlook.OlImportance.olImportanceNormal;
                             break;
-                        case DvMessagePriority.HIGHPRIORITY:
+                        case DvMessagePriority.High:
                             outlookTaskItem.Importance = Outlook.OlImportance.olImportanceHigh;
                             break;
                     }
@@ -147,11 +147,11 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter.Items {
                     }
                 } finally {
                     if (outlookTaskItem != null) {
-                        ConverterFolder.ExceptionLine = "ConverterFaxItem.ConvertItem_Internal.Save";
+                        ConverterFolder.ExceptionLine = "ConverterTaskItem.ConvertItem_Internal.Save";
                     }
                     // The task is saved and moved even if filling it failed, so a partly filled
                     // task still reaches the target folder before the exception continues.
-                    outlookTaskItem.Save();
+                    if (outlookTaskItem != null) outlookTaskItem.Save();
 
                     Outlook.MAPIFolder parentOutlookFolder = null;
                     try {
