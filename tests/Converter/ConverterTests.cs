@@ -94,6 +94,7 @@ namespace T2EX.Tests.Converter
 			Assert.DoesNotContain(Items("Entwürfe"), i => Prop(i, "Subject") == "this_element_can_be_deleted");
 			Assert.All(States(DvItemTypes.MailItem), s => Assert.Equal(MigrationSuccessStateEnum.Sucess, s));
 			Assert.True(execution.MigratedElements >= 13 && !execution.IsMigrationFinishedNull());
+			Assert.DoesNotContain(new MigrationDatabase(Path.Combine(m_Dir, "db.mdb")).MigrationDataSet.MigratedElement, e => e.MigrationSuccessState == MigrationSuccessStateEnum.NotSet);
 		}
 
 		[Fact]

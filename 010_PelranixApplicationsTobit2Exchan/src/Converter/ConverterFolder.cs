@@ -622,6 +622,9 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter {
 			// counted in it. Empty and single-item folders never raise MigratedFolders.
 			if (varItemCounter > 1)
 				_migrationExecutionRow.MigratedFolders = _migrationExecutionRow.MigratedFolders + 1;
+			// The folder's final state is set after the save above; the last folder of a run has
+			// no later save, so it is written here.
+			m_CurrentMigratedFolderElement.Save();
 
 
 		}

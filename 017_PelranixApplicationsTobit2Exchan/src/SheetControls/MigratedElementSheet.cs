@@ -669,8 +669,8 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.SheetControls
             }
             if (showOnlyElementsWithErrors)
             {
-                // Keeps only records whose success state is below 0.
-                m_FilterSuccess.SubFilters.Add(m_ColumnSuccess, QueryTypes.Less, 0);
+                // Keeps only records whose success state is above 0 (warnings, errors, skipped).
+                m_FilterSuccess.SubFilters.Add(m_ColumnSuccess, QueryTypes.IsGreater, 0);
                 OnProgressOccured("Fehlerfilter: aktiviert"); 
             }
             m_FilterMigrationExecution.SubFilters.ResumeEvents();
