@@ -92,6 +92,7 @@ namespace T2EX.Tests.Converter
 			XElement logo = mail.Element("Attachments").Elements().Single(a => a.Element("DisplayName").Value == "logo.png");
 			Assert.Equal("logo1", Prop(logo, "0x3712"));
 			Assert.DoesNotContain(Items("Entwürfe"), i => Prop(i, "Subject") == "this_element_can_be_deleted");
+			Assert.Empty(Items("Gelöschte Elemente"));
 			Assert.All(States(DvItemTypes.MailItem), s => Assert.Equal(MigrationSuccessStateEnum.Sucess, s));
 			Assert.True(execution.MigratedElements >= 13 && !execution.IsMigrationFinishedNull());
 			Assert.DoesNotContain(new MigrationDatabase(Path.Combine(m_Dir, "db.mdb")).MigrationDataSet.MigratedElement, e => e.MigrationSuccessState == MigrationSuccessStateEnum.NotSet);
@@ -152,6 +153,35 @@ namespace T2EX.Tests.Converter
 			Assert.DoesNotContain(Items("Posteingang"), i => Prop(i, "Subject").EndsWith("Quartalsbericht mit Logo"));
 			Assert.Contains(Items("Posteingang"), i => Prop(i, "Subject").EndsWith("Mittagessen"));
 			Assert.True(execution.SkippedCounterItems >= 3);
+		}
+
+		[Fact]
+		public void TargetFolderIsEmptiedFirstAndRecipientsAreLimited()
+		{
+			var root = m_Db.MigrationDataSet.ExchangeFolder.FindByID(m_Db.MigrationDataSet.ExchangeStore.CurrentStore.RootFolderID);
+			m_Task.TobitFolder = m_Db.MigrationDataSet.TobitFolder.First(f => f.DisplayName == "Eingang");
+			m_Task.ExchangeFolder = root.GetSubFolderRow("Posteingang", Pelranix.Components.MapiInterface.OlDefaultFolders.olFolderInbox);
+			var options = m_Task.MigrationOptionsRow;
+			options.DeleteTargetFolderBefore = options.LimitEmailReceipients = true;
+			options.LimitEmailsReceipientsCount = 1;
+			options.Save();
+			m_Task.Save();
+			Run();
+			Run();
+			var inbox = Items("Posteingang");
+			Assert.Equal(4, inbox.Length);
+			Assert.Equal(3, Item(inbox, "Quartalsbericht mit Logo").Element("Recipients").Elements().Count());
+		}
+
+		[Fact]
+		public void TrashFolderIsMigratedOnlyWithItsOption()
+		{
+			Run();
+			Assert.DoesNotContain(m_Db.MigrationDataSet.MigratedElement, e => e.TobitFolderRow.IsTrashFolder);
+			m_Task.MigrationOptionsRow.MigrateTrashFolder = true;
+			m_Task.MigrationOptionsRow.Save();
+			Run();
+			Assert.Contains(m_Db.MigrationDataSet.MigratedElement, e => e.TobitFolderRow.IsTrashFolder && e.ElementTypeTobit == DvItemTypes.MailItem);
 		}
 
 		[Fact]
