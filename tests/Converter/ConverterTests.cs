@@ -202,9 +202,10 @@ namespace T2EX.Tests.Converter
 				m_Db.CurrentTobitServer.RootFolderRow.InventorySubFolders(-1, null);
 				Run();
 				Assert.Equal(10, Items("Posteingang").Length);
-				var states = States(DvItemTypes.MailItem);
-				Assert.Contains(MigrationSuccessStateEnum.MissingLicenseError, states);
-				Assert.True(states.Count(s => s == MigrationSuccessStateEnum.Sucess) < 10 + 2 * 6);
+				// The "Ordner" folders hold 2 mails each: a skipped one there is due to the folder limit.
+				var own = m_Db.MigrationDataSet.MigratedElement.Where(e => e.TobitFolderRow.DisplayName.StartsWith("Ordner") && e.ElementTypeTobit == DvItemTypes.MailItem).ToArray();
+				Assert.Contains(own, e => e.MigrationSuccessState == MigrationSuccessStateEnum.Sucess);
+				Assert.Contains(own, e => e.MigrationSuccessState == MigrationSuccessStateEnum.MissingLicenseError);
 			}
 			finally { Directory.Delete(data, true); }
 		}
