@@ -22,9 +22,9 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Controls
 			LabelX captionLabel = new LabelX();
 			captionLabel.Text = caption;
 			captionLabel.Font = new Font(Font, FontStyle.Bold);
-			captionLabel.SetBounds(8, m_NextTop, 170, 20);
+			captionLabel.SetBounds(8, m_NextTop, 200, 20);
 			LabelX value = new LabelX();
-			value.SetBounds(182, m_NextTop, Width - 190, 20);
+			value.SetBounds(212, m_NextTop, Width - 220, 20);
 			value.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 			Controls.Add(captionLabel);
 			Controls.Add(value);

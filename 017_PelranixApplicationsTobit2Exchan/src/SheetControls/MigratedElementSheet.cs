@@ -669,8 +669,8 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.SheetControls
             }
             if (showOnlyElementsWithErrors)
             {
-                // Keeps only records whose success state is below 0.
-                m_FilterSuccess.SubFilters.Add(m_ColumnSuccess, QueryTypes.Less, 0);
+                // Keeps only records whose success state is an error (the states above ItemWarning).
+                m_FilterSuccess.SubFilters.Add(m_ColumnSuccess, QueryTypes.IsGreater, (int)Pelranix.Applications.Tobit2Exchange.MigrationInterfaces.MigrationSuccessStateEnum.ItemWarning);
                 OnProgressOccured("Fehlerfilter: aktiviert"); 
             }
             m_FilterMigrationExecution.SubFilters.ResumeEvents();

@@ -65,6 +65,8 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Forms.SelectGroupwareFol
             // stay empty.
             m_TvGroupwareFolders.AfterSelect += TvTobitFolders_AfterSelect;
             m_TvGroupwareFolders.DoubleClick += TvTobitFolders_DoubleClick;
+            // Mono's TreeView forgets its selection when the form closes, so the choice is kept.
+            FormClosing += delegate { m_SelectedFolderOnClose = m_TvGroupwareFolders.SelectedGroupwareFolder; };
             m_SuperTooltip.SetSuperTooltip(m_TvGroupwareFolders, new SuperTooltipInfo(resources.GetString("m_PanelTv.SuperTooltip"), resources.GetString("m_PanelTv.SuperTooltip1"), resources.GetString("m_PanelTv.SuperTooltip2"), null, null, ((DevComponents.DotNetBar.eTooltipColor)(resources.GetObject("m_PanelTv.SuperTooltip3")))));
             // Only Tobit and Mapi are handled. For any other type, the buttons keep their designer
             // state and the window title is not set.
@@ -90,12 +92,14 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Forms.SelectGroupwareFol
 
         #region Properties
 
+        private IGroupwareFolder m_SelectedFolderOnClose;
+
         /// <summary>
         /// Ruft den ausgewählten <see cref="IGroupwareFolder"/> ab.
         /// </summary>
         public IGroupwareFolder SelectedFolder
         {
-            get { return m_TvGroupwareFolders.SelectedGroupwareFolder; }
+            get { return m_SelectedFolderOnClose ?? m_TvGroupwareFolders.SelectedGroupwareFolder; }
         }
         #endregion
 

@@ -29,14 +29,15 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Forms.WizardAutoAssignme
 			m_LvMappings.FullRowSelect = true;
 			m_LvMappings.MultiSelect = false;
 			m_LvMappings.HideSelection = false;
-			m_LvMappings.Columns.Add("Tobit Benutzer", 180);
-			m_LvMappings.Columns.Add("Ziel", 250);
+			m_LvMappings.Columns.Add("Tobit Benutzer", 230);
+			m_LvMappings.Columns.Add("Ziel", 200);
 			m_LvMappings.SetBounds(12, 12, ClientSize.Width - 24, ClientSize.Height - 60);
 			m_LvMappings.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			m_LvMappings.DoubleClick += delegate { EditSelectedMapping(); };
 			Controls.Add(m_LvMappings);
 			DialogLayout.AddButton(this, "Bearbeiten", DialogResult.None, 3).Click += delegate { EditSelectedMapping(); };
-			DialogLayout.AddOkCancel(this).Text = "Aufgaben anlegen";
+			ButtonX create = DialogLayout.AddOkCancel(this);
+			create.Text = "Anlegen";
 
 			try
 			{

@@ -1,0 +1,265 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Pelranix.Applications.Tobit2Exchange.Database;
+using Pelranix.Applications.Tobit2Exchange.Database.Controls;
+using Pelranix.Applications.Tobit2Exchange.Database.Forms;
+using Pelranix.Applications.Tobit2Exchange.Database.Forms.WizardMigrationTaskEdit;
+using Pelranix.Applications.Tobit2Exchange.Database.SheetControls;
+using Pelranix.Applications.Tobit2Exchange.MigrationInterfaces;
+using Xunit;
+
+namespace T2EX.Tests.Screens
+{
+	/// <summary>
+	/// The screens of 016/017 as the program uses them, over the data layer and the stand-ins.
+	/// </summary>
+	public class ScreensTests : ScreenFixture
+	{
+		[Fact]
+		public void DefinitionsTreeListsServerSequencesAndTasksAndFollowsTheData()
+		{
+			var tree = new TreeViewMigrationSequenceTask(Ds);
+			MigrationDataSet.MigrationTaskRow selected = null;
+			tree.SelectedMigrationTaskChanged += (s, e) => selected = e.SelectedRow;
+			TreeNode root = tree.Nodes.Cast<TreeNode>().Single();
+			Assert.StartsWith("Testserver - ", root.Text);
+			Assert.Equal("+Standard Sammlung", root.Nodes[0].Text);
+			Assert.Equal("+Standard Aufgabe", root.Nodes[0].Nodes[0].Text);
+
+			tree.SelectMigrationTask(Task);
+			Assert.Same(Task, selected);
+			var sequence = Ds.MigrationSequence.CreateNewMigrationSequence(m_Db.CurrentTobitServer, "Zweite");
+			Task.Deleted = true;
+			Task.Save();
+			Assert.Equal(new[] { "+Standard Sammlung", "Zweite" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text));
+			Assert.Empty(root.Nodes[0].Nodes);
+		}
+
+		[Fact]
+		public void FolderPickerReturnsTheChosenTobitFolder()
+		{
+			var max = TobitFolder("Max Mustermann");
+			When("FormInternal", f =>
+			{
+				Field<TreeViewGroupwareFolders>(f, "m_TvGroupwareFolders").ExpandFolder(max, false, true);
+				Assert.EndsWith("\\Max Mustermann", Field<Control>(f, "m_TbSelectedFolder").Text);
+				Click(f, "m_BtnOk");
+			});
+			Assert.Same(max, Task.PickTobitFolder(null));
+			When("FormInternal", f => Click(f, "m_BtnCancel"));
+			Assert.Null(Task.PickTobitFolder(null));
+		}
+
+		[Fact]
+		public void FolderPickerCreatesASubFolderAndAPstStoreAndReturnsTheExchangeFolder()
+		{
+			string pst = Path.Combine(m_Dir, "Archiv.pst");
+			When("FormInternal", f =>
+			{
+				var tree = Field<TreeViewGroupwareFolders>(f, "m_TvGroupwareFolders");
+				Click(f, "m_BtnInventorySubFolder");
+				tree.ExpandFolder(Ds.ExchangeFolder.First(r => r.DisplayName == "Posteingang"), false, true);
+				When("NewSubFolderInternal", d => { Field<Control>(d, "m_TbName").Text = "Projekte"; d.AcceptButton.PerformClick(); });
+				Click(f, "m_BtnNewFolder");
+				When("NewPstFormInternal", d => { Field<Control>(d, "m_TbLocation").Text = pst; Field<Control>(d, "m_TbName").Text = "Archiv 2010"; d.AcceptButton.PerformClick(); });
+				Click(f, "m_BtnNewPstStore");
+				tree.ExpandFolder(Ds.ExchangeFolder.First(r => r.DisplayName == "Projekte"), false, true);
+				Click(f, "m_BtnOk");
+			});
+			IExchangeFolder picked = Task.PickExchangeFolder(null);
+			Assert.Equal("Projekte", picked.DisplayName);
+			Assert.EndsWith("\\Posteingang\\Projekte", ((MigrationDataSet.ExchangeFolderRow)picked).FullFolderPath);
+			Assert.Contains(Ds.ExchangeStore, s => s.DisplayName == "Archiv 2010");
+			Assert.True(File.Exists(pst));
+		}
+
+		[Fact]
+		public void GroupwareTreeShowsTheInventoryWithCounts()
+		{
+			var tree = new TreeViewGroupwareFolders(Ds, GroupwareType.MigratedFolders);
+			TreeNode users = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text.StartsWith("Benutzer"));
+			Assert.EndsWith("(8) (0)", users.Text);
+			Assert.Contains(users.Nodes.Cast<TreeNode>(), n => n.Text.StartsWith("Max Mustermann") && n.Tag == TobitFolder("Max Mustermann"));
+		}
+
+		[Fact]
+		public void TaskDetailsWriteIntoTheTaskAndRejectChanges()
+		{
+			var details = new MigrationTaskDetails(MigrationTaskDetails.DetailLevel.CurrentTaskDetails);
+			details.CreateControl();
+			details.SetMigrationTaskDetails(Task);
+			Field<Control>(details, "m_TbNameOfTask").Text = "Postfach Max";
+			Field<CheckBox>(details, "m_CbConvertFax").Checked = false;
+			Assert.True(details.ChangesExist);
+			details.SaveChanges();
+			var reread = Open().MigrationDataSet.MigrationTask.Single();
+			Assert.Equal("Postfach Max", reread.NameOfTask);
+			Assert.False(reread.MigrationOptionsRow.ConvertFax);
+
+			Field<Control>(details, "m_TbNameOfTask").Text = "verworfen";
+			details.RejectChanges();
+			Assert.Equal("Postfach Max", Field<Control>(details, "m_TbNameOfTask").Text);
+			Assert.False(details.ChangesExist);
+		}
+
+		[Fact]
+		public void NamePageRefusesAnEmptyNameAndSavesAName()
+		{
+			var host = new WizardHost();
+			var page = host.Add(new Wizard_02_Name(host, Task));
+			page.WizardEnter();
+			Control name = Field<Control>(page, "m_TbNameOfMigrationTask");
+			Assert.Equal("+Standard Aufgabe", name.Text);
+			name.Text = "";
+			Assert.False(page.WizardExit(false));
+			Assert.Equal("+Standard Aufgabe", Task.NameOfTask);
+			name.Text = "Archiv Max";
+			Field<CheckBox>(page, "m_CbTaskActive").Checked = false;
+			Assert.True(page.WizardExit(false));
+			Assert.Equal("Archiv Max", Task.NameOfTask);
+			Assert.False(Task.Active);
+		}
+
+		[Fact]
+		public void StandardFolderAssignmentPageAddsDeletesAndRestoresTheDefaults()
+		{
+			var sfa = Task.MigrationSequenceRow.SFACollectionRow;
+			var page = new WizardHost().Add(new Wizard_05_FolderAutoAssign(sfa));
+			Field<Control>(page, "m_TbTobitName").Text = "Projekte";
+			Field<Control>(page, "m_TbExchangeName").Text = "Projektordner";
+			Click(page, "m_BtnAdd");
+			Assert.Equal("Projektordner", sfa.GetStandardFolderAssignment("Projekte").OutlookFolderName);
+
+			var sheet = Field<StandardFolderAssignmentSheet>(page, "m_Sheet");
+			sheet.SelectedSfaRow = sfa.GetStandardFolderAssignment("Eingang");
+			typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(sheet, new object[] { EventArgs.Empty });
+			Click(page, "m_BtnDelete");
+			Assert.Null(sfa.GetStandardFolderAssignment("Eingang"));
+			Assert.Equal("Eingang", Field<Control>(page, "m_TbTobitName").Text);
+
+			Answer(DialogResult.Yes);
+			Click(page, "m_BtnSetDefaultAssignment");
+			Assert.Equal("Posteingang", sfa.GetStandardFolderAssignment("Eingang").OutlookFolderName);
+		}
+
+		[Fact]
+		public void StandardFolderAssignmentPageRefusesATobitNameTwice()
+		{
+			var sfa = Task.MigrationSequenceRow.SFACollectionRow;
+			var page = new WizardHost().Add(new Wizard_05_FolderAutoAssign(sfa));
+			int count = sfa.GetStandardFolderAssignmentRows().Length;
+			Field<Control>(page, "m_TbTobitName").Text = "Eingang";
+			Field<Control>(page, "m_TbExchangeName").Text = "Anderswo";
+			Answer(DialogResult.OK);
+			Click(page, "m_BtnAdd");
+			Assert.Equal(count, sfa.GetStandardFolderAssignmentRows().Length);
+			Assert.Equal("Posteingang", sfa.GetStandardFolderAssignment("Eingang").OutlookFolderName);
+		}
+
+		/// <summary>Two executions: the first migrates two elements of Max's folder, one with an error; the second one of Erika's.</summary>
+		MigrationDataSet.MigrationExecutionRow[] MigrateSome()
+		{
+			Action<MigrationDataSet.MigrationExecutionRow, string, string, MigrationSuccessStateEnum> element = (execution, subject, folder, state) =>
+			{
+				IMigratedElement e = execution.CreateMigratedElement(subject, subject, TobitFolder(folder), null);
+				e.ElementTypeTobit = DvApi32.DvItemTypes.DvEMailItem;
+				e.MigrationSuccessState = state;
+			};
+			var first = Task.GetExecutionRow();
+			element(first, "Angebot", "Max Mustermann", MigrationSuccessStateEnum.Success);
+			element(first, "Rechnung", "Max Mustermann", MigrationSuccessStateEnum.ItemErrorComplete);
+			var second = Task.GetExecutionRow();
+			element(second, "Urlaub", "Erika Musterfrau", MigrationSuccessStateEnum.Success);
+			Ds.MigratedElement.SaveAll();
+			return new[] { first, second };
+		}
+
+		static string[] Subjects(MigratedElementSheet sheet)
+		{
+			return sheet.VisibleRecords.Cast<Pelranix.Components.Sheet.SheetRecord>().Select(r => ((MigrationDataSet.MigratedElementRow)r.Reference).Subject).OrderBy(s => s).ToArray();
+		}
+
+		[Fact]
+		public void MigratedElementsSheetFiltersByFolderExecutionAndErrors()
+		{
+			var executions = MigrateSome();
+			var sheet = new MigratedElementSheet(null, Ds.MigratedElement, MigratedElementSheet.DetailLevel.Details);
+			sheet.SetFilter(TobitFolder("Max Mustermann"), false, null, false);
+			Assert.Equal(new[] { "Angebot", "Rechnung" }, Subjects(sheet));
+			sheet.SetFilter(null, false, new[] { executions[1] }, false);
+			Assert.Equal(new[] { "Urlaub" }, Subjects(sheet));
+			sheet.SetFilter(TobitFolder("Benutzer"), true, null, true);
+			Assert.Equal(new[] { "Rechnung" }, Subjects(sheet));
+		}
+
+		[Fact]
+		public void ElementDialogStepsToTheNextAndPreviousElement()
+		{
+			MigrateSome();
+			var sheet = new MigratedElementSheet(null, Ds.MigratedElement, MigratedElementSheet.DetailLevel.Details);
+			sheet.SetFilter(null, false, null, false);
+			var first = (MigrationDataSet.MigratedElementRow)sheet.VisibleRecords.Cast<Pelranix.Components.Sheet.SheetRecord>().First().Reference;
+			sheet.SelectedMigrationElementRow = first;
+			var form = new MigrationElementForm();
+			Func<Func<MigrationDataSet.MigratedElementRow>, EventHandler<EventArgs>> step = get => (s, e) =>
+			{
+				var row = get();
+				if (row == null) return;
+				sheet.SelectedMigrationElementRow = row;
+				form.SetMigratedElement(row);
+			};
+			form.NextRecordClicked += step(sheet.GetNextSelectedMigrationElementRow);
+			form.PreviousRecordClicked += step(sheet.GetPreviousSelectedMigrationElementRow);
+			form.SetMigratedElement(first);
+			string[] seen = new string[3];
+			When("MigrationElementFormInternal", f =>
+			{
+				Func<string, Button> button = text => f.Controls.OfType<Button>().Single(b => b.Text == text);
+				Func<string> subject = () => Field<TextBox[]>(f, "m_Fields")[0].Text;
+				seen[0] = subject();
+				button("Weiter >>").PerformClick();
+				seen[1] = subject();
+				button("<< Zurück").PerformClick();
+				seen[2] = subject();
+				f.Close();
+			});
+			form.ShowDialog(null);
+			Assert.Equal(first.Subject, seen[0]);
+			Assert.NotEqual(seen[0], seen[1]);
+			Assert.Equal(seen[0], seen[2]);
+		}
+
+		[Fact]
+		public void EndUserFormStoresItsFieldsOnlyOnOk()
+		{
+			var stored = new EndUser(false);
+			stored.EnduserCity = "Bonn";
+			Func<Enduser_Form> open = () => new Enduser_Form(new EndUser(false), false, true, "Endanwender", "");
+			Action<Form, string> fill = (f, city) =>
+			{
+				foreach (string box in new[] { "m_Tb_Adress", "m_Tb_Firstname", "m_Tb_Fon", "m_Tb_Mail", "m_Tb_PLZ", "m_Tb_Country" })
+					Field<Control>(f, box).Text = "x";
+				Field<Control>(f, "m_Tb_City").Text = city;
+			};
+			When("Enduser_Form", f => { fill(f, "Köln"); Click(f, "m_Btn_Cancel"); });
+			open().ShowDialog();
+			Assert.Equal("Bonn", new EndUser(false).EnduserCity);
+
+			When("Enduser_Form", f =>
+			{
+				fill(f, "");
+				Answer(DialogResult.OK);
+				Click(f, "m_Btn_Ok");
+				Assert.True(f.Visible);
+				Field<Control>(f, "m_Tb_City").Text = "Köln";
+				Click(f, "m_Btn_Ok");
+			});
+			var form = open();
+			Assert.Equal(DialogResult.OK, form.ShowDialog());
+			Assert.Equal("Köln", new EndUser(false).EnduserCity);
+			Assert.Equal("Köln", form.CurrentEndUser.EnduserCity);
+		}
+	}
+}
