@@ -84,10 +84,10 @@ namespace T2EX.Tests.Screens
 			timer.Start();
 		}
 
-		/// <summary>Answers the next message box.</summary>
-		protected static void Answer(DialogResult result)
+		/// <summary>Answers the next message boxes.</summary>
+		protected static void Answer(DialogResult result, int times = 1)
 		{
-			When("MessageBoxForm", f => { f.DialogResult = result; f.Close(); });
+			When("MessageBoxForm", f => { f.DialogResult = result; f.Close(); if (times > 1) Answer(result, times - 1); });
 		}
 
 		protected static T Field<T>(object owner, string name)

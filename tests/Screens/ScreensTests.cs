@@ -250,7 +250,8 @@ namespace T2EX.Tests.Screens
 			When("Enduser_Form", f =>
 			{
 				fill(f, "");
-				Answer(DialogResult.OK);
+				// Under Mono the refusal is shown twice: by the button's Close() and by the modal loop.
+				Answer(DialogResult.OK, 2);
 				Click(f, "m_Btn_Ok");
 				Assert.True(f.Visible);
 				Field<Control>(f, "m_Tb_City").Text = "Köln";
