@@ -262,5 +262,47 @@ namespace T2EX.Tests.Screens
 			Assert.Equal("Köln", new EndUser(false).EnduserCity);
 			Assert.Equal("Köln", form.CurrentEndUser.EnduserCity);
 		}
+
+		[Fact]
+		public void SequenceFormRefusesAnEmptyNameAndWritesOnOk()
+		{
+			var sequence = Task.MigrationSequenceRow;
+			When("EditMigrationSequenceForm", f =>
+			{
+				Field<Control>(f, "m_TbName").Text = " ";
+				Answer(DialogResult.OK);
+				f.AcceptButton.PerformClick();
+				Assert.True(f.Visible);
+				Field<Control>(f, "m_TbName").Text = "Umzug 2024";
+				f.AcceptButton.PerformClick();
+			});
+			Assert.Equal(DialogResult.OK, new EditMigrationSequenceForm(sequence).ShowDialog());
+			Assert.Equal("Umzug 2024", sequence.NameOfSequence);
+		}
+
+		[Fact]
+		public void AutoAssignmentCreatesATaskFromAUserToAPstStore()
+		{
+			string pst = Path.Combine(m_Dir, "max.pst");
+			var sequence = Task.MigrationSequenceRow;
+			When("AutoAssignmentWizardFormInternal", f =>
+			{
+				var list = f.Controls.OfType<ListView>().Single();
+				list.Items.Cast<ListViewItem>().First(i => i.Text.Contains("Max Mustermann")).Selected = true;
+				When("EditMappingFormInternal", d =>
+				{
+					Field<CheckBox>(d, "m_RadioPst").Checked = true;
+					Field<Control>(d, "m_TbEditMappingPstFilePath").Text = pst;
+					Click(d, "m_BtnOk");
+				});
+				f.Controls.OfType<Button>().Single(b => b.Text == "Bearbeiten").PerformClick();
+				Assert.Equal(pst, list.SelectedItems[0].SubItems[1].Text);
+				f.AcceptButton.PerformClick();
+			});
+			Assert.Equal(DialogResult.OK, new AutoAssignmentWizardForm(sequence).ShowDialog(null));
+			var task = sequence.GetMigrationTaskRows().Single(t => t != Task);
+			Assert.Same(TobitFolder("Max Mustermann"), task.TobitFolder);
+			Assert.Equal("max", ((MigrationDataSet.ExchangeFolderRow)task.ExchangeFolder).ExchangeStoreRow.DisplayName);
+		}
 	}
 }

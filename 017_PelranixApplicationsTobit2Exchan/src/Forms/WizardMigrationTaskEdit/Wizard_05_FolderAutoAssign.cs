@@ -31,9 +31,9 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Forms.WizardMigrationTas
             : base(wizardForm, migrationTask) {
 
             this.InitializeComponent();
-            // Initialize2 needs m_SfaColl, so with a null task it has to be set already.
+            // Initialize2 needs m_SfaColl; without a task the sheet waits for LoadMembers.
             if (migrationTask != null) this.m_SfaColl = migrationTask.SFACollectionRow;
-            this.Initialize2();
+            if (this.m_SfaColl != null) this.Initialize2();
         } // Konstruktor
         #endregion
 
@@ -41,8 +41,9 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Forms.WizardMigrationTas
         public override void LoadMembers(IWizard_Interface wizardForm, MigrationDataSet.MigrationTaskRow migrationTask) {
             base.LoadMembers(wizardForm, migrationTask);
             if (migrationTask != null) this.m_SfaColl = migrationTask.SFACollectionRow;
-            // Builds a new sheet for the collection of the newly loaded task.
-            this.Initialize2();
+            // Builds the sheet once; later loads only show the collection of the loaded task.
+            if (this.m_Sheet == null) this.Initialize2();
+            else this.m_Sheet.SetCurrentSfaCollection(this.m_SfaColl);
             this.RefreshLinkButtonState();
         }
 
