@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using Outlook = Microsoft.Office.Interop.Outlook;
 using System.IO;
 using System.Reflection;
 using DevComponents.DotNetBar;
@@ -88,8 +87,8 @@ namespace Pelranix.Applications.Tobit2Exchange
         public void LoadEMailSettingsToEMailSettingsInstance()
         {
             if( m_EMailReportSettings != null )
-                if( m_EMailReportSettings.EMailIfCanceled || m_EMailReportSettings.EMailIfFailed || m_EMailReportSettings.EMailIfFinished )
-                    if( m_EMailReportSettings.Sender != null && m_EMailReportSettings.SmtpServer != null && m_EMailReportSettings.Receiver != null )
+                if( Properties.Settings.Default.ReportEmailIfCanceled || Properties.Settings.Default.ReportEmailIfFailed || Properties.Settings.Default.ReportEmailIfFinished )
+                    if( Properties.Settings.Default.ReportEmailSender != null && Properties.Settings.Default.ReportEmailSmtpServer != null && Properties.Settings.Default.ReportEmailReceiver != null )
                         try
                         {
                             m_EMailReportSettings.AuthenticationRequired    = Pelranix.Applications.Tobit2Exchange.Properties.Settings.Default.ReportEmailAuthenticationRequired;
@@ -275,7 +274,7 @@ namespace Pelranix.Applications.Tobit2Exchange
 			}
 		}
 		
-		private void SheetMigrationTask_DataCall( object sender, Sheet.SheetRecordEventArgs ea )
+		private void SheetMigrationTask_DataCall( object sender, Pelranix.Components.Sheet.SheetRecordEventArgs ea )
 		{
 			// Das aktuell am Sheet selektierte MigrationTask-Item in der TreeView markieren,
 			// dort wird alles elementeweitere geregelt
@@ -294,7 +293,7 @@ namespace Pelranix.Applications.Tobit2Exchange
             }
 		}
 		
-		private void SheetMigrationSquence_DataCall( object sender, Sheet.SheetRecordEventArgs ea )
+		private void SheetMigrationSquence_DataCall( object sender, Pelranix.Components.Sheet.SheetRecordEventArgs ea )
 		{
 			// Das aktuell am Sheet selektierte MigrationSequence-Item in der TreeView markieren,
 			// dort wird alles elementeweitere geregelt

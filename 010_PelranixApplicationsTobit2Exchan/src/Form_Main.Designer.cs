@@ -2,8 +2,8 @@ namespace Pelranix.Applications.Tobit2Exchange
 {
     public partial class Form_Main : DevComponents.DotNetBar.Office2007RibbonForm
     {
-        private const string ConstEncryptionKey = "<ENCRYPTION_KEY>";
-        private const string ConstRgbIV = "<RGB_IV>";
+        private const string ConstEncryptionKey = "PLACEHOLDER-KEY-32-CHARACTERS-00"; // the key FormGeneralOptions encrypts with
+        private const string ConstRgbIV = "PLACEHOLDER-IV16";
 
         private System.Windows.Forms.SaveFileDialog m_SaveFileDialog_Link;
         private System.Windows.Forms.OpenFileDialog m_OpenFileDialog_TakeLicense;
@@ -122,7 +122,6 @@ namespace Pelranix.Applications.Tobit2Exchange
         private DevComponents.DotNetBar.TextBoxItem m_TbPassword;
         private DevComponents.DotNetBar.ButtonItem m_BtnTestAndSave;
 
-        private EMailReportSettings m_EMailReportSettings;
         private bool m_IsEx2013;
         private string m_Ex2013Username;
         private string m_Ex2013Password;

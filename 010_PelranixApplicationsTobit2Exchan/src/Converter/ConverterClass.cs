@@ -6,13 +6,12 @@ using Pelranix.Components.Tobit;
 using Pelranix.Diagnostics;
 using Pelranix.Components.Tools;
 using System.Globalization;
-using Pelranix.Applications.Tobit2Exchange.Migration;
 using Pelranix.Applications.Tobit2Exchange.Database;
 using Pelranix.Applications.Tobit2Exchange.MigrationInterfaces;
 using Pelranix.Components.MapiInterface;
 using Pelranix.Applications.Tobit2Exchange.MigrationInterfaces.EventArgClasses;
 using Pelranix.Applications.Tobit2Exchange.Converter;
-using Pelranix.Components.Tools.UserBreak;
+using static Pelranix.Components.Tools.UserBreak;
 using Pelranix.Components.RedemptionWrapper;
 using Redemption;
 using MigrationExecutionRow = Pelranix.Applications.Tobit2Exchange.Database.MigrationDataSet.MigrationExecutionRow;
@@ -430,7 +429,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter
         {
             using (MapiSession session = new MapiSession(true))
             {
-                using (MapiFolder folder = session.GetDefaultFolder(RdoDefaultFoldersEnum.Deleted))
+                using (MapiFolder folder = session.GetDefaultFolder(RdoDefaultFoldersEnum.olFolderDeletedItems))
                 {
                     MapiItems mitms = folder.GetItems();
                     TraceX.WriteLine_old(Level.Normal, string.Format("# at Converter: {0}", mitms.Count), "Migration");
@@ -439,7 +438,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter
                         //bei jeder Konvertierung Items im Postfach löschen, welche im BackgroundMode erstellt wurden
                         if (item.Subject == "this_element_can_be_deleted")
                         {
-                            item.Delete(RdoItemDeleteFlags.DeleteFlagHardDelete);
+                            item.Delete(RdoItemDeleteFlags.dfHardDelete);
                         }
                     }
                 }

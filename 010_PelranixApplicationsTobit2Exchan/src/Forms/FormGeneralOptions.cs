@@ -9,9 +9,8 @@ using Pelranix.Diagnostics;
 using Pelranix.Applications.Tobit2Exchange.Database;
 using Pelranix.Applications.Tobit2Exchange.MigrationInterfaces;
 using Pelranix.Applications.Tobit2Exchange.Properties;
-using Pelranix.Transitions.Migration;
 
-using Ionic.Utils.Zip;
+using Ionic.Zip;
 
 using Directories = Pelranix.Applications.Tobit2Exchange.Directories;
 using DevComponents.DotNetBar;
@@ -1039,7 +1038,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Forms
             // 
             // m_CbDebuggingOutputStacktrace
             // 
-            this.m_CbDebuggingOutputStacktrace.Checked = global::Pelranix.Applications.Tobit2Exchange.Properties.Settings.Default.CbDebuggingStoreTraceIntoMigratedElement;
+            this.m_CbDebuggingOutputStacktrace.Checked = global::Pelranix.Applications.Tobit2Exchange.Properties.Settings.Default.TraceXOutputStackTrace;
             this.m_CbDebuggingOutputStacktrace.Name = "m_CbDebuggingOutputStacktrace";
             resources.ApplyResources(this.m_CbDebuggingOutputStacktrace, "m_CbDebuggingOutputStacktrace");
             // 
@@ -1521,6 +1520,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Forms
 				// debugging
 				TraceX.TraceOutputLevel = SelectedDebuggingLevel;
 				TraceX.OutputStackTrace = m_CbDebuggingOutputStacktrace.Checked;
+				Settings.Default.CbDebuggingStoreTraceIntoMigratedElement = m_CbDebuggingStoreTraceIntoMigratedElement.Checked;
 
 				// save updatesettings
 				Settings.Default.UpdateStartUpSettings = this.SelectedUpdateStartUpSettings;

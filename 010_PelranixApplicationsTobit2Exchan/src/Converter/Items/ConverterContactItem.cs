@@ -7,10 +7,10 @@ using Pelranix.Applications.Tobit2Exchange.MigrationInterfaces;
 using Pelranix.Components.MapiInterface;
 using Pelranix.Components.MapiTools;
 using Pelranix.Components.Tobit;
-using Pelranix.Components.Sql.Tobit.Tobit8.Item;
 using Pelranix.Diagnostics;
 using Pelranix.Applications.Tobit2Exchange.Properties;
 using Pelranix.Components.Tools;
+using Const = Pelranix.Applications.Tobit2Exchange.MigrationInterfaces.Const;
 namespace Pelranix.Applications.Tobit2Exchange.Converter.Items
     {
     /// <summary>

@@ -6,9 +6,10 @@ using Pelranix.Components.MapiInterface;
 using Pelranix.Components.Tobit;
 using Pelranix.Components.Tobit.Item;
 using Pelranix.Components.Tools.MSOffice.Outlook11;
-using Pelranix.Components.Tools.UserBreak;
+using static Pelranix.Components.Tools.UserBreak;
 using Redemption;
 
+using Const = Pelranix.Applications.Tobit2Exchange.MigrationInterfaces.Const;
 namespace Pelranix.Applications.Tobit2Exchange.Converter.Items {
     /// <summary>
     /// Migrates one task into an Outlook task, copying dates, status, percentage, priority,
