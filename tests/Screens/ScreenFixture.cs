@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Pelranix.Applications.Tobit2Exchange.Database;
 using Pelranix.Applications.Tobit2Exchange.Database.Forms.WizardMigrationTaskEdit;
-using T2EX.Tests.Data;
 
 namespace T2EX.Tests.Screens
 {
@@ -21,9 +20,14 @@ namespace T2EX.Tests.Screens
 		protected MigrationDataSet Ds { get { return m_Db.MigrationDataSet; } }
 		protected MigrationDataSet.MigrationTaskRow Task { get { return Ds.MigrationTask.First(); } }
 
+		readonly string m_MailboxDirBefore;
+
 		public ScreenFixture()
 		{
-			EntryAssembly.Ensure();
+			// The registry seed and the entry assembly as the program tests set them up (the
+			// end-user form writes to the registry, which Mono opens once per process).
+			T2EX.Tests.App.AppEnvironment.Ensure();
+			m_MailboxDirBefore = Environment.GetEnvironmentVariable("MAILBOX_STORE_DIR");
 			Directory.CreateDirectory(m_Dir);
 			File.WriteAllText(Path.Combine(m_Dir, "users.txt"), "mmuster;Max Muster;max@firma.de;geheim\nerika;Erika Beispiel;erika@firma.de;x\n");
 			Environment.SetEnvironmentVariable("MAILBOX_STORE_DIR", m_Dir);
@@ -48,7 +52,7 @@ namespace T2EX.Tests.Screens
 			foreach (Timer t in s_Timers) t.Dispose();
 			s_Timers.Clear();
 			foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
-			Environment.SetEnvironmentVariable("MAILBOX_STORE_DIR", null);
+			Environment.SetEnvironmentVariable("MAILBOX_STORE_DIR", m_MailboxDirBefore);
 			Directory.Delete(m_Dir, true);
 			Exception failure = s_Failure;
 			s_Failure = null;
