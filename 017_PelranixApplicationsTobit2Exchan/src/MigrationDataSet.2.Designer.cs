@@ -149,7 +149,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
                         if ((dbStoreRow.OnlineMode == Pelranix.Components.MapiInterface.ExchangeStoreOnlineMode.olCachedOffline) ||
                             (dbStoreRow.OnlineMode == Pelranix.Components.MapiInterface.ExchangeStoreOnlineMode.olCachedExchange))
                         {
-                            if (((int)dbStoreRow.ExchangeStoreType == (int)Pelranix.Components.MapiInterface.OlExchangeStoreType.olPrimaryExchangeMailbox)
+                            if (((int)dbStoreRow.ExchangeStoreType == (int)Pelranix.Components.MapiInterface.OlExchangeStoreType.t2exPersonalFolder)
                                 &&
                                 (dbStoreRow.FilePath == filePath))
                             {
@@ -411,7 +411,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
                             {
                                 re = temporaryMapiStores.AddDelegateExchangeMailboxStore(esr.LegacyUserNameExchange);
                             }
-                            else if ((int)esr.ExchangeStoreType == (int)Pelranix.Components.MapiInterface.OlExchangeStoreType.olPrimaryExchangeMailbox)
+                            else if ((int)esr.ExchangeStoreType == (int)Pelranix.Components.MapiInterface.OlExchangeStoreType.t2exPersonalFolder)
                             {
                                 if (string.IsNullOrEmpty(esr.FilePath))
                                     Pelranix.Diagnostics.TraceX.WriteLine_old(Pelranix.Diagnostics.Level.Fehler, "ReadAllMapiStores versucht über AddPstStore einen neuen Store hinzuzufügen, obwohl dbStore.FilePath empty ist", "", "Exchange");
