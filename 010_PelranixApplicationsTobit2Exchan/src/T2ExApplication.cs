@@ -463,30 +463,35 @@ namespace Pelranix.Applications.Tobit2Exchange
 			if (migrationTask == null)
 			{
 				ErrorMessageBox.Show("T2EX-Settings nicht vorhanden", "Die T2E-Settings sind null.");
+				MigrationFailed = true;
 				return;
 			}
 
 			if (migrationTask.ExchangeFolder == null)
 			{
 				ErrorMessageBox.Show("Zielordner fehlt.", "Der Zielordner ist nicht angegeben oder vorhanden.");
+				MigrationFailed = true;
 				return;
 			}
 
 			if (!migrationTask.ExchangeFolder.FolderIsOnline)
 			{
 				ErrorMessageBox.Show("Zielordner ist nicht online.", "Auf den Zielordner kann nicht zugegriffen werden.");
+				MigrationFailed = true;
 				return;
 			}
 
 			if (migrationTask.TobitFolder == null)
 			{
 				ErrorMessageBox.Show("Quellordner fehlt.", "Der Quellordner ist nicht angegeben oder vorhanden.");
+				MigrationFailed = true;
 				return;
 			}
 
 			if (!migrationTask.TobitFolder.FolderIsOnline)
 			{
 				ErrorMessageBox.Show("Quellordner ist nicht online.", "Auf den Quellordner kann nicht zugegriffen werden.");
+				MigrationFailed = true;
 				return;
 			}
 

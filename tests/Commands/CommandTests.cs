@@ -142,6 +142,11 @@ namespace T2EX.Tests.Commands
 				Assert.True(smtp.Has("Subject: T2EX:Migration error."));
 				Assert.False(smtp.Has("Subject: T2EX: Migration successful"));
 				File.Delete(temp);
+
+				task.ExchangeFolderRow = null;	// a task without its target folder does not run
+				start.Invoke(main, new object[] { null, task });
+				Ui.Pump(1000, () => smtp.Has("Subject: T2EX: Migration successful"));
+				Assert.False(smtp.Has("Subject: T2EX: Migration successful"));
 				main.Close();
 			}
 		}
