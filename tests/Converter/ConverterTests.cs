@@ -211,6 +211,22 @@ namespace T2EX.Tests.Converter
 		}
 
 		[Fact]
+		public void IncrementalMigrationSkipsWhatEarlierRunsMigrated()
+		{
+			Func<int> count = () => XElement.Load(Directory.GetFiles(Path.Combine(m_Dir, "mailbox"), "*.xml").Single()).Descendants("ItemData").Count();
+			m_Task.MigrationOptionsRow.IncrementalMigration = true;
+			m_Task.MigrationOptionsRow.Save();
+			Run();
+			int once = count();
+			Assert.True(Run().SkippedCounterItems >= 13);
+			Assert.Equal(once, count());
+			m_Task.MigrationOptionsRow.IncrementalMigration = false;
+			m_Task.MigrationOptionsRow.Save();
+			Run();
+			Assert.True(count() > once);
+		}
+
+		[Fact]
 		public void CancelStopsTheRunAndRecordsIt()
 		{
 			var userBreak = new Pelranix.Components.Tools.UserBreak();

@@ -95,6 +95,14 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter {
 
 			_targetMainMapiFolderName = _outlookFolderRow.DisplayName;
 
+			// Incremental migration: the Tobit IDs that earlier runs of this task migrated (fully or
+			// partly) successfully; ConvertThisFolder skips these items.
+			if (_migrationExecutionRow.Options.IncrementalMigration)
+				foreach (var execution in _migrationExecutionRow.MigrationTaskRow.GetMigrationExecutionRows())
+					foreach (var element in execution.GetMigratedElementRows())
+						if (execution != _migrationExecutionRow && (element.MigrationSuccessState == MigrationSuccessStateEnum.Sucess || element.MigrationSuccessState == MigrationSuccessStateEnum.PartialSucess2))
+							m_MigratedBefore.Add(element.TobitElementID);
+
 			// With DeleteTargetFolderBefore, the existing items of the target folder are removed
 			// before anything is migrated.
 			if (_migrationExecutionRow.Options.DeleteTargetFolderBefore) {
@@ -181,6 +189,14 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter {
 							", Subject: " + sourceTobitItem.Subject);
 
 						varItemCounter++;
+
+						// Already migrated by an earlier run of this task: skipped, but still counted
+						// toward the licence item limit.
+						if (m_MigratedBefore.Contains(sourceTobitItem.Id)) {
+							_migrationExecutionRow.SkippedCounterItems = _migrationExecutionRow.SkippedCounterItems + 1;
+							((IDisposable) sourceTobitItem).Dispose();
+							continue;
+						}
 
 						//Event für Componentenprobleme anhängen
 						sourceTobitItem.AccessProblemEvent += SourceTobitItem_AccessProblemEvent;
@@ -752,6 +768,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter {
 
 		IMigratedElement m_CurrentMigratedElement;
 		IMigratedElement m_CurrentMigratedFolderElement;
+		readonly HashSet<string> m_MigratedBefore = new HashSet<string>();
 
 		IMapiFolder m_CalenderFolder;
 	}
