@@ -595,6 +595,8 @@ namespace Pelranix.Applications.Tobit2Exchange
 			catch( UserBreak.UserBreakException )
 			{
 				userbreak = true;
+				// Die Migration ist zu Ende: das Panel zeigt das, bevor die Abbruchmeldung wartet.
+				m_CurrentMigratedElementDetailsControl.StartMigrationFinishedAnimation();
 
                 // E-Mails versenden 
                 LoadEMailSettingsToEMailSettingsInstance();

@@ -341,6 +341,8 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
                 MigrationDataSetOfThisTable.ExchangeFolder.IsInInventorySubFolders = true;
                 MigrationDataSet.TobitFolderInventoryUpdatesRow inventoryRow = this.MigrationDataSetOfThisTable.TobitFolderInventoryUpdates.CreateExchangeInventory(1);
                 m_ExchangeStoresInCurrentProfile.Clear();
+                //Stores aus früheren Sitzungen gelten als offline, bis sie unten im Profil gefunden oder wieder verbunden werden
+                foreach (ExchangeStoreRow esr in this) esr.OnlineMode = Pelranix.Components.MapiInterface.ExchangeStoreOnlineMode.olOffline;
                 //Alle vorhandenen Stores einlesen
                 using (Pelranix.Components.MapiInterface.IStoreCollection mapiStores = m_MapiApplication.GetStoresOfStandardSession())
                 {

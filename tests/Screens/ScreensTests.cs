@@ -76,6 +76,17 @@ namespace T2EX.Tests.Screens
 		}
 
 		[Fact]
+		public void ExchangeTreeListsOnlyTheStoresOfTheCurrentProfile()
+		{
+			// Another mailbox (another store ID) in the profile of the same user database.
+			string other = Directory.CreateDirectory(Path.Combine(m_Dir, "neu")).FullName;
+			File.Copy(Path.Combine(m_Dir, "users.txt"), Path.Combine(other, "users.txt"));
+			Environment.SetEnvironmentVariable("MAILBOX_STORE_DIR", other);
+			var tree = new TreeViewGroupwareFolders(Open().MigrationDataSet, GroupwareType.Exchange);
+			Assert.Equal(new[] { "Postfach - Max Muster" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+		}
+
+		[Fact]
 		public void GroupwareTreeShowsTheInventoryWithCounts()
 		{
 			var tree = new TreeViewGroupwareFolders(Ds, GroupwareType.MigratedFolders);
