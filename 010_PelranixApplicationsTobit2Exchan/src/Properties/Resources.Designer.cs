@@ -12,6 +12,6 @@ namespace Pelranix.Applications.Tobit2Exchange.Properties {
         internal static string FormRequestLicenseTobit66Postfix { get { return ResourceManager.GetString("FormRequestLicenseTobit66Postfix", Culture); } }
         internal static string ConverterBasicItem_ItemTypeMismatch_InsertStringBetween { get { return ResourceManager.GetString("ConverterBasicItem_ItemTypeMismatch_InsertStringBetween", Culture); } }
         internal static global::System.Drawing.Bitmap Save { get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("Save", Culture); } }
-        internal static global::System.IO.UnmanagedMemoryStream fertig { get { return ResourceManager.GetStream("fertig", Culture); } }
+        internal static global::System.IO.Stream fertig { get { return new global::System.IO.MemoryStream((byte[])ResourceManager.GetObject("fertig", Culture)); } }
     }
 }
