@@ -37,10 +37,12 @@ namespace Pelranix.Components.Tools
 				TextBox details = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill, WordWrap = false };
 				details.Text = exception == null ? string.Empty : exception.ToString().Replace("\n", Environment.NewLine);
 				details.Visible = exception != null;
-				Label label = new Label { Text = text, Dock = DockStyle.Top, AutoSize = false, Height = 80, Padding = new Padding(50, 8, 8, 8), Image = SystemIcons.Error.ToBitmap(), ImageAlign = ContentAlignment.MiddleLeft };
+				Panel top = new Panel { Dock = DockStyle.Top, Height = 80 };
+				top.Controls.Add(new Label { Text = text, Dock = DockStyle.Fill, Padding = new Padding(8) });
+				top.Controls.Add(new PictureBox { Image = SystemIcons.Error.ToBitmap(), Dock = DockStyle.Left, Width = 48, SizeMode = PictureBoxSizeMode.CenterImage });
 				Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
 				form.Controls.Add(details);
-				form.Controls.Add(label);
+				form.Controls.Add(top);
 				form.Controls.Add(ok);
 				form.AcceptButton = form.CancelButton = ok;
 				return form.ShowDialog(owner);
