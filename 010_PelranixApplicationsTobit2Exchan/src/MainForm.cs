@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Security.Principal;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Metro;
 using Microsoft.Win32;
 using Pelranix.Applications.Tobit2Exchange.Database.Controls;
 using Pelranix.Applications.Tobit2Exchange.Database.Forms;

@@ -334,14 +334,6 @@ namespace DevComponents.DotNetBar.Controls
     }
 }
 
-namespace DevComponents.DotNetBar.Metro
-{
-    /// <summary>The Metro-style form (the program only imports this namespace).</summary>
-    public class MetroForm : Office2007Form
-    {
-    }
-}
-
 namespace DevComponents.Editors.DateTimeAdv
 {
     using DevComponents.DotNetBar;
