@@ -627,7 +627,8 @@ namespace Pelranix.Applications.Tobit2Exchange
                         "PlayEndSound am Ende der Migration wirft eine Exception", ex );
                 }
 
-				m_CurrentMigratedElementDetailsControl.StartMigrationFinishedAnimation();
+				if( !userbreak )	// after a cancel the catch above has shown the end already
+					m_CurrentMigratedElementDetailsControl.StartMigrationFinishedAnimation();
 			}
 		}
 
