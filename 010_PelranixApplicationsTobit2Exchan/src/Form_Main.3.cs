@@ -552,6 +552,7 @@ namespace Pelranix.Applications.Tobit2Exchange
 		private void StartMigration( MigrationDataSet.MigrationSequenceRow migrationSequence, MigrationDataSet.MigrationTaskRow migrationTask )
 		{
 			bool userbreak = false;
+			bool runStarted = false;
 			m_Application.MigrationFailed = false;
 			try
 			{
@@ -576,6 +577,7 @@ namespace Pelranix.Applications.Tobit2Exchange
 					// nach aktiven und checkt auf Duplikate.
 	                if( new StartMigrationSummaryForm( migrationSequence ).ShowDialog( this ) == DialogResult.Yes ) 
 	                {
+						 runStarted = true;
 				         m_Application.StartMigration( migrationSequence, m_UserbreakMigration );
 	                }
 	            }
@@ -583,6 +585,7 @@ namespace Pelranix.Applications.Tobit2Exchange
 	            // StartMigration von der Maske aus auf
 				else if( migrationTask != null )
 				{
+					runStarted = true;
 					m_Application.StartMigration( migrationTask, m_UserbreakMigration );
 				}
 
@@ -629,6 +632,9 @@ namespace Pelranix.Applications.Tobit2Exchange
 
 				if( !userbreak )	// after a cancel the catch above has shown the end already
 					m_CurrentMigratedElementDetailsControl.StartMigrationFinishedAnimation();
+
+				if( runStarted )
+					CloseAfterMigration( migrationSequence ?? migrationTask.MigrationSequenceRow );
 			}
 		}
 
@@ -660,6 +666,20 @@ namespace Pelranix.Applications.Tobit2Exchange
         {
             this.Close();
         }
+
+		/// <summary>
+		/// Closes the program after a run when it was started with /c or the run's sequence asks for it,
+		/// after the delay of /d.
+		/// </summary>
+		private void CloseAfterMigration( MigrationDataSet.MigrationSequenceRow migrationSequence )
+		{
+			if( !m_Application.CloseAfterMigration && !migrationSequence.OptionCloseAfterMigration )
+				return;
+			Timer closeTimer = new Timer();
+			closeTimer.Interval = Math.Max( 1, m_Application.CloseDelay * 1000 );
+			closeTimer.Tick += delegate { closeTimer.Stop(); CloseApplication(); };
+			closeTimer.Start();
+		}
 
 		private void ShowStartWizard()
 		{

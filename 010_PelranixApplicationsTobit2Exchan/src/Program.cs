@@ -17,7 +17,7 @@ namespace Pelranix.Applications.Tobit2Exchange
             string BuildDatumUhrzeitString = "unkown";
             try
             {
-                DateTime BuildDatumUhrzeit = new DateTime(2000, 1, 2);
+                DateTime BuildDatumUhrzeit = new DateTime(2000, 1, 1);
                 // Build counts days and Revision counts two-second steps. Build 100 adds 100 days
                 // to the start date, and Revision 3600 adds 7200 seconds (two hours).
                 int BuildCounter = System.Reflection.Assembly.GetEntryAssembly().GetName().Version.Build;
@@ -212,7 +212,7 @@ namespace Pelranix.Applications.Tobit2Exchange
                         if (commandLineParameter.Length < 8
                             || commandLineParameter[6] != ':')
                         {
-                            lErrorMessage = "- Fehler: Nach dem Schalter /delay muss direkt ein Doppelpunkt gefolgt von der Verzögerungszeit kommen.\n";
+                            lErrorMessage = lErrorMessage + "- Fehler: Nach dem Schalter /delay muss direkt ein Doppelpunkt gefolgt von der Verzögerungszeit kommen.\n";
                         }
                         else
                         {
@@ -223,7 +223,7 @@ namespace Pelranix.Applications.Tobit2Exchange
                             }
                             catch
                             {
-                                lErrorMessage = "- Fehler: Die Angabe nach /delay: kann nicht in eine ganze Zahl umgewandelt werden.\n";
+                                lErrorMessage = lErrorMessage + "- Fehler: Die Angabe nach /delay: kann nicht in eine ganze Zahl umgewandelt werden.\n";
                             }
                         }
                         continue;
@@ -236,7 +236,7 @@ namespace Pelranix.Applications.Tobit2Exchange
                         if (commandLineParameter.Length < 4
                             || commandLineParameter[2] != ':')
                         {
-                            lErrorMessage = "- Fehler: Nach dem Schalter /d muss direkt ein Doppelpunkt gefolgt von der Verzögerungszeit kommen.\n";
+                            lErrorMessage = lErrorMessage + "- Fehler: Nach dem Schalter /d muss direkt ein Doppelpunkt gefolgt von der Verzögerungszeit kommen.\n";
                         }
                         else
                         {
@@ -247,7 +247,7 @@ namespace Pelranix.Applications.Tobit2Exchange
                             }
                             catch
                             {
-                                lErrorMessage = "- Fehler: Die Angabe nach /d: kann nicht in eine ganze Zahl umgewandelt werden.\n";
+                                lErrorMessage = lErrorMessage + "- Fehler: Die Angabe nach /d: kann nicht in eine ganze Zahl umgewandelt werden.\n";
                             }
                         }
                         continue;
@@ -320,6 +320,7 @@ namespace Pelranix.Applications.Tobit2Exchange
                 try
                 {
                     t2exApplication = new T2exApplication(mode, lParameter_xmlFilename, lParameter_s, lParameter_c, lParameter_test);
+                    t2exApplication.CloseDelay = lParameter_delay;
                     Form_Welcome.IncreaseProgress("execute application");
                 }
                 catch (Exception ex)

@@ -67,6 +67,15 @@ namespace Pelranix.Applications.Tobit2Exchange
             get { return m_StartMode; }
         }
 
+        /// <summary>Started with /c: the program closes after a migration run.</summary>
+        internal bool CloseAfterMigration
+        {
+            get { return m_CloseAfterMigration; }
+        }
+
+        /// <summary>Seconds from the end of a run to the close (/d, /delay).</summary>
+        internal int CloseDelay { get; set; }
+
         internal bool MigrationStarted
         {
             get { return MigrationDatabase.MigrationStarted; }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Pelranix.Applications.Tobit2Exchange;
+using Pelranix.Applications.Tobit2Exchange.Database;
 using Pelranix.Applications.Tobit2Exchange.Database.Controls;
 using Pelranix.Applications.Tobit2Exchange.MigrationInterfaces;
 using Xunit;
@@ -89,6 +90,70 @@ namespace T2EX.Tests.App
 			Assert.Equal(-1, RunMain(new[] { "/settings:\"C:\\Migrations Test\\a.t2ex\"", "/s", "/d:5" }, out string shown));
 			Assert.DoesNotContain("Unbekannter Parameter", shown);
 			Assert.DoesNotContain("Silentmode", shown);
+		}
+
+		[Fact]
+		public void SwitchErrorsAreAllListed()
+		{
+			Assert.Equal(-1, RunMain(new[] { "/foo", "/d:x" }, out string shown));
+			Assert.Contains("Unbekannter Parameter: /foo", shown);
+			Assert.Contains("Die Angabe nach /d: kann nicht", shown);
+		}
+
+		[Fact]
+		public void HelpShowsTheBuildDate()
+		{
+			// Build and Revision count days and two-second steps from 2000-01-01; the test's entry assembly is 3.0.0.0.
+			RunMain(new[] { "/?" }, out string shown);
+			Assert.Contains("Build: 0.0/" + new DateTime(2000, 1, 1).ToString().Replace(".", "").Replace(":", "").Replace(" ", "-"), shown);
+		}
+
+		[Fact]
+		public void SettingsKeepTheirDefaultsAcrossSaves()
+		{
+			Pelranix.Applications.Tobit2Exchange.Properties.Settings.Default.FirstStartGuideWizardShowAtStart = false;
+			Pelranix.Applications.Tobit2Exchange.Properties.Settings.Default.Save();
+			Assert.Equal("T2EX - ", new Pelranix.Applications.Tobit2Exchange.Properties.Settings().FormMainTitleText);
+		}
+
+		[Fact]
+		public void ClosesAfterARunWhenStartedWithCloseOrWhenTheSequenceAsks()
+		{
+			Pelranix.Applications.Tobit2Exchange.Properties.Settings.Default.UpdateStartUpSettings = UpdateStartUpSettingsEnum.NoOnlineCheck;
+			Pelranix.Applications.Tobit2Exchange.Properties.Settings.Default.FirstStartGuideWizardShowAtStart = false;
+			T2exApplication app = Start(true);
+			MigrationDataSet.MigrationTaskRow task = app.MigrationDatabase.MigrationDataSet.MigrationTask.Single();
+			using (DialogCloser closer = new DialogCloser())
+			using (Form_Main form = new Form_Main(app))
+			{
+				form.Show();
+				MethodInfo run = typeof(Form_Main).GetMethod("StartMigration", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(MigrationDataSet.MigrationSequenceRow), typeof(MigrationDataSet.MigrationTaskRow) }, null);
+				run.Invoke(form, new object[] { null, task });
+				Pump(1500);
+				Assert.True(form.Visible);
+
+				task.MigrationSequenceRow.OptionCloseAfterMigration = true;
+				run.Invoke(form, new object[] { null, task });
+				Pump(1500);
+				Assert.False(form.Visible);
+			}
+
+			app = new T2exApplication(StartModeEnum.ShowApplication, "", false, true, true) { CloseDelay = 2 };
+			using (DialogCloser closer = new DialogCloser())
+			using (Form_Main form = new Form_Main(app))
+			{
+				form.Show();
+				typeof(Form_Main).GetMethod("StartMigration", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(MigrationDataSet.MigrationTaskRow) }, null).Invoke(form, new object[] { app.MigrationDatabase.MigrationDataSet.MigrationTask.Single() });
+				Pump(1000);
+				Assert.True(form.Visible);
+				Pump(2000);
+				Assert.False(form.Visible);
+			}
+		}
+
+		static void Pump(int milliseconds)
+		{
+			for (int i = 0; i < milliseconds / 50; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
 		}
 
 		static int RunMain(string[] args, out string shown)

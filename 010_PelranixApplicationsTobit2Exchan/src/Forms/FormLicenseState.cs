@@ -235,15 +235,15 @@ namespace Pelranix.Applications.Tobit2Exchange.Forms
             try
                 {
                 // Build counts days and Revision counts two-second steps from this base. Example:
-                // Build 100 and Revision 3600 give 2000-01-02 plus 100 days (as in the status bar) plus 7200 seconds,
-                // which is 11 April 2000, 02:00:00.
-                DateTime dateTime = new DateTime(2000, 01, 02); //Start Value für Version
+                // Build 100 and Revision 3600 give 2000-01-01 plus 100 days (as in the status bar) plus 7200 seconds,
+                // which is 10 April 2000, 02:00:00.
+                DateTime dateTime = new DateTime(2000, 01, 01); //Start Value für Version
                 Int32 days = Assembly.GetEntryAssembly().GetName().Version.Build; //Wert nach 2. Punkt -> 3. Wert
                 dateTime = dateTime.AddDays(days);
                 Int32 seconds = Assembly.GetEntryAssembly().GetName().Version.Revision; // Wert nach letztem Punkt -> 4. Wert
                 dateTime = dateTime.AddSeconds(seconds * 2);
                 // The result depends on the culture. With "dd.MM.yyyy HH:mm:ss" the example
-                // becomes "11042000-020000".
+                // becomes "10042000-020000".
                 ret = dateTime.ToString().Replace(".", String.Empty).Replace(":", String.Empty).Replace(" ", "-");
                 }
             catch

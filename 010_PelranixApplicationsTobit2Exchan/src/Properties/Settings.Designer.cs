@@ -1,5 +1,6 @@
 namespace Pelranix.Applications.Tobit2Exchange.Properties {
     using global::System.Configuration;
+    using global::System.Linq;
 
     /// <summary>The program's user settings (generated style, written as code).</summary>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
@@ -40,5 +41,13 @@ namespace Pelranix.Applications.Tobit2Exchange.Properties {
         // No default value: Mono cannot build a CultureInfo from an empty string; none means the invariant culture (the system UI culture stays).
         [UserScopedSetting] public global::System.Globalization.CultureInfo UserCultureInfo { get { return ((global::System.Globalization.CultureInfo)(this["UserCultureInfo"])) ?? global::System.Globalization.CultureInfo.InvariantCulture; } set { this["UserCultureInfo"] = value; } }
         [UserScopedSetting, DefaultSettingValue("280")] public int m_NavigationPaneWidth { get { return ((int)(this["m_NavigationPaneWidth"])); } set { this["m_NavigationPaneWidth"] = value; } }
+        // Mono's provider saves a property at its default as an empty value: every property is read, those at their default are left out.
+        public override void Save() {
+            foreach (SettingsProperty property in Properties) { object value = this[property.Name]; }
+            global::System.Collections.Generic.List<SettingsPropertyValue> defaults = PropertyValues.Cast<SettingsPropertyValue>().Where(v => v.UsingDefaultValue).ToList();
+            defaults.ForEach(v => PropertyValues.Remove(v.Name));
+            base.Save();
+            defaults.ForEach(PropertyValues.Add);
+        }
     }
 }

@@ -96,8 +96,8 @@ namespace Pelranix.Applications.Tobit2Exchange
         }
 
         /// <summary>
-        /// Derives a build timestamp from the entry assembly's version: 2000-01-02 plus Build
-        /// days plus Revision×2 seconds. Example: Build 10, Revision 1800 gives 2000-01-12
+        /// Derives a build timestamp from the entry assembly's version: 2000-01-01 plus Build
+        /// days plus Revision×2 seconds. Example: Build 10, Revision 1800 gives 2000-01-11
         /// 01:00:00.
         /// </summary>
         private string ConvertBuild2DateTime()
@@ -105,13 +105,13 @@ namespace Pelranix.Applications.Tobit2Exchange
             string buildString="unkown";
             try
             {
-                DateTime buildTime = new DateTime(2000, 1, 2);
+                DateTime buildTime = new DateTime(2000, 1, 1);
                 int days = Assembly.GetEntryAssembly().GetName().Version.Build;
                 buildTime = buildTime.AddDays(days);
                 int seconds = Assembly.GetEntryAssembly().GetName().Version.Revision;
                 buildTime = buildTime.AddSeconds(seconds * 2);
                 // ToString uses the current culture, so the result depends on it. Under German
-                // culture, "12.01.2000 01:00:00" becomes "12012000-010000".
+                // culture, "11.01.2000 01:00:00" becomes "11012000-010000".
                 buildString=buildTime.ToString().Replace(".",string.Empty).Replace(":",string.Empty).Replace(" ","-");
             }
             catch //lieber fehler schlucken 
