@@ -285,10 +285,16 @@ namespace DevComponents.DotNetBar
         }
     }
 
-    /// <summary>The body of a ribbon tab: its visible RibbonBars side by side, in the order of their Left.</summary>
+    /// <summary>The body of a ribbon tab: its visible RibbonBars side by side, in the order of their Left;
+    /// it scrolls sideways when they are wider than the ribbon.</summary>
     public class RibbonPanel : Panel
     {
         private bool m_Arranging;
+
+        public RibbonPanel()
+        {
+            AutoScroll = true;
+        }
 
         public eDotNetBarStyle ColorSchemeStyle { get; set; }
         public ElementStyle Style { get; } = new ElementStyle();
@@ -301,14 +307,18 @@ namespace DevComponents.DotNetBar
                 return;
             m_Arranging = true;
             int x = 3;
-            foreach (RibbonBar bar in Controls.OfType<RibbonBar>().Where(b => b.Wanted).OrderBy(b => b.Order).ToArray())
+            RibbonBar[] bars = Controls.OfType<RibbonBar>().Where(b => b.Wanted).OrderBy(b => b.Order).ToArray();
+            // Bars wider than the panel leave room for the scroll bar below them.
+            int height = ClientSize.Height - 4 - (bars.Sum(b => b.FitWidth() + 2) + x > ClientSize.Width ? SystemInformation.HorizontalScrollBarHeight : 0);
+            foreach (RibbonBar bar in bars)
             {
                 int width = bar.FitWidth();
                 bar.Packing = true;
-                bar.SetBounds(x, 2, width, Math.Max(0, ClientSize.Height - 4));
+                bar.SetBounds(x + AutoScrollPosition.X, 2, width, Math.Max(0, height));
                 bar.Packing = false;
                 x += width + 2;
             }
+            base.OnLayout(levent);
             m_Arranging = false;
         }
     }
@@ -597,6 +607,13 @@ namespace DevComponents.DotNetBar
         protected override void OnControlAdded(ControlEventArgs e)
         {
             base.OnControlAdded(e);
+            PerformLayout();
+        }
+
+        /// <summary>Shows the selected tab's panel once the tabs and panels are set up (the designer sets them up with layout suspended).</summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
             PerformLayout();
         }
 

@@ -66,7 +66,7 @@ namespace DevComponents.DotNetBar
         public StringAlignment TextAlignment { get; set; }
         public StringAlignment TextLineAlignment { get; set; }
 
-        internal static string PlainText(string text)
+        public static string PlainText(string text)
         {
             return text == null ? "" : Regex.Replace(text.Replace("<br/>", "\n"), "<[^>]*>", "").Replace("&nbsp;", " ");
         }

@@ -45,6 +45,26 @@ namespace DevComponents.DotNetBar
         }
     }
 
+    /// <summary>The label that shows a LabelItem; in a bar it is no wider than the other items leave
+    /// free, and a longer text ends in an ellipsis.</summary>
+    internal class ItemLabel : Label
+    {
+        public ItemLabel()
+        {
+            AutoSize = true;
+            AutoEllipsis = true;
+        }
+
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            Size size = base.GetPreferredSize(proposedSize);
+            if (Parent != null && Parent.Parent is Bar)
+                size.Width = Math.Max(0, Math.Min(size.Width, Parent.ClientSize.Width - Margin.Horizontal
+                    - Parent.Controls.Cast<Control>().Where(c => c != this && c.Visible).Sum(c => c.Width + c.Margin.Horizontal)));
+            return size;
+        }
+    }
+
     public class ButtonItem : BaseItem
     {
         private bool m_Checked;
@@ -148,7 +168,7 @@ namespace DevComponents.DotNetBar
             {
                 int arrow = Math.Max(SubItemsExpandWidth, 14);
                 bool onArrow = SplitButton && button.LastMouseX >= button.Width - arrow;
-                if (SubItems.Count > 0 && (!SplitButton || onArrow))
+                if (SubItems.Count > 0 && (!SplitButton || AutoExpandOnClick || onArrow))
                 {
                     if (Enabled)
                         ShowDropDown(button);
@@ -269,6 +289,11 @@ namespace DevComponents.DotNetBar
         public bool WordWrap { get; set; }
         public Image Image { get; set; }
         public StringAlignment TextAlignment { get; set; }
+
+        protected override Control CreateView()
+        {
+            return new ItemLabel();
+        }
 
         internal override void AddMenuItems(ToolStripItemCollection target)
         {

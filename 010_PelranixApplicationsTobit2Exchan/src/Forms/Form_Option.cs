@@ -39,7 +39,7 @@ namespace Pelranix.Applications.Tobit2Exchange
             m_BtnCancel.Click += BtnCancel_Click;
             // The pages dereference the host in LoadMembers' callers, so load before entering.
             page.LoadMembers(this, migrationTask);
-            if (!string.IsNullOrEmpty(page.HeadLine)) { Text = "T2EX - " + page.HeadLine; }
+            if (!string.IsNullOrEmpty(page.HeadLine)) { Text = "T2EX - " + LabelX.PlainText(page.HeadLine); }
             Load += delegate { m_Page.WizardEnter(); m_Page.SelectActiveControl(); };
         }
 
