@@ -111,8 +111,12 @@ namespace T2EX.Tests.App
 		[Fact]
 		public void SettingsKeepTheirDefaultsAcrossSaves()
 		{
-			Pelranix.Applications.Tobit2Exchange.Properties.Settings.Default.FirstStartGuideWizardShowAtStart = false;
-			Pelranix.Applications.Tobit2Exchange.Properties.Settings.Default.Save();
+			// A first start: no settings file (Mono's provider keeps its path; Reset in AppEnvironment writes every default into it).
+			Type provider = typeof(System.Configuration.LocalFileSettingsProvider).Assembly.GetType("System.Configuration.CustomizableFileSettingsProvider");
+			File.Delete((string)provider.GetProperty("UserRoamingFullPath", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+			Pelranix.Applications.Tobit2Exchange.Properties.Settings settings = new Pelranix.Applications.Tobit2Exchange.Properties.Settings();
+			settings.FirstStartGuideWizardShowAtStart = false;
+			settings.Save();
 			Assert.Equal("T2EX - ", new Pelranix.Applications.Tobit2Exchange.Properties.Settings().FormMainTitleText);
 		}
 
