@@ -245,5 +245,34 @@ namespace T2EX.Tests.Converter
 			Assert.False(execution.IsMigrationFinishedNull());
 			Assert.True(m_Db.MigrationDataSet.MigratedElement.Count(e => e.MigrationExecutionID == execution.ID) < 10);
 		}
+
+		[Fact]
+		public void ACancelledFolderKeepsItsElementsAfterARestartAndAnIncrementalRunSkipsThem()
+		{
+			var root = m_Db.MigrationDataSet.ExchangeFolder.FindByID(m_Db.MigrationDataSet.ExchangeStore.CurrentStore.RootFolderID);
+			m_Task.TobitFolder = m_Db.MigrationDataSet.TobitFolder.First(f => f.DisplayName == "Eingang");
+			m_Task.ExchangeFolder = root.GetSubFolderRow("Posteingang", Pelranix.Components.MapiInterface.OlDefaultFolders.olFolderInbox);
+			m_Task.MigrationOptionsRow.IncrementalMigration = true;
+			m_Task.MigrationOptionsRow.Save();
+			m_Task.Save();
+			var userBreak = new Pelranix.Components.Tools.UserBreak();
+			userBreak.Start();
+			int calls = 0;
+			Assert.Throws<Pelranix.Components.Tools.UserBreak.UserBreakException>(() => Run(delegate { if (++calls == 4) userBreak.SetCancelRequest(); userBreak.HandleBackground(); }));
+			int done = Items("Posteingang").Length;
+			Assert.InRange(done, 1, 3);
+
+			var restarted = new MigrationDatabase(Path.Combine(m_Dir, "db.mdb"));
+			restarted.SetTobitServer(new Pelranix.Components.Tobit.Tobit8.ApplicationClass());
+			restarted.SetMapiServer(new Pelranix.Components.Tools.MSOffice.Outlook11.ApplicationClass(true));
+			Assert.Equal(done, restarted.MigrationDataSet.MigratedElement.Count(e => e.MigrationSuccessState == MigrationSuccessStateEnum.Sucess));
+			using (ConverterClass converter = new ConverterClass(restarted.MigrationDataSet.MigrationTask.Single()))
+			{
+				converter.ConvertStart();
+				Assert.Equal(done, converter.MigrationExecution.SkippedCounterItems);
+			}
+			Assert.Equal(4, Items("Posteingang").Select(i => Prop(i, "Subject")).Distinct().Count());
+			Assert.Equal(4, Items("Posteingang").Length);
+		}
 	}
 }

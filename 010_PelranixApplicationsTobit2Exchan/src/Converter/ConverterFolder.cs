@@ -600,11 +600,11 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter {
 					// The type name is compared as a string, so a renamed or moved
 					// UserBreakException would no longer end the run here. It would be counted
 					// like any other failure instead.
-					if (exception.GetType().ToString() == "Pelranix.Components.Tools.UserBreak+UserBreakException") {
-						throw exception;
-					} else if (constParallelExceptionCounter > 20) {
-						// The 21st net failure rethrows and ends the whole folder conversion. The
-						// save calls after the loop are then not reached.
+					if (exception.GetType().ToString() == "Pelranix.Components.Tools.UserBreak+UserBreakException" || constParallelExceptionCounter > 20) {
+						// A user break or the 21st net failure rethrows and ends the whole folder
+						// conversion. The elements done so far are written first.
+						_migrationExecutionRow.MigrationExecutionDataTableOfThisRow.MigrationDataSetOfThisTable.MigratedElement.SaveAll();
+						_migrationExecutionRow.Save();
 						throw exception;
 					}
 				}
