@@ -54,6 +54,18 @@ namespace T2EX.Tests.Commands
 		}
 
 		[Fact]
+		public void StatusWithoutALicenceSaysItIsNotValid()
+		{
+			using (Answerer answerer = new Answerer())
+			using (Form_Main main = Ui.OpenMain(out T2exApplication app))
+			{
+				Ui.Call(main, "ShowLicenseStateDialog");
+				Assert.Contains(answerer.Seen, s => s.Contains("Die Lizenz ist nicht gültig."));
+				main.Close();
+			}
+		}
+
+		[Fact]
 		public void LicenceRequestKeepsTheEndUserAndIsSavedForTheChosenUser()
 		{
 			new EndUser(true) { EnduserFirstName = "Max", EnduserLastName = "Mustermann", EnduserCompany = "Muster GmbH" };

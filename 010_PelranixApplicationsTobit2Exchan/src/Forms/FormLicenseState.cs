@@ -56,9 +56,9 @@ namespace Pelranix.Applications.Tobit2Exchange.Forms
                     licenseValid = Properties.FormLicenseState.LicenseUnkown;
                     }
                 Pelranix.Applications.Tobit2Exchange.MigrationInterfaces.License license = tobitServer.GetLicense();
-                // Details are listed only when a licence object exists and the check passes. If
-                // the check fails, the corrupt text is shown. If the check passes but there is no
-                // licence object, the not-valid text is shown.
+                // Details are listed only when a licence object exists and the check passes. A
+                // licence object that fails the check is shown as corrupt; without a licence
+                // object the not-valid text is shown.
                 if(license != null && tobitServer.GetIsCorrectLicensed(null))
                     {
                     this.AddLabelTextBox(Properties.FormLicenseState.LicensingType, license.LicensingType + " - " + licenseValid);
@@ -112,7 +112,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Forms
                             }
                         }
                     }
-                else if(!tobitServer.GetIsCorrectLicensed(null))
+                else if(license != null)
                     {
                     this.AddLabelTextBox(Properties.FormLicenseState.License, Properties.FormLicenseState.LicenseIsCorrupt);
                     }
