@@ -576,9 +576,6 @@ namespace Pelranix.Applications.Tobit2Exchange.MigrationInterfaces
 
 				//Deserialize the license from the file.
 				license = (License)(bf.Deserialize (fs));
-				// a licence whose key does not match its data is refused like an unreadable file
-				if (!license.IsValidLicense ())
-					throw new System.Runtime.Serialization.SerializationException ("The licensing key does not match the licence.");
 			}
 			catch (Exception e)
 			{

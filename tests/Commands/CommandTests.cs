@@ -32,21 +32,26 @@ namespace T2EX.Tests.Commands
 		}
 
 		[Fact]
-		public void LicenceFileWithAWrongKeyIsRefusedAndTheTrialLimitsHold()
+		public void LicenceFileThatCannotBeReadIsRefusedOneWithAWrongKeyIsKeptAndTheTrialLimitsHold()
 		{
 			using (Answerer answerer = new Answerer())
 			using (Form_Main main = Ui.OpenMain(out T2exApplication app))
 			{
 				MigrationDataSet.TobitServerRow server = app.MigrationDatabase.CurrentTobitServer;
+				string broken = Ui.Temp("broken.t2ex.lic");
+				File.WriteAllText(broken, "no licence");
+				answerer.FileName = broken;
+				Ui.Call(main, "ShowInstallLicense");
+				Assert.Contains(answerer.Seen, s => s.Contains("Die Lizenzdatei kann nicht geladen werden."));
+				Assert.Null(server.GetLicense());
 				License licence = Licence(server, LicensingTypeEnum.SingleServer, new EndUser(true));
 				licence.SetLicensingKey(Convert.ToBase64String(new byte[] { 1, 2, 3 }));
 				string file = Ui.Temp("wrong.t2ex.lic");
 				licence.Serialize(file);
 				answerer.FileName = file;
 				Ui.Call(main, "ShowInstallLicense");
-				Assert.Contains(answerer.Seen, s => s.Contains("Die Lizenzdatei kann nicht geladen werden."));
-				Assert.Null(server.GetLicense());
-				server.SetLicense(licence);
+				Assert.Contains(answerer.Seen, s => s.Contains("Die Lizenz ist beschädigt."));
+				Assert.NotNull(server.GetLicense());
 				Assert.False(server.GetIsCorrectLicensed(null));
 				Assert.False(app.MigrationDatabase.MigrationDataSet.MigrationTask.Single().GetIsCorrectLicensed("ARCHIV\\BENUTZER"));
 				main.Close();
