@@ -921,10 +921,10 @@ namespace Pelranix.Diagnostics
             tmp.Append(m_SeperatorChar); 
             
             // StackTrace nur im Fehlerfall und wenn nichts da ist
-            if (m_WriteStackTrace || level >= Level.Exception)
+            if (m_WriteStackTrace || m_OutputStackTrace || level >= Level.Exception)
             {
-                // Written for every Exception-level line or when WriteStackTrace is set. It
-                // includes this method's own frames.
+                // Written for every Exception-level line or when WriteStackTrace or
+                // OutputStackTrace is set. It includes this method's own frames.
                 NormalizeAndAppend(tmp, Environment.StackTrace);
             }
             tmp.Append(m_SeperatorChar);

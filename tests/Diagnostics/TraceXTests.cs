@@ -59,6 +59,31 @@ namespace T2EX.Tests.Diagnostics
             }
         }
 
+        [Fact]
+        public void OutputStackTraceWritesTheCallStackIntoVerboseLines()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "tracex-" + Guid.NewGuid().ToString("N") + ".csv");
+            TraceX.AddTraceFileListener(file);
+            try
+            {
+                TraceX.TraceOutputLevel = Level.Verbose;
+                TraceX.OutputStackTrace = false;
+                TraceX.WriteLine(Level.Verbose, "Test", "without stack");
+                TraceX.OutputStackTrace = true;
+                TraceX.WriteLine(Level.Verbose, "Test", "with stack");
+
+                string[] lines = ReadShared(file).Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                Assert.DoesNotContain("WriteTrace", Array.Find(lines, l => l.Contains("without stack")));
+                Assert.Contains("WriteTrace", Array.Find(lines, l => l.Contains("with stack")));
+            }
+            finally
+            {
+                TraceX.RemoveOwnTraceFileListeners();
+                TraceX.OutputStackTrace = false;
+                TraceX.TraceOutputLevel = Level.Debug;
+            }
+        }
+
         private static string ReadShared(string file)
         {
             using (var stream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
