@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Runtime.Serialization;
 using Pelranix.Applications.Tobit2Exchange;
 using Pelranix.Applications.Tobit2Exchange.Database;
 using Pelranix.Applications.Tobit2Exchange.Forms;
@@ -94,7 +93,7 @@ namespace T2EX.Tests.Commands
 				Assert.Equal(LicensingTypeEnum.SingleUser, saved.LicensingType);
 				Assert.Equal(((GroupwareUserAccount)users.Items[0]).GroupwareFolderPath, saved.TobitArchiveId1.GroupwareFolderPath);
 				Assert.Equal("Muster GmbH", saved.EndUser.EnduserCompany);
-				Assert.Throws<SerializationException>(() => License.Deserialize(file));
+				Assert.False(License.Deserialize(file).IsValidLicense());
 				main.Close();
 			}
 		}
