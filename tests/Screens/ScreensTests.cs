@@ -134,6 +134,57 @@ namespace T2EX.Tests.Screens
 		}
 
 		[Fact]
+		public void TaskWizardShowsEveryPageWholeAndSavesTheOptions()
+		{
+			Action<Form> walk = f =>
+			{
+				// No closes the wizard without its question, also when an assertion fails.
+				var wizard = (Pelranix.Applications.Tobit2Exchange.Forms.Wizard.WizardForm)f;
+				try
+				{
+					for (int page = 1; page < 7; page++)
+					{
+						AssertShownWhole(wizard);
+						if (page == 6)
+						{
+							Click(wizard.CurrentControl, "m_BtnOptions1LinkedToSequence");
+							Field<CheckBox>(wizard.CurrentControl, "m_Check_Calendar").Checked = false;
+							Field<CheckBox>(wizard.CurrentControl, "m_CbUseMailFilter").Checked = true;
+						}
+						wizard.ButtonNext.PerformClick();
+					}
+					AssertShownWhole(wizard);
+					var summary = Field<TextBox>(wizard.CurrentControl, "m_TbSummary");
+					// Unwrapped, the second section starts three lines below the first.
+					Assert.Equal(3, summary.GetLineFromCharIndex(summary.Text.IndexOf("Tobit Quell Ordner:")) - summary.GetLineFromCharIndex(0));
+				}
+				finally
+				{
+					f.DialogResult = DialogResult.No;
+					f.Close();
+				}
+			};
+			// After a program start in test mode (earlier tests), the wizard first says so.
+			if (Pelranix.Applications.Tobit2Exchange.T2exApplication.DeveloperTestMode)
+				When("MessageBoxForm", m => { m.Close(); When("WizardForm", walk); });
+			else
+				When("WizardForm", walk);
+			new Pelranix.Applications.Tobit2Exchange.Forms.Wizard.WizardForm(null, Task).ShowDialog();
+			Assert.False(Task.MigrationOptionsRow.ConvertCalendar);
+			Assert.True(Task.MigrationOptionsRow.CheckMailFilter);
+		}
+
+		static void AssertShownWhole(Control parent)
+		{
+			foreach (Control c in parent.Controls)
+			{
+				if (!c.Visible) continue;
+				Assert.True(parent.ClientRectangle.Contains(c.Bounds), c.Name + " " + c.Bounds + " outside " + parent.Name + " " + parent.ClientRectangle);
+				AssertShownWhole(c);
+			}
+		}
+
+		[Fact]
 		public void StandardFolderAssignmentPageAddsDeletesAndRestoresTheDefaults()
 		{
 			var sfa = Task.MigrationSequenceRow.SFACollectionRow;
