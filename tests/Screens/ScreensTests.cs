@@ -65,6 +65,7 @@ namespace T2EX.Tests.Screens
 				Click(f, "m_BtnNewFolder");
 				When("NewPstFormInternal", d => { Field<Control>(d, "m_TbLocation").Text = pst; Field<Control>(d, "m_TbName").Text = "Archiv 2010"; d.AcceptButton.PerformClick(); });
 				Click(f, "m_BtnNewPstStore");
+				Assert.Contains(tree.Nodes.Cast<TreeNode>(), n => n.Text == "Archiv 2010");
 				tree.ExpandFolder(Ds.ExchangeFolder.First(r => r.DisplayName == "Projekte"), false, true);
 				Click(f, "m_BtnOk");
 			});

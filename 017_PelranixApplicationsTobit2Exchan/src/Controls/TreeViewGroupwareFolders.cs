@@ -245,7 +245,8 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Controls
 				node = AddGroupwareFolder(folder);
 			if (node != null)
 				{
-				// Root nodes keep the text set when they were created.
+				// Root nodes keep the text given where their node was created (server name and
+				// licence state, or the store's name).
 				if (!folder.IsRoot)
 					node.Text = GetNodeText (folder);
 				m_UpdatedGroupwareFolders.Add (folder);
@@ -294,7 +295,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Controls
 					newParentNodes = AddGroupwareFolder(parent).Nodes;
 				}
 
-			TreeNode newNode = new TreeNode();
+			TreeNode newNode = new TreeNode(folder.IsRoot ? folder.DisplayName : GetNodeText(folder));
 			newNode.Tag = folder;
 
 			newNode.ImageIndex = 0;
