@@ -344,6 +344,24 @@ namespace T2EX.Tests.Screens
 		}
 
 		[Fact]
+		public void AutoAssignmentListsTheServersUsersOnAFreshDatabase()
+		{
+			// A fresh user database (the master copy) without any folder inventory.
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MigrationDatabase.mdb"), DbFile, true);
+			var db = Open();
+			db.CreateInitialSequenceAndTaskIfEmpty();
+			string[] users = null;
+			When("AutoAssignmentWizardFormInternal", f =>
+			{
+				users = f.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+				f.Close();
+			});
+			new AutoAssignmentWizardForm(db.MigrationDataSet.MigrationSequence.Single()).ShowDialog(null);
+			Assert.Equal(8, users.Length);
+			Assert.Contains(users, u => u.Contains("Max Mustermann"));
+		}
+
+		[Fact]
 		public void AutoAssignmentCreatesATaskFromAUserToAPstStore()
 		{
 			string pst = Path.Combine(m_Dir, "max.pst");
