@@ -65,6 +65,7 @@ namespace T2EX.Tests.Screens
 				Click(f, "m_BtnNewFolder");
 				When("NewPstFormInternal", d => { Field<Control>(d, "m_TbLocation").Text = pst; Field<Control>(d, "m_TbName").Text = "Archiv 2010"; d.AcceptButton.PerformClick(); });
 				Click(f, "m_BtnNewPstStore");
+				Assert.Contains(tree.Nodes.Cast<TreeNode>(), n => n.Text == "Archiv 2010");
 				tree.ExpandFolder(Ds.ExchangeFolder.First(r => r.DisplayName == "Projekte"), false, true);
 				Click(f, "m_BtnOk");
 			});
@@ -131,6 +132,57 @@ namespace T2EX.Tests.Screens
 			Assert.True(page.WizardExit(false));
 			Assert.Equal("Archiv Max", Task.NameOfTask);
 			Assert.False(Task.Active);
+		}
+
+		[Fact]
+		public void TaskWizardShowsEveryPageWholeAndSavesTheOptions()
+		{
+			Action<Form> walk = f =>
+			{
+				// No closes the wizard without its question, also when an assertion fails.
+				var wizard = (Pelranix.Applications.Tobit2Exchange.Forms.Wizard.WizardForm)f;
+				try
+				{
+					for (int page = 1; page < 7; page++)
+					{
+						AssertShownWhole(wizard);
+						if (page == 6)
+						{
+							Click(wizard.CurrentControl, "m_BtnOptions1LinkedToSequence");
+							Field<CheckBox>(wizard.CurrentControl, "m_Check_Calendar").Checked = false;
+							Field<CheckBox>(wizard.CurrentControl, "m_CbUseMailFilter").Checked = true;
+						}
+						wizard.ButtonNext.PerformClick();
+					}
+					AssertShownWhole(wizard);
+					var summary = Field<TextBox>(wizard.CurrentControl, "m_TbSummary");
+					// Unwrapped, the second section starts three lines below the first.
+					Assert.Equal(3, summary.GetLineFromCharIndex(summary.Text.IndexOf("Tobit Quell Ordner:")) - summary.GetLineFromCharIndex(0));
+				}
+				finally
+				{
+					f.DialogResult = DialogResult.No;
+					f.Close();
+				}
+			};
+			// After a program start in test mode (earlier tests), the wizard first says so.
+			if (Pelranix.Applications.Tobit2Exchange.T2exApplication.DeveloperTestMode)
+				When("MessageBoxForm", m => { m.Close(); When("WizardForm", walk); });
+			else
+				When("WizardForm", walk);
+			new Pelranix.Applications.Tobit2Exchange.Forms.Wizard.WizardForm(null, Task).ShowDialog();
+			Assert.False(Task.MigrationOptionsRow.ConvertCalendar);
+			Assert.True(Task.MigrationOptionsRow.CheckMailFilter);
+		}
+
+		static void AssertShownWhole(Control parent)
+		{
+			foreach (Control c in parent.Controls)
+			{
+				if (!c.Visible) continue;
+				Assert.True(parent.ClientRectangle.Contains(c.Bounds), c.Name + " " + c.Bounds + " outside " + parent.Name + " " + parent.ClientRectangle);
+				AssertShownWhole(c);
+			}
 		}
 
 		[Fact]
@@ -289,6 +341,24 @@ namespace T2EX.Tests.Screens
 			});
 			Assert.Equal(DialogResult.OK, new EditMigrationSequenceForm(sequence).ShowDialog());
 			Assert.Equal("Umzug 2024", sequence.NameOfSequence);
+		}
+
+		[Fact]
+		public void AutoAssignmentListsTheServersUsersOnAFreshDatabase()
+		{
+			// A fresh user database (the master copy) without any folder inventory.
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MigrationDatabase.mdb"), DbFile, true);
+			var db = Open();
+			db.CreateInitialSequenceAndTaskIfEmpty();
+			string[] users = null;
+			When("AutoAssignmentWizardFormInternal", f =>
+			{
+				users = f.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+				f.Close();
+			});
+			new AutoAssignmentWizardForm(db.MigrationDataSet.MigrationSequence.Single()).ShowDialog(null);
+			Assert.Equal(8, users.Length);
+			Assert.Contains(users, u => u.Contains("Max Mustermann"));
 		}
 
 		[Fact]
