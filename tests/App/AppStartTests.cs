@@ -111,9 +111,10 @@ namespace T2EX.Tests.App
 		[Fact]
 		public void SettingsKeepTheirDefaultsAcrossSaves()
 		{
-			// A first start: no settings file (Mono's provider keeps its path; Reset in AppEnvironment writes every default into it).
+			// A first start: no settings files (Mono's provider keeps their paths; Reset in AppEnvironment writes every default into them).
 			Type provider = typeof(System.Configuration.LocalFileSettingsProvider).Assembly.GetType("System.Configuration.CustomizableFileSettingsProvider");
-			File.Delete((string)provider.GetProperty("UserRoamingFullPath", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+			foreach (string path in new[] { "UserRoamingFullPath", "UserLocalFullPath" })
+				File.Delete((string)provider.GetProperty(path, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
 			Pelranix.Applications.Tobit2Exchange.Properties.Settings settings = new Pelranix.Applications.Tobit2Exchange.Properties.Settings();
 			settings.FirstStartGuideWizardShowAtStart = false;
 			settings.Save();
