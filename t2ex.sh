@@ -5,6 +5,7 @@
 #    state folder, outside the checkout, since Mono writes to its registry;
 #  - DVAPI32_DATA: the groupware archive tree of the DvApi32 stand-in (stubs/DvApi32/SampleData
 #    copied once), MAILBOX_STORE_DIR: the mailbox store of the Outlook/Redemption stand-ins;
+#  - ALSA_CONFIG_PATH: without a sound device, ALSA's null device (stubs/Sound);
 #  - the dvwin32 stand-in process (the groupware client the program looks for), unless
 #    T2EX_NO_DVWIN32=1; it is stopped when the program ends.
 # Runs on $DISPLAY, or under xvfb-run when there is none. Arguments go to the program, e.g.
@@ -19,6 +20,7 @@ mkdir -p "$state"
 [ -d "$state/dvapi32" ] || [ ! -d "$root/stubs/DvApi32/SampleData" ] || cp -R "$root/stubs/DvApi32/SampleData" "$state/dvapi32"
 export MONO_IOMAP=all MONO_REGISTRY_PATH="$state/registry"
 export DVAPI32_DATA="${DVAPI32_DATA:-$state/dvapi32}" MAILBOX_STORE_DIR="${MAILBOX_STORE_DIR:-$state/mailbox}"
+[ -e /dev/snd ] || export ALSA_CONFIG_PATH="$root/stubs/Sound/asound.conf"
 pid=
 if [ -f "$root/stubs/dvwin32/dvwin32.sh" ] && [ "$T2EX_NO_DVWIN32" != 1 ]; then
 	dvwin32=$(sh "$root/stubs/dvwin32/dvwin32.sh" "$state/dvwin32") && { "$dvwin32" infinity & pid=$!; }

@@ -11,7 +11,8 @@ namespace T2EX.Tests.App
 {
 	/// <summary>
 	/// The environment the start script sets: the user folders under a temporary
-	/// XDG_CONFIG_HOME, and Mono's registry (read once per process) at a copy of stubs/Registry.
+	/// XDG_CONFIG_HOME, Mono's registry (read once per process) at a copy of stubs/Registry, and
+	/// ALSA's null device where there is no sound device.
 	/// </summary>
 	static class AppEnvironment
 	{
@@ -29,6 +30,7 @@ namespace T2EX.Tests.App
 			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(root, "registry"));
 			Environment.SetEnvironmentVariable("MAILBOX_STORE_DIR", Path.Combine(root, "mailbox"));
 			Environment.SetEnvironmentVariable("DVAPI32_DATA", null);
+			if (!Directory.Exists("/dev/snd")) Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", Path.Combine(repo, "stubs", "Sound", "asound.conf"));
 			NewUser();
 		}
 
