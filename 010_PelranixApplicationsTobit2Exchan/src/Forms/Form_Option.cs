@@ -25,7 +25,7 @@ namespace Pelranix.Applications.Tobit2Exchange
             Text = "T2EX";
             StartPosition = FormStartPosition.CenterParent;
             MinimizeBox = MaximizeBox = false;
-            ClientSize = new Size(Math.Max(page.Width, 560), Math.Max(page.Height, 380) + 44);
+            ClientSize = new Size(Math.Max(page.Width, 600), Math.Max(page.Height, 380) + 44);	// as wide as the wizard's page panel
             Panel buttons = new Panel { Dock = DockStyle.Bottom, Height = 44 };
             m_BtnOk.Location = new Point(buttons.Width - 200, 9);
             m_BtnCancel.Location = new Point(buttons.Width - 100, 9);
