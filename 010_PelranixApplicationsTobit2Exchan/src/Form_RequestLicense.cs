@@ -58,21 +58,10 @@ namespace Pelranix.Applications.Tobit2Exchange
         }
         private void Form_RequestLicense_Load(object sender, EventArgs e)
         {
-            GroupwareUserAccountCollection tobitUsers = m_MigrationDatabase.CurrentTobitServer.GetTobitUsers();
-            // An empty user list triggers a folder inventory down to the user archives (root,
-            // user root, users: two levels) and a second lookup. If
-            // that throws, the error is only traced and the combos stay empty. Single- and
-            // double-user requests then cannot be submitted, because SetUI keeps the buttons
-            // disabled without a selection.
-            if (tobitUsers.Count == 0) {
-                try {
-                    m_MigrationDatabase.MigrationDataSet.TobitServer.CurrentTobitServerRow.RootFolderRow.InventorySubFolders(2, this);
-                    tobitUsers = m_MigrationDatabase.CurrentTobitServer.GetTobitUsers();
-                }
-                catch (Exception ex) {
-                    Trace.WriteLine(DateTime.Now.ToString() + " - Form_RequestLicense_Load; Exception bei CurrentTobitServerRow.RootFolderRow.InventorySubFolders aufgetreten: " + ex.ToString());
-                }
-            }
+            // An empty user list triggers a folder inventory down to the user archives. If that
+            // fails, the combos stay empty. Single- and double-user requests then cannot be
+            // submitted, because SetUI keeps the buttons disabled without a selection.
+            GroupwareUserAccountCollection tobitUsers = m_MigrationDatabase.CurrentTobitServer.ReadTobitUsers(this);
             // Both combos get the same accounts, so the same user can be picked in each.
             foreach (GroupwareUserAccount tobitUser in tobitUsers) {
                 m_ComboFirstTobitUser.Items.Add(tobitUser);

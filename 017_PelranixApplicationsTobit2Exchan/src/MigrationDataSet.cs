@@ -229,6 +229,28 @@ namespace Pelranix.Applications.Tobit2Exchange.Database
 			}
 
 			/// <summary>
+			/// The users; without stored user folders, the server's folders are read down to the user
+			/// archives (root, user root, users: two levels) first. A failure there is only traced.
+			/// </summary>
+			public GroupwareUserAccountCollection ReadTobitUsers(IWin32Window progressFormOwner)
+			{
+				GroupwareUserAccountCollection users = GetTobitUsers();
+				if (users.Count == 0)
+				{
+					try
+					{
+						RootFolderRow.InventorySubFolders(2, progressFormOwner);
+						users = GetTobitUsers();
+					}
+					catch (Exception ex)
+					{
+						Pelranix.Diagnostics.TraceX.WriteLine(Pelranix.Diagnostics.Level.Warning, "TobitServer", "Tobit Benutzerordner nicht lesbar", ex.ToString());
+					}
+				}
+				return users;
+			}
+
+			/// <summary>
 			/// The 6.6 library serves servers before version 7; without a connection the stored
 			/// version text ("major.minor - ...") decides.
 			/// </summary>

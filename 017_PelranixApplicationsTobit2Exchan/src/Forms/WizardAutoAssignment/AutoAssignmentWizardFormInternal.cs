@@ -47,22 +47,8 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Forms.WizardAutoAssignme
 			{
 				Pelranix.Diagnostics.TraceX.WriteLine(Pelranix.Diagnostics.Level.Warning, "AutoAssignment", "Globale Adressliste nicht lesbar", ex.Message);
 			}
-			GroupwareUserAccountCollection users = sequence.TobitServerRow.GetTobitUsers();
-			// As in the licence request: without stored user folders, the server's folders are
-			// read down to the user archives (root, user root, users: two levels) first.
-			if (users.Count == 0)
-			{
-				try
-				{
-					sequence.TobitServerRow.RootFolderRow.InventorySubFolders(2, this);
-					users = sequence.TobitServerRow.GetTobitUsers();
-				}
-				catch (Exception ex)
-				{
-					Pelranix.Diagnostics.TraceX.WriteLine(Pelranix.Diagnostics.Level.Warning, "AutoAssignment", "Tobit Benutzerordner nicht lesbar", ex.Message);
-				}
-			}
-			foreach (GroupwareUserAccount user in users)
+			// As in the licence request: the server's users, read from the server on a new database.
+			foreach (GroupwareUserAccount user in sequence.TobitServerRow.ReadTobitUsers(this))
 			{
 				TobitMapiMapping mapping = new TobitMapiMapping(user);
 				m_Mappings.Add(mapping);
