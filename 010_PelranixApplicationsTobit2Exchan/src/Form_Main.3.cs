@@ -618,11 +618,12 @@ namespace Pelranix.Applications.Tobit2Exchange
                 try
                 {
                     LoadEMailSettingsToEMailSettingsInstance();
-                    if( !userbreak && !m_Application.MigrationFailed && m_EMailReportSettings.EMailIfFinished )
+                    if( runStarted && !userbreak && !m_Application.MigrationFailed && m_EMailReportSettings.EMailIfFinished )
                     {
                         EMailReport.SendReport( "T2EX: Migration successful", "T2EX migration ended successfully.", m_EMailReportSettings, false );
                     }
-                    PlayEndSound();
+                    if( runStarted )
+                        PlayEndSound();
                 }
                 catch( Exception ex )
                 {
@@ -630,7 +631,9 @@ namespace Pelranix.Applications.Tobit2Exchange
                         "PlayEndSound am Ende der Migration wirft eine Exception", ex );
                 }
 
-				if( !userbreak )	// after a cancel the catch above has shown the end already
+				if( !runStarted )	// declined or nothing chosen: the panel goes back without an end
+					CurrentMigratedElementDetailsControl_MigrationFinishedAnimationFinished( this, EventArgs.Empty );
+				else if( !userbreak )	// after a cancel the catch above has shown the end already
 					m_CurrentMigratedElementDetailsControl.StartMigrationFinishedAnimation();
 
 				if( runStarted )

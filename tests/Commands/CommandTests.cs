@@ -163,6 +163,12 @@ namespace T2EX.Tests.Commands
 				start.Invoke(main, new object[] { null, task });
 				Ui.Pump(1000, () => smtp.Has("Subject: T2EX: Migration successful"));
 				Assert.False(smtp.Has("Subject: T2EX: Migration successful"));
+
+				answerer.OnSeen = null;	// the start summary of a sequence is declined: no run, no report, the live panel closes at once
+				start.Invoke(main, new object[] { task.MigrationSequenceRow, null });
+				Assert.False(((DevComponents.DotNetBar.ExpandablePanel)Ui.Field<System.Windows.Forms.Control>(main, "m_CurrentMigratedElementDetailsControl").Parent.Parent).Expanded);
+				Ui.Pump(1000, () => smtp.Has("Subject: T2EX: Migration successful"));
+				Assert.False(smtp.Has("Subject: T2EX: Migration successful"));
 				main.Close();
 			}
 		}

@@ -145,9 +145,10 @@ namespace T2EX.Tests.Commands
 		}
 
 		/// <summary>Starts the program on the simulated server and opens its main window as Run() does.</summary>
-		public static Form_Main OpenMain(out T2exApplication app)
+		public static Form_Main OpenMain(out T2exApplication app, Action<T2exApplication> beforeTheWindow = null)
 		{
 			app = new T2exApplication(StartModeEnum.ShowApplication, "", false, false, true);
+			if (beforeTheWindow != null) beforeTheWindow(app);
 			Form_Main main = new Form_Main(app);
 			typeof(T2exApplication).GetField("m_MainForm", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(app, main);	// as Run() does
 			main.Show();

@@ -54,6 +54,27 @@ namespace T2EX.Tests.Commands
 		}
 
 		[Fact]
+		public void TaskViewScrollsToItsStatisticsAndTheTreeKeepsItsScrollBarAtItsBottom()
+		{
+			using (Answerer answerer = new Answerer())
+			using (Form_Main main = Ui.OpenMain(out T2exApplication app, a => a.MigrationDatabase.MigrationDataSet.MigrationSequence
+				.CreateNewMigrationSequence(a.MigrationDatabase.CurrentTobitServer, "Eine Sammlung mit einem Namen, der breiter ist als der Baum")))
+			{
+				ScrollableControl details = Ui.Field<ScrollableControl>(main, "m_MigrationTaskDetails");
+				Control statistics = Ui.Field<Control>(details, "m_GroupStats");
+				details.ScrollControlIntoView(statistics);
+				Rectangle bounds = main.RectangleToClient(statistics.RectangleToScreen(statistics.ClientRectangle));
+				Assert.True(bounds.Bottom <= main.ClientSize.Height, bounds + " in " + main.ClientSize);
+
+				TreeView tree = Ui.Field<TreeView>(main, "m_TvMigrationDefinitions");
+				HScrollBar bar = (HScrollBar)typeof(TreeView).GetField("hbar", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tree);	// Mono's
+				Assert.True(bar.Visible);
+				Assert.Equal(tree.ClientSize.Height, bar.Bottom);
+				main.Close();
+			}
+		}
+
+		[Fact]
 		public void FailedUpdateCheckLeavesTheLanguageButtonsInTheWindow()
 		{
 			using (LoopbackServer proxy = new LoopbackServer((r, w, seen) => { }))	// closes each connection unanswered

@@ -227,6 +227,20 @@ namespace T2EX.Tests.Converter
 		}
 
 		[Fact]
+		public void AFolderWhoseTargetWasDeletedIsCountedAsOneError()
+		{
+			var root = m_Db.MigrationDataSet.ExchangeFolder.FindByID(m_Db.MigrationDataSet.ExchangeStore.CurrentStore.RootFolderID);
+			m_Task.TobitFolder = m_Db.MigrationDataSet.TobitFolder.First(f => f.DisplayName == "Links");
+			m_Task.ExchangeFolder = root.GetSubFolderRow("Posteingang", Pelranix.Components.MapiInterface.OlDefaultFolders.olFolderInbox);
+			m_Task.Save();
+			using (Pelranix.Components.MapiInterface.IMapiFolder target = m_Task.ExchangeFolder.GetOriginalMapiFolder())
+				((Microsoft.Office.Interop.Outlook.MAPIFolder)target.GetOriginalOutlookMapiFolderCom()).Delete();
+			MigrationDataSet.MigrationExecutionRow execution = Run();
+			Assert.Equal(1, execution.ErrorCounterFolder);
+			Assert.Contains(MigrationSuccessStateEnum.Fails, States(DvItemTypes.FolderUserRoot));
+		}
+
+		[Fact]
 		public void CancelStopsTheRunAndRecordsIt()
 		{
 			var userBreak = new Pelranix.Components.Tools.UserBreak();

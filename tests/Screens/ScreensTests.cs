@@ -28,6 +28,7 @@ namespace T2EX.Tests.Screens
 			Assert.Equal("+Standard Sammlung", root.Nodes[0].Text);
 			Assert.Equal("+Standard Aufgabe", root.Nodes[0].Nodes[0].Text);
 
+			Assert.NotEqual(IntPtr.Zero, tree.Handle);	// shown, as in the main window
 			tree.SelectMigrationTask(Task);
 			Assert.Same(Task, selected);
 			var sequence = Ds.MigrationSequence.CreateNewMigrationSequence(m_Db.CurrentTobitServer, "Zweite");
@@ -93,7 +94,11 @@ namespace T2EX.Tests.Screens
 			var tree = new TreeViewGroupwareFolders(Ds, GroupwareType.MigratedFolders);
 			TreeNode users = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text.StartsWith("Benutzer"));
 			Assert.EndsWith("(8) (0)", users.Text);
-			Assert.Contains(users.Nodes.Cast<TreeNode>(), n => n.Text.StartsWith("Max Mustermann") && n.Tag == TobitFolder("Max Mustermann"));
+			TreeNode max = users.Nodes.Cast<TreeNode>().Single(n => n.Text.StartsWith("Max Mustermann") && n.Tag == TobitFolder("Max Mustermann"));
+			Assert.Empty(max.Nodes);	// the deepest level read at the start gets its subfolders once selected
+			Assert.NotEqual(IntPtr.Zero, tree.Handle);
+			tree.SelectedNode = max;
+			Assert.Contains(max.Nodes.Cast<TreeNode>(), n => n.Text.StartsWith("Kalender"));
 		}
 
 		[Fact]

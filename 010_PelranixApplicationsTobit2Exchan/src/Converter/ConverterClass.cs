@@ -205,7 +205,9 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter
                 migratedElement.ElementTypeTobit = DvItemTypes.FolderUserRoot;
                 migratedElement.MigrationSuccessState = MigrationSuccessStateEnum.Fails;
                 migratedElement.ErrorText += "Die Migration des kompletten Ordners schlug fehl. " + ConverterFolder.ExceptionLine + " Grund: " + ex.ToString();
+                m_MigrationExecution.ErrorCounterFolder = m_MigrationExecution.ErrorCounterFolder + 1;
                 migratedElement.Save();
+                OnMigratedElementChanged(this, new MigratedElementEventArgs(migratedElement));
                 TraceX.WriteLine(Level.Error, "Migration", "Die Migration des kompletten Ordners schlug fehl.", "ConverterFolder.ExceptionLine: " + ConverterFolder.ExceptionLine, ex);
             }
             finally

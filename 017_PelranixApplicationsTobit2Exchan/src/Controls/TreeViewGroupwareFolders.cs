@@ -249,7 +249,9 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Controls
 				// licence state, or the store's name).
 				if (!folder.IsRoot)
 					node.Text = GetNodeText (folder);
-				m_UpdatedGroupwareFolders.Add (folder);
+				// A folder counts as read only once its subfolders were read.
+				if (subLevels > 0)
+					m_UpdatedGroupwareFolders.Add (folder);
 				}
 			if (folder != null && subLevels > 0)
 				{

@@ -48,6 +48,9 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Controls
 			FullRowSelect = true;
 
 			MigrationDataSet.TobitServerRow server = migrationDataSet.TobitServer.CurrentTobitServerRow;
+			// Mono's Expand creates the handle at once; within an update it waits, so the scroll bars
+			// are laid out first when the docked tree is shown, not at the default size.
+			BeginUpdate();
 			if (server != null)
 			{
 				m_RootNode = new TreeNode();
@@ -62,6 +65,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Controls
 				}
 				m_RootNode.Expand();
 			}
+			EndUpdate();
 			migrationDataSet.MigrationSequence.RowChanged += delegate(object sender, DataRowChangeEventArgs e) { SyncSequence((MigrationDataSet.MigrationSequenceRow)e.Row); };
 			migrationDataSet.MigrationSequence.RowDeleting += delegate(object sender, DataRowChangeEventArgs e) { RemoveNode(e.Row); };
 			migrationDataSet.MigrationTask.RowChanged += delegate(object sender, DataRowChangeEventArgs e) { SyncTask((MigrationDataSet.MigrationTaskRow)e.Row); };
