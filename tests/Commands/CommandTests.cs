@@ -9,7 +9,6 @@ using Pelranix.Applications.Tobit2Exchange.MigrationInterfaces;
 using Pelranix.Diagnostics;
 using T2EX.Tests.App;
 using Xunit;
-using AppEnvironment = T2EX.Tests.App.AppEnvironment;
 using Settings = Pelranix.Applications.Tobit2Exchange.Properties.Settings;
 
 namespace T2EX.Tests.Commands
@@ -18,10 +17,7 @@ namespace T2EX.Tests.Commands
 	{
 		public CommandTests()
 		{
-			AppEnvironment.Ensure();
-			AppEnvironment.NewUser();
-			Settings.Default.UpdateStartUpSettings = UpdateStartUpSettingsEnum.NoOnlineCheck;
-			Settings.Default.FirstStartGuideWizardShowAtStart = false;
+			Ui.NewUserWithoutStartDialogs();
 		}
 
 		static License Licence(MigrationDataSet.TobitServerRow server, LicensingTypeEnum type, EndUser user)

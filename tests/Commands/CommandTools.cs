@@ -10,6 +10,8 @@ using System.Windows.Forms;
 using Pelranix.Applications.Tobit2Exchange;
 using Pelranix.Applications.Tobit2Exchange.MigrationInterfaces;
 using T2EX.Tests.App;
+using AppEnvironment = T2EX.Tests.App.AppEnvironment;
+using Settings = Pelranix.Applications.Tobit2Exchange.Properties.Settings;
 
 namespace T2EX.Tests.Commands
 {
@@ -36,10 +38,10 @@ namespace T2EX.Tests.Commands
 					FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 					Seen.Add(form.Text + "|" + (text != null ? text.GetValue(form) : string.Join("|", Texts(form))));
 					if (OnSeen != null) OnSeen(Seen.Last());
-					Button open = All(form).OfType<Button>().FirstOrDefault(b => b.Text == "Save" || b.Text == "Open" || b.Text == "_Save" || b.Text == "_Open");
+					Button open = Ui.All(form).OfType<Button>().FirstOrDefault(b => b.Text == "Save" || b.Text == "Open" || b.Text == "_Save" || b.Text == "_Open");
 					if (open != null && FileName != null)
 					{
-						All(form).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = FileName;
+						Ui.All(form).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = FileName;
 						FileName = null;
 						open.PerformClick();
 					}
@@ -52,12 +54,7 @@ namespace T2EX.Tests.Commands
 			m_Timer.Start();
 		}
 
-		static IEnumerable<Control> All(Control control)
-		{
-			return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-		}
-
-		static IEnumerable<string> Texts(Control control) { return All(control).Select(c => c.Text); }
+		static IEnumerable<string> Texts(Control control) { return Ui.All(control).Select(c => c.Text); }
 
 		public void Dispose() { m_Timer.Dispose(); }
 	}
@@ -139,6 +136,20 @@ namespace T2EX.Tests.Commands
 
 	static class Ui
 	{
+		/// <summary>A new user of the program, whose start neither checks for updates nor opens the first-start guide.</summary>
+		public static void NewUserWithoutStartDialogs()
+		{
+			AppEnvironment.Ensure();
+			AppEnvironment.NewUser();
+			Settings.Default.UpdateStartUpSettings = UpdateStartUpSettingsEnum.NoOnlineCheck;
+			Settings.Default.FirstStartGuideWizardShowAtStart = false;
+		}
+
+		public static IEnumerable<Control> All(Control control)
+		{
+			return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+		}
+
 		public static void Pump(int milliseconds, Func<bool> until = null)
 		{
 			for (int i = 0; i < milliseconds / 50 && (until == null || !until()); i++) { Application.DoEvents(); Thread.Sleep(50); }

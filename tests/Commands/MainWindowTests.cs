@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -9,7 +8,6 @@ using Pelranix.Applications.Tobit2Exchange;
 using Pelranix.Applications.Tobit2Exchange.Forms;
 using Pelranix.Applications.Tobit2Exchange.MigrationInterfaces;
 using Xunit;
-using AppEnvironment = T2EX.Tests.App.AppEnvironment;
 using Settings = Pelranix.Applications.Tobit2Exchange.Properties.Settings;
 
 namespace T2EX.Tests.Commands
@@ -19,15 +17,7 @@ namespace T2EX.Tests.Commands
 	{
 		public MainWindowTests()
 		{
-			AppEnvironment.Ensure();
-			AppEnvironment.NewUser();
-			Settings.Default.UpdateStartUpSettings = UpdateStartUpSettingsEnum.NoOnlineCheck;
-			Settings.Default.FirstStartGuideWizardShowAtStart = false;
-		}
-
-		static IEnumerable<Control> All(Control control)
-		{
-			return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+			Ui.NewUserWithoutStartDialogs();
 		}
 
 		/// <summary>Whether the control lies between the window's left and right edge.</summary>
@@ -43,7 +33,7 @@ namespace T2EX.Tests.Commands
 			using (Answerer answerer = new Answerer())
 			using (Form_Main main = Ui.OpenMain(out T2exApplication app))
 			{
-				Control status = All(main).Single(c => c is ButtonBase && c.Text == "Status");
+				Control status = Ui.All(main).Single(c => c is ButtonBase && c.Text == "Status");
 				Control group = status;
 				while (!(group.Parent is RibbonPanel)) group = group.Parent;
 				Assert.Equal("Lizenz", group.Text);
@@ -88,8 +78,8 @@ namespace T2EX.Tests.Commands
 					Ui.Pump(10000, () => state.Text.Contains("Error while Update Search. Result: "));
 					Ui.Pump(200);
 					Assert.Contains("Error while Update Search. Result: ", state.Text);
-					Assert.True(InWindow(main, All(main).Single(c => c is ButtonBase && c.Text == "DE")));
-					Assert.True(InWindow(main, All(main).Single(c => c is ButtonBase && c.Text == "EN")));
+					Assert.True(InWindow(main, Ui.All(main).Single(c => c is ButtonBase && c.Text == "DE")));
+					Assert.True(InWindow(main, Ui.All(main).Single(c => c is ButtonBase && c.Text == "EN")));
 					main.Close();
 				}
 			}
