@@ -740,7 +740,7 @@ namespace Pelranix.Diagnostics
                 pcInfo += m_NetworkMac + "<br />";
 
                 // Application uptime
-                TimeSpan processUptime = TimeSpan.FromTicks(System.Environment.TickCount);
+                TimeSpan processUptime = TimeSpan.FromMilliseconds(System.Environment.TickCount);
 
                 // Verzeichnisse
                 string dirInfo = string.Empty;
