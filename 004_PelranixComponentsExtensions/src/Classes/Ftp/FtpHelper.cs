@@ -186,10 +186,10 @@ namespace Pelranix.Components.Extensions.Classes.Ftp
                     // moved.
                     try
                     {
-                        // The target is an absolute path "/folder/name", so moving "a.txt" into
-                        // "done" renames it to "/done/a.txt". The source name stays relative to
+                        // The target is a relative path "folder/name", so moving "a.txt" into
+                        // "done" renames it to "done/a.txt". Source and target both stay relative to
                         // the current directory.
-                        con.RenameFile(item.Name, string.Format("/{0}/{1}", folder, item.Name));
+                        con.RenameFile(item.Name, string.Format("{0}/{1}", folder, item.Name));
                     }
                     catch (System.Exception exp)
                     {
