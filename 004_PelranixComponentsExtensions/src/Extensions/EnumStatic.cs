@@ -12,9 +12,11 @@ namespace Pelranix.Components.Extensions.Extensions
         /// </summary>
         public static string GetEnumDescription(Enum value)
         {
-            // Flags combinations such as "A, B" match no field, so fi is null and the next call
-            // throws.
+            // Flags combinations such as "A, B" match no field, so fi is null and the string
+            // form is returned.
             FieldInfo fi = value.GetType().GetField(value.ToString());
+            if (fi == null)
+                return value.ToString();
 
             DescriptionAttribute[] attributes =
             (DescriptionAttribute[])fi.GetCustomAttributes(
