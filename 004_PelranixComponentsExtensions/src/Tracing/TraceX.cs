@@ -1142,7 +1142,7 @@ namespace Pelranix.Components.Extensions.Tracing
                     networkString = networkString + s_NetworkIp + "<br />";
                     networkString = networkString + s_NetworkMac + "<br />";
 
-                    TimeSpan uptime = TimeSpan.FromTicks(Environment.TickCount);
+                    TimeSpan uptime = TimeSpan.FromMilliseconds(Environment.TickCount);
 
 
                     string directoryString = string.Empty;
