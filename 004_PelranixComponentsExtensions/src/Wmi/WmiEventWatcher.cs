@@ -52,9 +52,9 @@ namespace Pelranix.Components.Extensions.Wmi {
 				if (pd != null && pd.Value != null) {
 					var state = PowerManagementStateEnum.Unknown;
 					
-					// Integer text parses even when no member has that value, and the raw value is
-					// raised as the state.
-					if (Enum.TryParse(pd.Value.ToString(), out state)) {
+					// Integer text parses even when no member has that value, so only defined
+					// members are raised as the state.
+					if (Enum.TryParse(pd.Value.ToString(), out state) && Enum.IsDefined(typeof(PowerManagementStateEnum), state)) {
 						this.OnPowerManagementStateChanged(state);
 					}
 					else {
