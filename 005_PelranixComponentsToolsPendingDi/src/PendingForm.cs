@@ -25,7 +25,7 @@ namespace Pelranix.Components.Tools.PendingDisplay
 
         private static PendingForm m_PendingForm = null;
 
-        private static bool m_ThreadProcIsActiv = false;
+        private static volatile bool m_ThreadProcIsActiv = false;
         private static bool m_FormIsStartedStatic = false;
         private static bool m_IsStoppedStatic = false;
         private static string m_Text = "bitte warten...";
@@ -201,6 +201,11 @@ namespace Pelranix.Components.Tools.PendingDisplay
                 m_ThreadProcIsActiv = true;
                 m_PendingForm.Loop();
             }
+            catch
+            {
+                m_ThreadProcIsActiv = true;
+                throw;
+            }
             finally
             {
                 if (m_PendingForm != null)
@@ -215,7 +220,7 @@ namespace Pelranix.Components.Tools.PendingDisplay
 
         public static void StartStatic()
         {
-            StartStatic("bitte warten...", 10, 160, 0.0D);
+            StartStatic("bitte warten...", 10, 160, 80.0D);
         }
 
         ////////////////////////////////////////////////
