@@ -248,7 +248,7 @@ namespace Pelranix.Components.Sheet
 			for (int i = 0; i < substrings.Length; i++)
 			{
 				string s = substrings[i];
-				int index = source.IndexOf(s, startPos);
+				int index = source.IndexOf(s, startPos, StringComparison.Ordinal);
 				if (index == startPos)
 				{
 					stringIndex = i;
