@@ -306,6 +306,10 @@ namespace Pelranix.Components.Sheet
 			m_ColumnId          = template.m_ColumnId;
 			m_Name              = template.m_Name;
 			m_Caption           = template.m_Caption;
+			m_ShorterCaptions   = template.m_ShorterCaptions;
+			m_CaptionOnGroupNode = template.m_CaptionOnGroupNode;
+			m_CaptionOnCards    = template.m_CaptionOnCards;
+			m_HideEmptyOnCards  = template.m_HideEmptyOnCards;
 			m_Description       = template.m_Description;
 			m_Hidden            = template.m_Hidden;
 			m_StartVisible      = template.m_StartVisible;
@@ -316,6 +320,7 @@ namespace Pelranix.Components.Sheet
 			m_FilterMethod      = template.m_FilterMethod;
 			m_InputMethod       = template.m_InputMethod;
 			m_Alignment         = template.m_Alignment;
+			m_CardsAlignment    = template.m_CardsAlignment;
 			m_VerticalAlignment = template.m_VerticalAlignment;
 			m_DefaultWidth      = template.m_DefaultWidth;
 			m_MinimumWidth      = template.m_MinimumWidth;
