@@ -96,7 +96,7 @@ namespace Pelranix.Components.Sheet
 				// (1,"b"), yet not each other.
 				if ((m_IntegerSet && other.m_IntegerSet && m_Int.Equals(other.m_Int)) ||
 					(m_Reference != null && m_Reference == other.m_Reference) ||
-					(String != "" && String.Equals(other.String)))
+					(m_String != "" && m_String.Equals(other.m_String)))
 				{
 					return true;
 				}
@@ -109,8 +109,8 @@ namespace Pelranix.Components.Sheet
 		/// </summary>
 		public static bool operator==(ColumnId id1, ColumnId id2)
 		{
-			// A null left operand throws NullReferenceException; a null right operand returns
-			// false because "is" rejects null.
+			// Two null operands are equal; a single null operand is unequal.
+			if (ReferenceEquals(id1, null)) return ReferenceEquals(id2, null);
 			return id1.Equals(id2);
 		}
 
@@ -119,7 +119,7 @@ namespace Pelranix.Components.Sheet
 		/// </summary>
 		public static bool operator !=(ColumnId id1, ColumnId id2)
 		{
-			return !id1.Equals(id2);
+			return !(id1 == id2);
 		}
 
 		/// <summary>
