@@ -277,8 +277,10 @@ namespace Pelranix.Components.Sheet
                 if (y is String) return 0;
                 return 1;
             }
-            // A null x counts as equal to a null y and smaller than any other y.
-            if (y == null) return 0;
+            // A null x counts as equal to a null y and smaller than any other y. A non-date value
+            // (boxed 1) sorts above null and equal to another non-date value.
+            if (y == null) return (x == null ? 0 : 1);
+            if (x != null && y is int) return 0;
             return -1;
         }
 
