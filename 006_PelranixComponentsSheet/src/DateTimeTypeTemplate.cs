@@ -29,6 +29,7 @@ namespace Pelranix.Components.Sheet
 			m_FilterSortMethod = new DateTimeFilterSortMethod(mode);
 			m_FilterSortMethod.NonDateTimeToNull = nonDateTimeToNull;
 			m_OutputMethod = new DateTimeOutputMethod(formatStr, nullStr, nonDateTimeStr);
+			m_OutputMethod.SetMode(mode);
 			// The group method gets the output method as well as its own copies of the format,
 			// null and non-date strings.
 			m_GroupMethod = new DateTimeGroupMethod(mode, groupMode, m_OutputMethod);
