@@ -1273,11 +1273,11 @@ namespace Pelranix.Components.Sheet
 
 							if (f)
 							{
-								cell = m_OutputSettingsSelected;
+								cell = m_OutputSettingsDetailsSelected;
 							}
 							else
 							{
-								cell = m_OutputSettings;
+								cell = m_OutputSettingsDetails;
 							}
 							aosargs = new AdjustOutputSettingsEventArgs
 							(
