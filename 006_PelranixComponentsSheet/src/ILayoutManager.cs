@@ -304,6 +304,8 @@ namespace Pelranix.Components.Sheet
 			if (m_WatcherPrivate == null)
 			{
 				FileInfo info = new FileInfo(path);
+				LayoutItem old = GetLayoutItem(name, priv);
+				if (old != null) m_List.Remove(old);
 				Add(new LayoutItem(layout, name, priv, info.LastWriteTime, this));
 			}
 		}
