@@ -164,6 +164,8 @@ namespace Pelranix.Components.Sheet
 			if(image >= 0 && image < m_ImageList.Images.Count)
 			{
 				Alignment alignment = settings.Alignment;
+				if (alignment == Alignment.Default)
+					alignment = m_DefaultAlignment;
 				// Near/Far are resolved to Left/Right according to reading direction before
 				// placement.
 				if (settings.RightToLeft)
@@ -198,7 +200,10 @@ namespace Pelranix.Components.Sheet
 						break;
 				}	
 
-				switch (settings.VerticalAlignment)
+				VerticalAlignment verticalAlignment = settings.VerticalAlignment;
+				if (verticalAlignment == VerticalAlignment.Default)
+					verticalAlignment = m_DefaultVerticalAlignment;
+				switch (verticalAlignment)
 				{
 					case VerticalAlignment.Top:
 						p.Y += m_TopMargin;
