@@ -36,9 +36,9 @@ namespace Pelranix.Components.Sheet
 				if (!((y is System.Int64) || (y is System.Int32) || (y is System.Int16) || (y is System.SByte) || (y is System.UInt64 && (ulong)y <= 9223372036854775807) || (y is System.UInt32) || (y is System.UInt16) || (y is System.Byte)))
 					return CaseInsensitiveComparer.Default.Compare(x, y);
 
-				// x & y are integers => calculate value of group to x and compare
+				// x & y are integers => calculate value of group to x and y and compare
 				long cx = Convert.ToInt64(x) / m_Method.m_IrrelevantDigits;
-				long cy = Convert.ToInt64(y);
+				long cy = Convert.ToInt64(y) / m_Method.m_IrrelevantDigits;
 
 				return cx.CompareTo(cy);
 			}
