@@ -210,6 +210,7 @@ namespace Pelranix.Components.Sheet
 				catch (Exception exc)
 				{
 					MessageBox.Show("Beim Speichern ist folgender Fehler aufgetreten!" + Environment.NewLine + Environment.NewLine + exc.Message, "Fehler beim Speichern", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					return;
 				}
 				base.DialogResult = DialogResult.OK;
 			}
