@@ -89,8 +89,8 @@ namespace Pelranix.Components.Sheet
 			}
 			else
 			{
-				// In this mode a non-numeric y is treated as null, so it ties with null and
-				// non-numeric x values.
+				// In this mode non-numeric x and y values are treated as null, so they tie with
+				// each other and with null.
 				if(m_NonNumericToNull &&
 					!(y is byte) && !(y is sbyte) &&
 					!(y is ushort) && !(y is short) &&
@@ -101,6 +101,10 @@ namespace Pelranix.Components.Sheet
 					)
 				{
 					y = null;
+				}
+				if(m_NonNumericToNull)
+				{
+					x = null;
 				}
 				#region NULL
 				if(x == null || x == DBNull.Value)
