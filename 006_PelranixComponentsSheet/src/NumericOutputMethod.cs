@@ -238,9 +238,10 @@ namespace Pelranix.Components.Sheet
 					isNegative = true;
 					if(m_SignMode != SignMode.SignInText)
 					{
-						// The negated local value is not passed to String.Format, which still
-						// receives the original data.
+						// The negated local value is passed to String.Format in place of the
+						// original data.
 						dataLong = -1 * dataLong;
+						data = dataLong;
 					}
 				}
 				else
@@ -279,6 +280,7 @@ namespace Pelranix.Components.Sheet
 					if(m_SignMode != SignMode.SignInText)
 					{
 						dataDouble = -1 * dataDouble;
+						data = data is float ? (object) (float) dataDouble : dataDouble;
 					}
 				}
 				else
@@ -303,6 +305,7 @@ namespace Pelranix.Components.Sheet
 					if(m_SignMode != SignMode.SignInText)
 					{
 						dataDecimal = -1 * dataDecimal;
+						data = dataDecimal;
 					}
 				}
 				else
@@ -380,6 +383,7 @@ namespace Pelranix.Components.Sheet
 					{
 						rectSign.X = rect.Right;
 					}
+					settings.Bounds = rectSign;
 					if(isNegative)
 					{
 						BaseTextOutput(settings, m_NegativeSignString);
@@ -388,6 +392,7 @@ namespace Pelranix.Components.Sheet
 					{
 						BaseTextOutput(settings, m_PositiveSignString);
 					}
+					settings.Bounds = rect;
 				}
 				#endregion
 			}
