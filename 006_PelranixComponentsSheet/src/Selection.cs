@@ -41,7 +41,7 @@ namespace Pelranix.Components.Sheet {
 				// Lowering the limit drops the most recently added records from the end of the
 				// list. Changed is raised only when something was actually removed.
 				if(m_SelectedRecords.Count > m_MaximumSelections) {
-					m_SelectedRecords.RemoveRange(m_MaximumSelections, m_SelectedRecords.Count - m_MaximumSelections);
+					m_SelectedRecords.RemoveRange(Math.Max(m_MaximumSelections, 0), m_SelectedRecords.Count - Math.Max(m_MaximumSelections, 0));
 					OnChanged();
 				}
 			}
