@@ -266,7 +266,8 @@ namespace Pelranix.Components.Sheet {
 				// The count is not checked against the array length; a count larger than the array
 				// throws IndexOutOfRangeException part-way through after some entries were already
 				// added, and Changed is then not raised.
-				for (int i = 0; i < Math.Min(count, m_MaximumLength - m_List.Count); i ++)
+				int limit = Math.Min(count, m_MaximumLength - m_List.Count);
+				for (int i = 0; i < limit; i ++)
 					m_List.Add(criterias[i]);
 				// Raised even when count is zero or less and nothing was added.
 				OnChanged();
