@@ -319,10 +319,10 @@ public class TreeViewEx : TreeView
 
             var node = GetNodeAt(PointToClient(cpt));
             if (node != null) {
-                // Handlers get the currently selected node as the target, not the hovered one.
+                // Handlers get the hovered node as the target.
                 // They may overwrite Effect, and DefaultNodeDropEffect is the starting value.
                 var nd = new NodeDragDropEventArgs(
-                            m_DragNode, this.SelectedNode, m_DefaultNodeDropEffect);
+                            m_DragNode, node, m_DefaultNodeDropEffect);
                 OnGiveNodeDropEffect(nd);
                 e.Effect = nd.Effect;
                 // The hovered node is selected only when the handler allows some effect, and this
