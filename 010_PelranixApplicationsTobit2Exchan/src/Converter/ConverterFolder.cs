@@ -204,6 +204,8 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter {
 						// Calendar items skipped here get no migrated element and do not count as
 						// skipped. They still count toward the licence item limit.
 						if (sourceTobitItem.ItemType == DvItemTypes.CalendarItem && !converterOptions.ConvertCalendar) {
+							sourceTobitItem.AccessProblemEvent -= SourceTobitItem_AccessProblemEvent;
+							((IDisposable) sourceTobitItem).Dispose();
 							continue;
 						}
 
