@@ -205,7 +205,8 @@ namespace T2EX.Tests.Commands
 				Assert.True(options.Visible);
 				Assert.Equal("old@test.example", Settings.Default.ReportEmailSender);
 
-				Ui.Field<DevComponents.DotNetBar.TextBoxItem>(options, "m_TbUpdateProxyServerPort").Text = "";
+				Ui.Field<DevComponents.DotNetBar.TextBoxItem>(options, "m_TbUpdateProxyserverUrl").Text = "http://127.0.0.1/";
+				Ui.Field<DevComponents.DotNetBar.TextBoxItem>(options, "m_TbUpdateProxyServerPort").Text = "3128";
 				Ui.Field<DevComponents.DotNetBar.ComboBoxItem>(options, "m_ComboDebuggingLevel").SelectedItem = Level.Debug;
 				Ui.Field<DevComponents.DotNetBar.CheckBoxItem>(options, "m_CbDebuggingOutputStacktrace").Checked = true;
 				options.DialogResult = System.Windows.Forms.DialogResult.OK;
@@ -213,6 +214,8 @@ namespace T2EX.Tests.Commands
 				Assert.Equal(Level.Debug, TraceX.TraceOutputLevel);
 				Assert.True(TraceX.OutputStackTrace);
 				Assert.Equal("new@test.example", Settings.Default.ReportEmailSender);
+				Assert.Equal("http://127.0.0.1:3128/", Settings.Default.UpdateSearchProxyServerUri.ToString());
+				Settings.Default.UpdateSearchProxyServerUri = null;
 				main.Close();
 			}
 		}

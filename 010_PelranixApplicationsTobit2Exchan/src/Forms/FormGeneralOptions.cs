@@ -1528,12 +1528,12 @@ namespace Pelranix.Applications.Tobit2Exchange.Forms
 				Settings.Default.UpdateStartUpSettings = this.SelectedUpdateStartUpSettings;
 				if (m_TbUpdateProxyserverUrl.Text != string.Empty)
 				{
-					string stUri = m_TbUpdateProxyserverUrl.Text;
+					UriBuilder uriBuilder = new UriBuilder(new Uri(m_TbUpdateProxyserverUrl.Text));
 					if (m_TbUpdateProxyServerPort.Text != string.Empty)
 					{
-						stUri = stUri + ":" + m_TbUpdateProxyServerPort.Text;
+						uriBuilder.Port = Convert.ToInt32(m_TbUpdateProxyServerPort.Text);
 					}
-					Settings.Default.UpdateSearchProxyServerUri = new Uri(stUri);
+					Settings.Default.UpdateSearchProxyServerUri = uriBuilder.Uri;
 				}
 				else
 				{
