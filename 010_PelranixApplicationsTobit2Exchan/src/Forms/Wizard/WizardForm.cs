@@ -49,6 +49,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Forms.Wizard
 		private Label m_LbStep;
 		private Panel m_PnControl;
 		private WizardControl m_CurrentControl;
+		private bool m_SwitchingControl;
 		private System.ComponentModel.Container components = null;
 
 		public WizardForm(T2exApplication application, Pelranix.Applications.Tobit2Exchange.Database.MigrationDataSet.MigrationTaskRow migrationTask )
@@ -179,8 +180,16 @@ namespace Pelranix.Applications.Tobit2Exchange.Forms.Wizard
 			m_BtnBack.Enabled = (currenctControlIndex != 0);
 			
 			// Lets the newly added step lay out and paint before WizardLoaded runs. Pending input
-			// messages are also processed here.
-			Application.DoEvents();
+			// messages are also processed here; Next and Back clicks arriving meanwhile are ignored.
+			m_SwitchingControl = true;
+			try
+			{
+				Application.DoEvents();
+			}
+			finally
+			{
+				m_SwitchingControl = false;
+			}
 			
 			m_CurrentControl.WizardLoaded();
 			m_CurrentControl.SelectActiveControl();
@@ -424,6 +433,11 @@ namespace Pelranix.Applications.Tobit2Exchange.Forms.Wizard
 		
 		void BtnNext_Click(object sender, EventArgs e)
 		{
+			if (m_SwitchingControl)
+			{
+				return;
+			}
+			
 			WizardControl next = m_WizardControls.GetNext(this.CurrentControl);
 			
 			// There is no following step, so Next finishes the wizard once the last step accepts
@@ -448,6 +462,11 @@ namespace Pelranix.Applications.Tobit2Exchange.Forms.Wizard
 		
 		void BtnBack_Click(object sender, EventArgs e)
 		{
+			if (m_SwitchingControl)
+			{
+				return;
+			}
+			
 			WizardControl prev = m_WizardControls.GetPrev(this.CurrentControl);
 			
 			if (prev != null)
