@@ -378,15 +378,25 @@ namespace Pelranix.Applications.Tobit2Exchange.MigrationInterfaces
 				// Beginne den async-Request
 				// State = das RequestState-Objekt
 
-				IAsyncResult asyncResult = myRequestState.WebRequest.BeginGetResponse( 
-					new AsyncCallback( ResponseCallback ), myRequestState );
+				try
+				{
+					IAsyncResult asyncResult = myRequestState.WebRequest.BeginGetResponse( 
+						new AsyncCallback( ResponseCallback ), myRequestState );
 
-				// sichere den asyncResult im Threadpool
-				ThreadPool.RegisterWaitForSingleObject( asyncResult.AsyncWaitHandle,
-					new WaitOrTimerCallback(TimeoutCallback), 
-					myRequestState,
-					m_DefaultTimeout,
-					true);
+					// sichere den asyncResult im Threadpool
+					ThreadPool.RegisterWaitForSingleObject( asyncResult.AsyncWaitHandle,
+						new WaitOrTimerCallback(TimeoutCallback), 
+						myRequestState,
+						m_DefaultTimeout,
+						true);
+				}
+				catch (Exception generalException)
+				{
+					myRequestState.ReadFromWebCallback(
+						ReadFromWebResultEnum.GeneralException, 
+						null, 
+						generalException);
+				}
 			}
 		}
 
