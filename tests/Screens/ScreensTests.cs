@@ -109,16 +109,26 @@ namespace T2EX.Tests.Screens
 			details.SetMigrationTaskDetails(Task);
 			Field<Control>(details, "m_TbNameOfTask").Text = "Postfach Max";
 			Field<CheckBox>(details, "m_CbConvertFax").Checked = false;
+			details.SaveChanges();
+			Field<CheckBox>(details, "m_CbMigrateAllCalItemsInStandCal").Checked = true;
 			Assert.True(details.ChangesExist);
 			details.SaveChanges();
 			var reread = Open().MigrationDataSet.MigrationTask.Single();
 			Assert.Equal("Postfach Max", reread.NameOfTask);
 			Assert.False(reread.MigrationOptionsRow.ConvertFax);
+			Assert.True(reread.MigrationOptionsRow.MigrateAllCalItemsToStandardCal);
 
 			Field<Control>(details, "m_TbNameOfTask").Text = "verworfen";
 			details.RejectChanges();
 			Assert.Equal("Postfach Max", Field<Control>(details, "m_TbNameOfTask").Text);
 			Assert.False(details.ChangesExist);
+
+			// The short layout of the elements page shows no options and leaves them as stored.
+			var brief = new MigrationTaskDetails(MigrationTaskDetails.DetailLevel.CurrentSequenceDetails);
+			brief.SetMigrationTaskDetails(Task);
+			Field<Control>(brief, "m_TbNameOfTask").Text = "Max";
+			brief.SaveChanges();
+			Assert.True(Open().MigrationDataSet.MigrationTask.Single().MigrationOptionsRow.ConvertMail);
 		}
 
 		[Fact]

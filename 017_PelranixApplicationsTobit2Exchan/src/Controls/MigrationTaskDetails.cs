@@ -388,6 +388,11 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Controls {
 		public void SaveChanges() {
 			if (m_ChangesExist) {
 				m_ActiveMigrationTask.NameOfTask = m_TbNameOfTask.Text;
+				if (m_DetailLevel != DetailLevel.ShowAll) {
+					m_ActiveMigrationTask.Save();
+					this.SetChangesExist(false);
+					return;
+				}
 				m_ActiveMigrationTask.Options.ConvertMail = m_CbConvertEmail.Checked;
 				m_ActiveMigrationTask.Options.ConvertContact = m_CbConvertContact.Checked;
 				m_ActiveMigrationTask.Options.ConvertAudio = m_CbConvertAudio.Checked;
@@ -411,6 +416,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Controls {
 				m_ActiveMigrationTask.Options.LimitEmailReceipients = m_CbLimitReceipientsAtEmails.Checked;
 				m_ActiveMigrationTask.Options.MigrateSentObjectsFolder = m_CbMigrateSentObjectsFolders.Checked;
 				m_ActiveMigrationTask.Options.CheckMailFilter = m_CbUseMailFilter.Checked;
+				m_ActiveMigrationTask.Options.MigrateAllCalItemsToStandardCal = m_CbMigrateAllCalItemsInStandCal.Checked;
 				// With the filter unchecked, the stored start and end dates are left as they were,
 				// not overwritten with the pickers' values.
 				if (m_CbUseMailFilter.Checked) {
@@ -1289,6 +1295,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Controls {
 			this.m_CbMigrateAllCalItemsInStandCal.BackgroundStyle.Class = "";
 			resources.ApplyResources(this.m_CbMigrateAllCalItemsInStandCal, "m_CbMigrateAllCalItemsInStandCal");
 			this.m_CbMigrateAllCalItemsInStandCal.Name = "m_CbMigrateAllCalItemsInStandCal";
+			this.m_CbMigrateAllCalItemsInStandCal.CheckedChanged += new System.EventHandler(this.m_OptionCheckBox_CheckedChanged);
 			// 
 			// MigrationTaskDetails
 			// 
