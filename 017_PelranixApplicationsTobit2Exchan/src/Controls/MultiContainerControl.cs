@@ -22,13 +22,14 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Controls
 
     /// <summary>
     /// Headlines are refreshed before subscribers run, so the asterisks are current when they read
-    /// ChangesExist. Only the active group is refreshed, and this throws NullReferenceException if
+    /// ChangesExist. Only the active group is refreshed, and no headline is refreshed if
     /// no group has been activated yet.
     /// </summary>
     protected void OnChangesExistChanged()
     {
-      foreach (ControlContainer cc in m_ActiveControlContainerCollection)
-        cc.SetHeadline();
+      if (m_ActiveControlContainerCollection != null)
+        foreach (ControlContainer cc in m_ActiveControlContainerCollection)
+          cc.SetHeadline();
 
       // Copied to a local so an unsubscribe between the null check and the call cannot cause a
       // null invocation.
