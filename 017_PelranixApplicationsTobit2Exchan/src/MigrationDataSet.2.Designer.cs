@@ -191,7 +191,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
                                     resultObj.ResultStore = dbStoreRow;
 
                                     MigrationDataSetOfThisTable.ExchangeFolder.OnGroupwareFolderInventoryFinished(dbStoreRow.RootFolderRow);
-                                    MigrationDataSetOfThisTable.ExchangeFolder.OnProgressFinished("ExchangeFolder Inventory Finished: " + dbStoreRow.RootFolderRow.DisplayName);
+                                    MigrationDataSetOfThisTable.ExchangeFolder.OnProgressFinished("ExchangeFolder Inventory Finished: " + (dbStoreRow.RootFolderRow != null ? dbStoreRow.RootFolderRow.DisplayName : dbStoreRow.DisplayName));
                                 }
 
                                 MigrationDataSetOfThisTable.ExchangeFolder.IsInInventorySubFolders = false;
@@ -350,7 +350,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
                     {
                         foreach (Pelranix.Components.MapiInterface.IStore mapiStore in mapiStores)
                         {
-                            OnProgressOccured("MapiStore: " + mapiStore.DisplayName);
+                            OnProgressOccured("MapiStore: " + (mapiStore != null ? mapiStore.DisplayName : String.Empty));
                             ExchangeStoreRow dbStore = null;
                             if (mapiStore == null)
                             {
@@ -383,7 +383,10 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
                                     }
                                 }
                             }
-                            mapiStore.Dispose();
+                            if (mapiStore != null)
+                            {
+                                mapiStore.Dispose();
+                            }
                         }
                     }
                 }
