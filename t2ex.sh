@@ -12,7 +12,7 @@
 #   ./t2ex.sh /test        (simulated groupware server)     ./t2ex.sh /?   (switches)
 # T2EX_STATE (default ~/.local/state/t2ex) holds the copies; T2EX_EXE names another build.
 root=$(cd "$(dirname "$0")" && pwd)
-exe=${T2EX_EXE:-$root/010_PelranixApplicationsTobit2Exchan/bin/Debug/net48/T2EX.exe}
+exe=${T2EX_EXE:-$root/Pelranix.Applications.Tobit2Exchange/bin/Debug/net48/T2EX.exe}
 state=${T2EX_STATE:-${XDG_STATE_HOME:-$HOME/.local/state}/t2ex}
 [ -f "$exe" ] || { echo "T2EX.exe not found ($exe): build first (dotnet build T2EX.sln)" >&2; exit 1; }
 mkdir -p "$state"
