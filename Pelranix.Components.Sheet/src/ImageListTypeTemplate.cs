@@ -1,158 +1,87 @@
-using System;
 using System.Windows.Forms;
-using System.Collections;
-
 namespace Pelranix.Components.Sheet
 {
-	public class ImageListRelation
+	/// <summary>
+	/// Bundles the image-list output, sort, filter and group strategies for one column; the same
+	/// object serves as both sort comparer and filter.
+	/// </summary>
+	public class ImageListTypeTemplate : ITypeTemplate
 	{
-		private object m_Reference;
-		private int m_Image;
-		private string m_Description;
-		private int m_Group;
-		private string m_GroupName;
-
-		/// <summary>
-		/// Without explicit group values, the image index doubles as the group id and the
-		/// description as the group name.
-		/// </summary>
-		public ImageListRelation(object reference, int image, string description) : this(reference, image, description, image, description)
+		ImageListFilterSortMethod m_FilterSortMethod;
+		ImageListOutputMethod m_OutputMethod;
+		ImageListGroupMethod m_GroupMethod;
+		
+		public ImageListTypeTemplate(ImageList imageList, ImageListRelations relations)
 		{
-		}
-
-		public ImageListRelation(object reference, int image, string description, int group, string groupName)
-		{
-			m_Reference = reference;
-			m_Image = image;
-			m_Description = description;
-			m_Group = group;
-			m_GroupName = groupName;
-		}
-
-		public object Reference
-		{
-			get { return m_Reference; }
-			set { m_Reference = value; }
+			m_FilterSortMethod = new ImageListFilterSortMethod(relations);
+			m_OutputMethod = new ImageListOutputMethod(imageList, relations);
+			m_GroupMethod = new ImageListGroupMethod(relations);
 		}
 		
-		public int Image
-		{
-			get { return m_Image; }
-			set { m_Image = value; }
-		}
-
-		public string Description
-		{
-			get { return m_Description; }
-			set { m_Description = value; }
-		}
-
-		public int Group
-		{
-			get { return m_Group; }
-			set { m_Group = value; }
-		}
-
-		public string GroupName
-		{
-			get { return m_GroupName; }
-			set { m_GroupName = value; }
-		}
-	}
-
-
-	public class ImageListRelations : IEnumerable
-	{
-		private ArrayList m_List;
-
-		public ImageListRelations()
-		{
-			m_List = new ArrayList();
-		}
-
-	
-		public ImageListRelation this[object reference]
-		{
-			get { return GetItem(reference); }
-		}
-
-		public int Count
+		IOutputMethod ITypeTemplate.OutputMethod
 		{
 			get
 			{
-				return m_List.Count;
+				return m_OutputMethod;
 			}
 		}
-
-		/// <summary>
-		/// Linear search using the stored Reference's Equals; the first match wins when references
-		/// are duplicated. A null stored Reference throws here.
-		/// </summary>
-		protected ImageListRelation GetItem(object reference)
+		
+		System.Collections.IComparer ITypeTemplate.SortMethod
 		{
-			foreach(ImageListRelation ilr in m_List)
-				if(ilr.Reference.Equals(reference))
-					return ilr;
-			return null;
+			get
+			{
+				return m_FilterSortMethod;
+			}
 		}
-
-		/// <summary>
-		/// Returns -1 when no relation matches.
-		/// </summary>
-		public int GetPosition(object reference)
+		
+		IGroupMethod ITypeTemplate.GroupMethod
 		{
-			for(int i = 0; i < m_List.Count; i++)
-				if(((ImageListRelation)m_List[i]).Reference.Equals(reference))
-					return i;
-			return -1;
+			get
+			{
+				return m_GroupMethod;
+			}
 		}
-
-		public int Add(ImageListRelation ilr)
+		
+		IFilterMethod ITypeTemplate.FilterMethod
 		{
-			return m_List.Add(ilr);
+			get
+			{
+				return m_FilterSortMethod;
+			}
 		}
-
-		public ImageListRelation Add(object reference, int image, string description)
+		
+		IInputMethod ITypeTemplate.InputMethod
 		{
-			return Add(reference, image, description, image, description);
+			get
+			{
+				// This template offers no in-place editor, so callers must cope with a null input
+				// method.
+				return null;
+			}
 		}
-
-		public ImageListRelation Add(object reference, int image, string description, int group, string groupName)
+		
+		public ImageListFilterSortMethod FilterSortMethod
 		{
-			ImageListRelation ilr = new ImageListRelation(reference, image, description, group, groupName);
-			m_List.Add(ilr);
-			return ilr;
+			get
+			{
+				return m_FilterSortMethod;
+			}
 		}
-
-		public void Insert(int index, ImageListRelation ilr)
+		
+		public ImageListOutputMethod OutputMethod
 		{
-			m_List.Insert(index, ilr);
+			get
+			{
+				return m_OutputMethod;
+			}
 		}
-
-		public void Insert(int index, object reference, int image, string description)
+		
+		public ImageListGroupMethod GroupMethod
 		{
-			Insert(index, reference, image, description, image, description);
-		}
-
-		public void Insert(int index, object reference, int image, string description, int group, string groupName)
-		{
-			ImageListRelation ilr = new ImageListRelation(reference, image, description, group, groupName);
-			m_List.Insert(index, ilr);
-		}
-
-		public void Remove(ImageListRelation ilr)
-		{
-			m_List.Remove(ilr);
-		}
-
-		public void RemoveAt(int index)
-		{
-			m_List.RemoveAt(index);
-		}
-
-		public IEnumerator GetEnumerator()
-		{
-			return m_List.GetEnumerator();
+			get
+			{
+				return m_GroupMethod;
+			}
 		}
 	}
 }
