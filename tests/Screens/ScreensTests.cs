@@ -124,10 +124,10 @@ namespace T2EX.Tests.Screens
 			Assert.False(details.ChangesExist);
 
 			// The short layout of the elements page shows no options and leaves them as stored.
-			var brief = new MigrationTaskDetails(MigrationTaskDetails.DetailLevel.CurrentSequenceDetails);
-			brief.SetMigrationTaskDetails(Task);
-			Field<Control>(brief, "m_TbNameOfTask").Text = "Max";
-			brief.SaveChanges();
+			var sequenceDetails = new MigrationTaskDetails(MigrationTaskDetails.DetailLevel.CurrentSequenceDetails);
+			sequenceDetails.SetMigrationTaskDetails(Task);
+			Field<Control>(sequenceDetails, "m_TbNameOfTask").Text = "Max";
+			sequenceDetails.SaveChanges();
 			Assert.True(Open().MigrationDataSet.MigrationTask.Single().MigrationOptionsRow.ConvertMail);
 		}
 
