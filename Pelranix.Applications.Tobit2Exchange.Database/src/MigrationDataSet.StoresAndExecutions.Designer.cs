@@ -17,24 +17,24 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
                 add
                 {
                     System.EventHandler<Pelranix.GlobalInterfaces.ProgressOccuredEventArgs> handler2;
-                    System.EventHandler<Pelranix.GlobalInterfaces.ProgressOccuredEventArgs> ProgressOccuredEvent = this.bs;
+                    System.EventHandler<Pelranix.GlobalInterfaces.ProgressOccuredEventArgs> ProgressOccuredEvent = this.m_ProgressOccured;
                     do
                     {
                         handler2 = ProgressOccuredEvent;
                         System.EventHandler<Pelranix.GlobalInterfaces.ProgressOccuredEventArgs> handler3 = (System.EventHandler<Pelranix.GlobalInterfaces.ProgressOccuredEventArgs>)global::System.Delegate.Combine(handler2, value);
-                        ProgressOccuredEvent = global::System.Threading.Interlocked.CompareExchange<System.EventHandler<Pelranix.GlobalInterfaces.ProgressOccuredEventArgs>>(ref this.bs, handler3, handler2);
+                        ProgressOccuredEvent = global::System.Threading.Interlocked.CompareExchange<System.EventHandler<Pelranix.GlobalInterfaces.ProgressOccuredEventArgs>>(ref this.m_ProgressOccured, handler3, handler2);
                     }
                     while ((ProgressOccuredEvent != handler2));
                 }
                 remove
                 {
                     System.EventHandler<Pelranix.GlobalInterfaces.ProgressOccuredEventArgs> handler2;
-                    System.EventHandler<Pelranix.GlobalInterfaces.ProgressOccuredEventArgs> ProgressOccuredEvent = this.bs;
+                    System.EventHandler<Pelranix.GlobalInterfaces.ProgressOccuredEventArgs> ProgressOccuredEvent = this.m_ProgressOccured;
                     do
                     {
                         handler2 = ProgressOccuredEvent;
                         System.EventHandler<Pelranix.GlobalInterfaces.ProgressOccuredEventArgs> handler3 = (System.EventHandler<Pelranix.GlobalInterfaces.ProgressOccuredEventArgs>)global::System.Delegate.Remove(handler2, value);
-                        ProgressOccuredEvent = global::System.Threading.Interlocked.CompareExchange<System.EventHandler<Pelranix.GlobalInterfaces.ProgressOccuredEventArgs>>(ref this.bs, handler3, handler2);
+                        ProgressOccuredEvent = global::System.Threading.Interlocked.CompareExchange<System.EventHandler<Pelranix.GlobalInterfaces.ProgressOccuredEventArgs>>(ref this.m_ProgressOccured, handler3, handler2);
                     } while ((ProgressOccuredEvent != handler2));
                 }
             }
@@ -44,49 +44,49 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
                 add
                 {
                     System.EventHandler<Pelranix.GlobalInterfaces.ProgressFinishedEventArgs> handler2;
-                    System.EventHandler<Pelranix.GlobalInterfaces.ProgressFinishedEventArgs> ProgressFinishedEvent = this.bt;
+                    System.EventHandler<Pelranix.GlobalInterfaces.ProgressFinishedEventArgs> ProgressFinishedEvent = this.m_ProgressFinished;
                     do
                     {
                         handler2 = ProgressFinishedEvent;
                         System.EventHandler<Pelranix.GlobalInterfaces.ProgressFinishedEventArgs> handler3 = (System.EventHandler<Pelranix.GlobalInterfaces.ProgressFinishedEventArgs>)global::System.Delegate.Combine(handler2, value);
-                        ProgressFinishedEvent = global::System.Threading.Interlocked.CompareExchange<System.EventHandler<Pelranix.GlobalInterfaces.ProgressFinishedEventArgs>>(ref this.bt, handler3, handler2);
+                        ProgressFinishedEvent = global::System.Threading.Interlocked.CompareExchange<System.EventHandler<Pelranix.GlobalInterfaces.ProgressFinishedEventArgs>>(ref this.m_ProgressFinished, handler3, handler2);
                     }
                     while ((ProgressFinishedEvent != handler2));
                 }
                 remove
                 {
                     System.EventHandler<Pelranix.GlobalInterfaces.ProgressFinishedEventArgs> handler2;
-                    System.EventHandler<Pelranix.GlobalInterfaces.ProgressFinishedEventArgs> ProgressFinishedEvent = this.bt;
+                    System.EventHandler<Pelranix.GlobalInterfaces.ProgressFinishedEventArgs> ProgressFinishedEvent = this.m_ProgressFinished;
                     do
                     {
                         handler2 = ProgressFinishedEvent;
                         System.EventHandler<Pelranix.GlobalInterfaces.ProgressFinishedEventArgs> handler3 = (System.EventHandler<Pelranix.GlobalInterfaces.ProgressFinishedEventArgs>)global::System.Delegate.Remove(handler2, value);
-                        ProgressFinishedEvent = global::System.Threading.Interlocked.CompareExchange<System.EventHandler<Pelranix.GlobalInterfaces.ProgressFinishedEventArgs>>(ref this.bt, handler3, handler2);
+                        ProgressFinishedEvent = global::System.Threading.Interlocked.CompareExchange<System.EventHandler<Pelranix.GlobalInterfaces.ProgressFinishedEventArgs>>(ref this.m_ProgressFinished, handler3, handler2);
                     } while ((ProgressFinishedEvent != handler2));
                 }
             }
 
             protected void OnProgressStart(string message)
             {
-                if ((this.br != null))
+                if ((this.m_ProgressStart != null))
                 {
-                    this.br(this, new Pelranix.GlobalInterfaces.ProgressStartEventArgs(message));
+                    this.m_ProgressStart(this, new Pelranix.GlobalInterfaces.ProgressStartEventArgs(message));
                 }
             }
 
             protected void OnProgressOccured(string message)
             {
-                if ((this.bs != null))
+                if ((this.m_ProgressOccured != null))
                 {
-                    this.bs(this, new Pelranix.GlobalInterfaces.ProgressOccuredEventArgs(message));
+                    this.m_ProgressOccured(this, new Pelranix.GlobalInterfaces.ProgressOccuredEventArgs(message));
                 }
             }
 
             protected void OnProgressFinished(string message)
             {
-                if ((this.bt != null))
+                if ((this.m_ProgressFinished != null))
                 {
-                    this.bt(this, new Pelranix.GlobalInterfaces.ProgressFinishedEventArgs(message));
+                    this.m_ProgressFinished(this, new Pelranix.GlobalInterfaces.ProgressFinishedEventArgs(message));
                 }
             }
 

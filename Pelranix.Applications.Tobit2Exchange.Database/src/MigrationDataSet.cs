@@ -618,14 +618,14 @@ namespace Pelranix.Applications.Tobit2Exchange.Database
 		#region ExchangeStore / ExchangeFolder
 		public partial class ExchangeStoreDataTable
 		{
-			private EventHandler<ProgressStartEventArgs> br;
-			private EventHandler<ProgressOccuredEventArgs> bs;
-			private EventHandler<ProgressFinishedEventArgs> bt;
+			private EventHandler<ProgressStartEventArgs> m_ProgressStart;
+			private EventHandler<ProgressOccuredEventArgs> m_ProgressOccured;
+			private EventHandler<ProgressFinishedEventArgs> m_ProgressFinished;
 			private ExchangeStoreRow m_CurrentStore;
 			private List<ExchangeStoreRow> m_ExchangeStoresInCurrentProfile = new List<ExchangeStoreRow>();
 			private IApplication m_MapiApplication;
 
-			public event EventHandler<ProgressStartEventArgs> ProgressStart { add { br += value; } remove { br -= value; } }
+			public event EventHandler<ProgressStartEventArgs> ProgressStart { add { m_ProgressStart += value; } remove { m_ProgressStart -= value; } }
 
 			public IApplication MapiApplication { get { return m_MapiApplication; } }
 			public bool ConnectedToMapi { get { return m_MapiApplication != null && !m_MapiApplication.NoConnectionToMapi; } }
