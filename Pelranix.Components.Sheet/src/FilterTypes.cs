@@ -236,20 +236,4 @@ namespace Pelranix.Components.Sheet
 	{
 		public delegate void SheetDataAddRemoveHandlerGeneric(object sender, T[] references);
 	}
-
-	/// <summary>
-	/// Kurznamen der Bestandteile eines ColumnId.
-	/// </summary>
-	public static class ColumnIdParts
-	{
-		public const IdentificationParts Int = IdentificationParts.Integer;
-	}
-
-	/// <summary>
-	/// Kurznamen der Bestandteile eines ColumnId.
-	/// </summary>
-	public static class IdentTypes
-	{
-		public const IdentificationParts Int = IdentificationParts.Integer;
-	}
 }

@@ -104,7 +104,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.SheetControls
             }
             // Only column IDs carrying an Int part are add-on columns; the others are table
             // columns.
-            if (((int)column.IdentificationParts & (int)ColumnIdParts.Int) == (int)ColumnIdParts.Int)
+            if ((column.IdentificationParts & IdentificationParts.Integer) == IdentificationParts.Integer)
             {
                 switch ((MigratedElementSheet.MigrationElementColAddOn)column.Int)
                 {

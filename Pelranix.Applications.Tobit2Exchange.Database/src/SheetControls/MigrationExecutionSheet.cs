@@ -50,7 +50,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.SheetControls
 
             // Integer-keyed columns are the computed add-on columns; all others refer to a real
             // DataColumn of the table.
-            if ((column.IdentificationParts & IdentTypes.Int) == IdentTypes.Int)
+            if ((column.IdentificationParts & IdentificationParts.Integer) == IdentificationParts.Integer)
             {
                 switch ((MigrationExecutionSheet.MigrationExecutionColAddOn)column.Int)
                 {

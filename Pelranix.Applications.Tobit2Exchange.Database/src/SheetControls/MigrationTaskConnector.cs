@@ -29,7 +29,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.SheetControls
             MigrationDataSet.MigrationTaskRow row = record as MigrationDataSet.MigrationTaskRow;
             if (row == null || row.RowState == DataRowState.Deleted || row.RowState == DataRowState.Detached)
                 return null;
-            if (((int)column.IdentificationParts & (int)ColumnIdParts.Int) != (int)ColumnIdParts.Int)
+            if ((column.IdentificationParts & IdentificationParts.Integer) != IdentificationParts.Integer)
                 return row[column.Reference as DataColumn];
             switch ((MigrationTaskSheet.MigrationTaskColAddOn)column.Int)
             {
