@@ -412,11 +412,11 @@ namespace Pelranix.Applications.Tobit2Exchange.Database {
                             //nur die Stores testen die als offline gekennzeichnet sind
 
                             Pelranix.Components.MapiInterface.IStore re = null;
-                            if ((int)esr.ExchangeStoreType == (int)Pelranix.Components.MapiInterface.OlExchangeStoreType.olHierarchyExchangeMailbox)
+                            if (esr.ExchangeStoreType == Pelranix.Components.MapiInterface.OlExchangeStoreType.olHierarchyExchangeMailbox)
                             {
                                 re = temporaryMapiStores.AddDelegateExchangeMailboxStore(esr.LegacyUserNameExchange);
                             }
-                            else if ((int)esr.ExchangeStoreType == (int)Pelranix.Components.MapiInterface.OlExchangeStoreType.t2exPersonalFolder)
+                            else if (esr.ExchangeStoreType == Pelranix.Components.MapiInterface.OlExchangeStoreType.t2exPersonalFolder)
                             {
                                 if (string.IsNullOrEmpty(esr.FilePath))
                                     Pelranix.Diagnostics.TraceX.WriteLine_old(Pelranix.Diagnostics.Level.Fehler, "ReadAllMapiStores versucht über AddPstStore einen neuen Store hinzuzufügen, obwohl dbStore.FilePath empty ist", "", "Exchange");

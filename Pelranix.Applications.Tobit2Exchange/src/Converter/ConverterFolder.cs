@@ -140,15 +140,15 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter {
 
 		public void Dispose() {
 			if (_sourceTobitItems != null) {
-				((IDisposable) _sourceTobitItems).Dispose();
+				_sourceTobitItems.Dispose();
 			}
 
 			if (_sourceTobitArchive != null) {
-				((IDisposable) _sourceTobitArchive).Dispose();
+				_sourceTobitArchive.Dispose();
 			}
 
 			if (m_CalenderFolder != null) {
-				((IDisposable) m_CalenderFolder).Dispose();
+				m_CalenderFolder.Dispose();
 			}
 
 			//Target Mapi Folders
@@ -163,7 +163,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter {
 				usedFolders.Add(mapiFolder);
 			}
 			foreach (var mapiFolder in usedFolders) {
-				((IDisposable) mapiFolder).Dispose();
+				mapiFolder.Dispose();
 			}
 
 		}
@@ -194,7 +194,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter {
 						// toward the licence item limit.
 						if (m_MigratedBefore.Contains(sourceTobitItem.Id)) {
 							_migrationExecutionRow.SkippedCounterItems = _migrationExecutionRow.SkippedCounterItems + 1;
-							((IDisposable) sourceTobitItem).Dispose();
+							sourceTobitItem.Dispose();
 							continue;
 						}
 
@@ -205,7 +205,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter {
 						// skipped. They still count toward the licence item limit.
 						if (sourceTobitItem.ItemType == DvItemTypes.CalendarItem && !converterOptions.ConvertCalendar) {
 							sourceTobitItem.AccessProblemEvent -= SourceTobitItem_AccessProblemEvent;
-							((IDisposable) sourceTobitItem).Dispose();
+							sourceTobitItem.Dispose();
 							continue;
 						}
 
@@ -570,7 +570,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Converter {
 						sourceTobitItem.AccessProblemEvent -= SourceTobitItem_AccessProblemEvent;
 
 						//Items freigeben
-						((IDisposable) sourceTobitItem).Dispose();
+						sourceTobitItem.Dispose();
 
 						if (m_CurrentMigratedElement != null) {
 							OnMigratedElementChanged(m_CurrentMigratedElement);

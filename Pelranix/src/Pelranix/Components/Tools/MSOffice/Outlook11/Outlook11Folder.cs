@@ -82,7 +82,7 @@ namespace Pelranix.Components.Tools.MSOffice.Outlook11
 			RDOFolders folders = m_Folder.Folders;
 			foreach (RDOFolder f in folders)
 				if (string.Equals(f.Name, folderName, StringComparison.OrdinalIgnoreCase)) return new Outlook11Folder(m_Application, f);
-			return new Outlook11Folder(m_Application, folders.Add(folderName, (rdoDefaultFolders)(int)folderType));
+			return new Outlook11Folder(m_Application, folders.Add(folderName, (rdoDefaultFolders)folderType));
 		}
 
 		public IMapiFolder AddFolder(string folderName, OlItemType itemType)
@@ -180,7 +180,7 @@ namespace Pelranix.Components.Tools.MSOffice.Outlook11
 		public string EntryId { get { return m_Mail.EntryID; } }
 		public string Subject { get { return m_Mail.Subject; } set { m_Mail.Subject = value; m_Mail.Save(); } }
 		public string Body { get { return m_Mail.Body; } set { m_Mail.Body = value; m_Mail.Save(); } }
-		public void Delete(DeleteFlags deleteFlags) { m_Mail.Delete((redDeleteFlags)(int)deleteFlags); }
+		public void Delete(DeleteFlags deleteFlags) { m_Mail.Delete((redDeleteFlags)deleteFlags); }
 		public void Display(bool modal, IWin32Window owner) { m_Mail.Display(modal, owner == null ? 0 : (int)owner.Handle); }
 		public void Dispose() { ComRelease.Release(m_Mail); }
 	}
