@@ -129,16 +129,16 @@ namespace Pelranix.Applications.Tobit2Exchange
 
         private string DecryptString( string text )
         {
-            byte[] plaintext = Convert.FromBase64String( text );
+            byte[] toDecryptArray = Convert.FromBase64String( text );
             MemoryStream memoryStream = new MemoryStream();
 
             SymmetricAlgorithm crypto = SymmetricAlgorithm.Create();
-            byte[] mydrib = System.Text.Encoding.ASCII.GetBytes( ConstRgbIV );
-            byte[] mykey = System.Text.Encoding.ASCII.GetBytes( ConstEncryptionKey );
+            byte[] rgbIV = System.Text.Encoding.ASCII.GetBytes( ConstRgbIV );
+            byte[] key = System.Text.Encoding.ASCII.GetBytes( ConstEncryptionKey );
 
-            CryptoStream cryptoStream = new CryptoStream( memoryStream, crypto.CreateDecryptor( mykey, mydrib ), CryptoStreamMode.Write );
+            CryptoStream cryptoStream = new CryptoStream( memoryStream, crypto.CreateDecryptor( key, rgbIV ), CryptoStreamMode.Write );
             
-            cryptoStream.Write( plaintext, 0, plaintext.Length );
+            cryptoStream.Write( toDecryptArray, 0, toDecryptArray.Length );
             cryptoStream.Close();
             
             return System.Text.Encoding.UTF8.GetString( memoryStream.ToArray() );
