@@ -6,7 +6,8 @@ namespace Pelranix.Components.Tobit.Tobit66
 {
     /// <summary>
     /// The sub archives of an archive; its own enumerator, which GetEnumerator starts anew. Each
-    /// read of an entry builds a new wrapper that the caller disposes.
+    /// read of an entry builds a new wrapper that the caller disposes. A foreach disposes only the
+    /// iterator that GetEnumerator hands out, not the collection.
     /// </summary>
     public class ArchiveCollection : IArchiveCollection
     {
@@ -24,7 +25,7 @@ namespace Pelranix.Components.Tobit.Tobit66
         public int Count { get { return m_Archives.Count; } }
         public IArchive this[int index] { get { return new Archive(m_Archives.Item(index)); } }
 
-        public IEnumerator<IArchive> GetEnumerator() { Reset(); return this; }
+        public IEnumerator<IArchive> GetEnumerator() { Reset(); while (MoveNext()) yield return Current; }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
         public IArchive Current { get { return this[m_IEnumeratorIndex]; } }
         object IEnumerator.Current { get { return Current; } }

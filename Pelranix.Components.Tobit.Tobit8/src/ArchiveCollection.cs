@@ -7,7 +7,8 @@ namespace Pelranix.Components.Tobit.Tobit8
 {
     /// <summary>
     /// This collection is its own enumerator, so only one enumeration can be active at a time.
-    /// GetEnumerator resets it, so every foreach starts at the first archive.
+    /// GetEnumerator resets it, so every foreach starts at the first archive. The foreach
+    /// disposes only the iterator that GetEnumerator hands out, not the collection.
     /// </summary>
     public class ArchiveCollection : IArchiveCollection, IEnumerable<IArchive>, IEnumerator<IArchive>
     {
@@ -59,12 +60,12 @@ namespace Pelranix.Components.Tobit.Tobit8
         public IEnumerator<IArchive> GetEnumerator()
         {
             Reset();
-            return this;
+            while (MoveNext()) yield return Current;
         }
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return this;
+            return GetEnumerator();
         }
 
         #endregion

@@ -38,6 +38,7 @@ namespace T2EX.Tests.Tobit
             IArchive root = account.GetArchiveRoot();
             Assert.Null(root.ParentArchive);
             Assert.Equal(new[] { "Öffentliche Ordner", "Benutzer" }, root.SubArchives.Select(a => a.DisplayName).OrderByDescending(n => n));
+            Assert.Equal(2, root.SubArchives.Count);
             IArchive calendar = account.GetArchiveFromId("david\\user\\max\\cal");
             Assert.Equal(DvApi32.DvArchiveDisplayTypes.DvDisplayAsCalendar, calendar.DisplayType);
             Assert.Equal("Max Mustermann", calendar.ParentArchive.DisplayName);
