@@ -385,13 +385,21 @@ namespace T2EX.Tests.Screens
 			{
 				var list = f.Controls.OfType<ListView>().Single();
 				list.Items.Cast<ListViewItem>().First(i => i.Text.Contains("Max Mustermann")).Selected = true;
-				When("EditMappingFormInternal", d =>
+				Action<string> edit = radio =>
 				{
-					Field<CheckBox>(d, "m_RadioPst").Checked = true;
-					Field<Control>(d, "m_TbEditMappingPstFilePath").Text = pst;
-					Click(d, "m_BtnOk");
-				});
-				f.Controls.OfType<Button>().Single(b => b.Text == "Bearbeiten").PerformClick();
+					When("EditMappingFormInternal", d =>
+					{
+						Field<CheckBox>(d, radio).Checked = true;
+						Field<Control>(d, "m_TbEditMappingPstFilePath").Text = pst;
+						Click(d, "m_BtnOk");
+					});
+					f.Controls.OfType<Button>().Single(b => b.Text == "Bearbeiten").PerformClick();
+				};
+				edit("m_RadioPst");
+				// Edited back to no target, the mapping drops its PST file.
+				edit("m_RadioEmpty");
+				Assert.Equal("", list.SelectedItems[0].SubItems[1].Text);
+				edit("m_RadioPst");
 				Assert.Equal(pst, list.SelectedItems[0].SubItems[1].Text);
 				f.AcceptButton.PerformClick();
 			});

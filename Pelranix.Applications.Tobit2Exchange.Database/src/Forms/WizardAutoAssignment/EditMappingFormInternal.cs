@@ -92,7 +92,7 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Forms.WizardAutoAssignme
 				// intact.
 				if (this.DialogResult == System.Windows.Forms.DialogResult.OK) {
 					// With neither the Exchange nor the PST option checked, the choice counts as
-					// the empty target. That case has no validation and no SetTarget call.
+					// the empty target. That case has no validation and clears the target.
 					TobitMapiMapping.TargetTypeEnum targetType = TobitMapiMapping.TargetTypeEnum.Unassigned;
 					if (m_RadioExchange.Checked) {
 						targetType = TobitMapiMapping.TargetTypeEnum.ExchangeUser;
@@ -147,6 +147,9 @@ namespace Pelranix.Applications.Tobit2Exchange.Database.Forms.WizardAutoAssignme
 							break;
 						case TobitMapiMapping.TargetTypeEnum.ExchangeUser:
 							m_Mapping.SetTarget(m_SelectedMapiUser);
+							break;
+						case TobitMapiMapping.TargetTypeEnum.Unassigned:
+							m_Mapping.ClearTarget();
 							break;
 					}
 
