@@ -39,13 +39,17 @@ namespace Pelranix.Components.Tobit.TobitConnector
                     }
                     catch (WrongVersionException)
                     {
-                        // The older library is tried only after the newer one reported a wrong
-                        // version, never on its own when the newer flag is false.
+                        // The older library is tried after the newer one reported a wrong
+                        // version, or on its own when the newer flag is false (below).
                         if (tryToUseTobit66)
                         {
                             tobit = new Tobit.Tobit66.ApplicationClass(tobit66LibaryDebugOutputEnabled, tobit66LogFileName);
                         }
 
+                    }
+                    if (!tryToUseTobit8 && tryToUseTobit66)
+                    {
+                        tobit = new Tobit.Tobit66.ApplicationClass(tobit66LibaryDebugOutputEnabled, tobit66LogFileName);
                     }
                 }
 

@@ -71,6 +71,8 @@ namespace T2EX.Tests.Tobit
                 IApplicationClass app = Connect(false);
                 Assert.IsType<NoConnectionApplication>(app);
                 Assert.Contains(app.VerifyMapiConnectionTest.DetailListWithErrors, d => d.Exception != null && d.Exception.Message.Contains("tobit66libary.dll"));
+                app = TobitConnector.ConnectToTobit(false, true, false, new MapiNoConnectionException(""), true, false, Path.GetTempFileName());
+                Assert.Contains(app.VerifyMapiConnectionTest.DetailListWithErrors, d => d.Exception != null && d.Exception.Message.Contains("tobit66libary.dll"));
             }
             finally { m_Fixture.UseData(m_Fixture.Data); Directory.Delete(data, true); }
         }
