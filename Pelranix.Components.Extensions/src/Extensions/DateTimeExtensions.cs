@@ -6,13 +6,13 @@ namespace Pelranix.Components.Extensions.Extensions
     public static class DateTimeExtensions
     {
         /// <summary>
-        /// Gibt ein DateTime zurück, welches Tag, Monat und Uhrzeit des DateTime-Wertes enthält, mit dem die Methode aufgerufen wurde, und dessen Jahr auf 1 gesetzt ist.
+        /// Gibt ein DateTime zurück, welches Tag, Monat und Uhrzeit des DateTime-Wertes enthält, mit dem die Methode aufgerufen wurde, und dessen Jahr auf 4 gesetzt ist.
         /// </summary>
         public static DateTime GetDateTimeOfYear(this DateTime date)
         {
-            // Year 1 keeps the dates comparable by day and time only. 29 February throws, because
-            // year 1 is not a leap year.
-            return new DateTime(1,date.Month, date.Day).Add(date.TimeOfDay);
+            // Year 4 keeps the dates comparable by day and time only; as a leap year it also holds
+            // 29 February.
+            return new DateTime(4,date.Month, date.Day).Add(date.TimeOfDay);
         }
 
         /// <summary>
